@@ -1,0 +1,69 @@
+using System.Collections;
+
+namespace AssemblyCSharp{public class PackState : BaseGameState
+{	
+	public PackState():base()
+	{	
+	}
+	public override void Enter()
+	{ 
+		base.Enter();
+		VLog.d (new string[]{"PackState","Enter"});
+		StartCoroutine(PackPlayer());
+	}
+
+	public override void Exit()
+	{
+		base.Exit();
+		VLog.d (new string[]{"PackState","Exit"});
+	}
+
+	/// <summary>
+	/// Runs as a coroutine so the server is told of the fold one frame after the seat's visuals
+	/// change.
+	/// </summary>
+	public IEnumerator PackPlayer()
+	{
+		int PackPlayerPosition = Game.PackedPlayerPosition;
+		// A position of -1 means no seat is recorded as folded, so only the server report below
+		// can run.
+		if(PackPlayerPosition != -1)
+		{
+			PlayerController CurrentPlayerController = PlayerContainer.Get(PackPlayerPosition);
+				CurrentPlayerController.PlayerType = 1;
+				CurrentPlayerController.ResetCardImages();
+				CurrentPlayerController.GetComponent<DisabledState>().DeActiveState();
+				PlayerContainer.PackPlayer(PackPlayerPosition);
+				// This check comes after the controller has already been used, so a null
+				// controller fails before reaching it.
+				if(CurrentPlayerController != null)
+				{
+					// Only the local player also loses the table's betting buttons and sees the
+					// table limits.
+					if(CurrentPlayerController is MyPlayerController)
+					{
+						CurrentPlayerController.HideSeeCardsButton();
+						CurrentPlayerController.HideSeeCardsobject();
+						CurrentPlayerController.ShowPackObject();
+						CurrentPlayerController.StartPackCardAnimation();
+						TableController.HidePackButton();
+						TableController.HideChaalAmountView();
+						TableController.HideChaalButton();
+						TableController.ShowGameLimitView((decimal)Game.MaxBlind,Game.MaxChaal,Game.BootAmount,Game.MaxPot);
+					}
+					else
+					{
+						CurrentPlayerController.HideSeeCardsobject();
+						CurrentPlayerController.ShowPackObject();
+						CurrentPlayerController.StartPackCardAnimation();
+					}
+				}
+		}
+		yield return null;
+		// Only a valid user reports the fold, even when no seat was changed.
+		if(PlayerContainer.isValidUser())
+		{
+			Controller.SendPackTurnEvent();
+		}
+	}
+}}

@@ -1,0 +1,32 @@
+using UnityEngine;
+using UnityEngine.UI;
+using JsonData;
+using AssemblyCSharp;
+
+public class AvtarImageScript : MonoBehaviour {
+	#region Public Variable
+	public Image AvtarImage;
+	public GameObject HightLight;
+	#endregion
+
+	#region Main Methods
+	// Use this for initialization
+	void Start () {
+		
+	}
+	#endregion
+	public void SetDetailOfOffer(JsonUtils.AvtarPojo plane)
+	{
+		PlayerDataModel playerData = PlayerConfig.GetPlayerData (); 
+		if (playerData.ProfilePicUrl.Equals (plane.Image)) 
+		{
+			HightLight.SetActive (true);
+		} 
+		else 
+		{
+			HightLight.gameObject.SetActive (false);
+		}
+
+		StartCoroutine (AssemblyCSharp.CommonUtils.SetImageFromURL (this, plane.Image, AvtarImage));
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+using AssemblyCSharp;
+
+public class BootVariationButton : MonoBehaviour {
+
+    public VariationType variationType;
+
+}

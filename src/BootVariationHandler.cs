@@ -1,0 +1,59 @@
+using UnityEngine;
+using UnityEngine.UI;
+using AssemblyCSharp;
+
+public class BootVariationHandler : MonoBehaviour
+{
+    public GameObject main;
+     public Button[] ButtonBootVariation;
+
+    public Button ButtonClose;
+
+    private void OnEnable()
+    {
+    }
+    void Start()
+    {
+        foreach (Button button in ButtonBootVariation)
+        {
+            button.onClick.AddListener(() =>
+            {
+                OnClickedButton(button.GetComponent<BootVariationButton>().variationType);
+            });
+        }
+
+        ButtonClose.onClick.AddListener(CloseDialog);
+        main.SetActive(false);
+    }
+
+    public void CloseDialog()
+    {
+        this.gameObject.SetActive(false);
+    }
+
+    void OnClickedButton(VariationType variationType)
+    {
+        GameController.Instance.GameVariationType = variationType;
+        ChooseGameSceneScript.Instance.ValidateSelatedVariation((int)System.Enum.Parse(typeof(VariationType), variationType.ToString()));
+
+       
+
+        Debug.Log(variationType);
+        this.gameObject.SetActive(false);
+        main.SetActive(false);
+    }
+
+    public void showturnamentamount()
+    {
+        print("======----------000000000000000000000000");
+        PlayerDataModel api = PlayerConfig.GetPlayerData();
+        
+        api.Score = "500000";
+      
+        PlayerConfig.SavePlayerData(api);
+        string idshow = api.UserID;
+        print("playeridshow------------" + idshow);
+
+    }
+
+}

@@ -1,0 +1,130 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using System.Data.SqlClient;
+using UnityEngine.SceneManagement;
+
+public class EditProfile : MonoBehaviour
+{
+    public Button btnClose;
+    public RawImage img;
+    public InputField name;
+    string _conString = "Data Source =203.0.113.10;user id =sa;password=<db-password>;Initial Catalog=GameTeenPatti;";
+    string sdf = string.Empty;
+    // Use this for initialization
+    void Start()
+    {
+        btnClose.onClick.AddListener(HidePopup);
+    }
+
+    void Awake()
+    {
+        img = this.gameObject.GetComponent<RawImage>();
+    }
+
+    public void ShowSettingPopup()
+    {
+        this.gameObject.SetActive(true);
+    }
+
+
+    public void Btn1() {
+        SoundManager.instance.StartAudioClickSound();
+        Debug.Log("01.jpg");
+        AssemblyCSharp.PlayerDataModel PlayerData = AssemblyCSharp.PlayerConfig.GetPlayerData();
+        string UserID = PlayerData.UserID;
+        SqlConnection sqlcon = new SqlConnection(_conString);
+        Debug.Log("UserIdinsert " + UserID);
+        sdf = "http://avatars.example/uploads/avatar/01.jpg"; 
+        sqlcon.Open();
+        string queryestate = "update UserProfileTbl set Pic=@Pic where UserId=@UserId";
+        SqlCommand commandestate = new SqlCommand(queryestate, sqlcon);
+        commandestate.Parameters.AddWithValue("@Pic", sdf);
+        commandestate.Parameters.AddWithValue("@UserId", UserID ?? string.Empty);
+        commandestate.ExecuteNonQuery();
+        print("sucessfully update Pic ");
+        sqlcon.Close();
+        StartCoroutine(SDF());
+    }
+    public void Btn2()
+    {
+        SoundManager.instance.StartAudioClickSound();
+        Debug.Log("acbcf");
+        AssemblyCSharp.PlayerDataModel PlayerData = AssemblyCSharp.PlayerConfig.GetPlayerData();
+        string UserID = PlayerData.UserID;
+        SqlConnection sqlcon = new SqlConnection(_conString);
+        sdf = "http://avatars.example/uploads/avatar/02.jpg";
+        sqlcon.Open();
+        string queryestate = "update UserProfileTbl set Pic=@Pic where UserId=@UserId";
+        SqlCommand commandestate = new SqlCommand(queryestate, sqlcon);
+        commandestate.Parameters.AddWithValue("@Pic", sdf);
+        commandestate.Parameters.AddWithValue("@UserId", UserID ?? string.Empty);
+        commandestate.ExecuteNonQuery();
+        print("sucessfully update Pic ");
+        sqlcon.Close();
+        StartCoroutine(SDF());
+    }
+    public void Btn3() {
+        SoundManager.instance.StartAudioClickSound();
+        AssemblyCSharp.PlayerDataModel PlayerData = AssemblyCSharp.PlayerConfig.GetPlayerData();
+        string UserID = PlayerData.UserID;
+        SqlConnection sqlcon = new SqlConnection(_conString);
+        sdf = "http://avatars.example/uploads/avatar/03.jpg";
+        sqlcon.Open();
+        string queryestate = "update UserProfileTbl set Pic=@Pic where UserId=@UserId";
+        SqlCommand commandestate = new SqlCommand(queryestate, sqlcon);
+        commandestate.Parameters.AddWithValue("@Pic", sdf);
+        commandestate.Parameters.AddWithValue("@UserId", UserID ?? string.Empty);
+        commandestate.ExecuteNonQuery();
+        print("sucessfully update Pic ");
+        sqlcon.Close();
+        StartCoroutine(SDF());
+    }
+    public void Btn4()
+    {
+        SoundManager.instance.StartAudioClickSound();
+        AssemblyCSharp.PlayerDataModel PlayerData = AssemblyCSharp.PlayerConfig.GetPlayerData();
+        string UserID = PlayerData.UserID;
+        SqlConnection sqlcon = new SqlConnection(_conString);
+        sdf = "http://avatars.example/uploads/avatar/04.jpg";
+        sqlcon.Open();
+        string queryestate = "update UserProfileTbl set Pic=@Pic where UserId=@UserId";
+        SqlCommand commandestate = new SqlCommand(queryestate, sqlcon);
+        commandestate.Parameters.AddWithValue("@Pic", sdf);
+        commandestate.Parameters.AddWithValue("@UserId", UserID ?? string.Empty);
+        commandestate.ExecuteNonQuery();
+        print("sucessfully update Pic ");
+        sqlcon.Close();
+        StartCoroutine(SDF());
+    }
+    public void HidePopup()
+    {
+        this.gameObject.SetActive(false);
+        this.PostNotification("HideMainOverlay");
+    }
+
+    IEnumerator SDF()
+    {
+        Debug.Log("pic" + sdf);
+        WWW www = new WWW(sdf);
+        yield return www;
+        img.texture = www.texture;
+    }
+    public void Save()
+    {
+        SoundManager.instance.StartAudioClickSound();
+        AssemblyCSharp.PlayerDataModel PlayerData = AssemblyCSharp.PlayerConfig.GetPlayerData();
+        string UserID = PlayerData.UserID;
+        SqlConnection sqlcon = new SqlConnection(_conString);
+        sqlcon.Open();
+        string queryestate = "update UserProfileTbl set Name=@Name where UserId=@UserId";
+        SqlCommand commandestate = new SqlCommand(queryestate, sqlcon);
+        commandestate.Parameters.AddWithValue("@Name", name.text ?? string.Empty);
+        commandestate.Parameters.AddWithValue("@UserId", UserID ?? string.Empty);
+        commandestate.ExecuteNonQuery();
+        print("succes.............00000000000000000000000000000000000000111111");
+        sqlcon.Close();
+        SceneManager.LoadScene(2);
+    }
+}

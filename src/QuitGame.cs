@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class QuitGame : MonoBehaviour {
+	#region Public Methods
+	public void Quit()
+	{
+		Application.Quit();
+	}
+
+	public void Cancel()
+	{
+		this.gameObject.SetActive (false);
+		NotificationExtensions.PostNotification (this, "HideMainOverlay");
+	}
+	#endregion
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class RangePopupScript : MonoBehaviour 
+{
+	public Button btnClose;
+	public void ShowSettingPopup ()
+	{
+		this.gameObject.SetActive (true);
+	}
+
+
+	public void HideBuyPopup ()
+	{
+		this.gameObject.SetActive (false);
+		NotificationExtensions.PostNotification (this, "HideMainOverlay");
+	}
+	#region Main Methods
+	// Use this for initialization
+	void Start () {
+
+		btnClose.onClick.AddListener (HideBuyPopup);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	#endregion
+}

@@ -1,0 +1,137 @@
+using System;
+using System.Data.SqlClient;
+using UnityEngine;
+using UnityEngine.UI;
+using AssemblyCSharp;
+
+public class levelplayer : MonoBehaviour {
+    string WinnerUserId;
+    string Winner;
+    int lev;
+    public Slider change;
+    public Text totalWin;
+    
+    public Text totalVariation;
+    public Text currentStatus;
+    public Text nextStatus;
+    public Text levelcheck;
+
+    int str2;
+    int temp;
+
+     string _conString = "Data Source =203.0.113.10;user id =YOUR_DB_USER;password=YOUR_DB_PASSWORD;Initial Catalog=GameTeenPatti;";
+
+
+    void Start ()
+    {
+        PlayerDataModel mm = PlayerConfig.GetPlayerData();
+        string str10 = mm.UserID;
+
+        string result = string.Empty;
+        SqlConnection connection = new SqlConnection(_conString);
+        SqlConnection connection2 = new SqlConnection(_conString);
+        SqlConnection connection3 = new SqlConnection(_conString);
+        string result1 = string.Empty;
+         connection.Open();
+         SqlCommand sqlCommand1 = new SqlCommand("SELECT count(WinnerUserId) as WinnerUserId from tbl_GameMaster where WinnerUserId=@userId",connection);
+        sqlCommand1.Parameters.AddWithValue("@userId", str10 ?? string.Empty);
+        SqlDataReader sqlDataReader1 = sqlCommand1.ExecuteReader();
+        while (sqlDataReader1.Read())
+        {
+            result = sqlDataReader1["WinnerUserId"].ToString();
+            totalWin.text = result;
+        }
+        connection.Close();
+
+        string str = "normal_table11";
+        connection2.Open();
+        SqlCommand sqlCommand3 = new SqlCommand("SELECT count(WinnerUserId) as WinnerUserId from tbl_GameMaster where WinnerUserId=@userId and GameType<>@gameType", connection2);
+        sqlCommand3.Parameters.AddWithValue("@userId", str10 ?? string.Empty);
+        sqlCommand3.Parameters.AddWithValue("@gameType", str);
+        SqlDataReader sqlDataReader2 = sqlCommand3.ExecuteReader();
+        while (sqlDataReader2.Read())
+        {
+             result1 = sqlDataReader2["WinnerUserId"].ToString();
+             totalVariation.text = result1;
+            Debug.Log("gkjfdhgfdglk" + result1);
+        }
+        connection2.Close();
+
+        connection3.Open();
+        SqlCommand sqlCommand = new SqlCommand("SELECT sum(PotValue) as WinnerUserId from tbl_GameMaster where WinnerUserId=@userId ", connection3);
+        sqlCommand.Parameters.AddWithValue("@userId", str10 ?? string.Empty);
+        SqlDataReader sqlDataReader = sqlCommand.ExecuteReader();
+        while (sqlDataReader.Read())
+        {
+
+            Winner = sqlDataReader["WinnerUserId"].ToString();
+        }
+        Debug.Log("PotValue---"+Winner);
+        connection3.Close();
+
+        if (string.IsNullOrEmpty(Winner))
+        {
+            Winner = "0";
+        }
+
+        if (Convert.ToInt32(Winner) <= 1000)
+        {
+            currentStatus.text = "Bronze";
+            Debug.Log("currentStatus" + currentStatus.text);
+            nextStatus.text = "Silver";
+            Debug.Log("nextStatus" + nextStatus.text);
+            change.value	 = Convert.ToInt32(Winner);
+            print("jorinkkkk  " + change.value);
+            change.value = Convert.ToInt32(Winner);
+            levelcheck.text = Convert.ToString(Winner);
+        }
+
+        else if (Convert.ToInt32(Winner) > 1000 && Convert.ToInt32(Winner) <= 2000)
+        {
+            currentStatus.text = "Silver";
+            Debug.Log("currentStatus" + currentStatus.text);
+            nextStatus.text = "Gold";
+            Debug.Log("nextStatus" + nextStatus.text);
+            change.value = Convert.ToInt32(Winner);
+            print("jorin  " + change.value);
+            change.value = Convert.ToInt32(Winner);
+          
+        }
+
+        else if (Convert.ToInt32(Winner) > 2000 && Convert.ToInt32(Winner) <= 3000)
+        {
+            currentStatus.text = "Gold";
+            Debug.Log("currentStatus" + currentStatus.text);
+            nextStatus.text = "Daimond";
+            Debug.Log("nextStatus" + nextStatus.text);
+            change.value = Convert.ToInt32(Winner);
+            print("jorin  " + change.value);
+            change.value = Convert.ToInt32(Winner);
+            
+        }
+
+        else if (Convert.ToInt32(Winner) > 3000 && Convert.ToInt32(Winner) <= 4000)
+        {
+            currentStatus.text = "Daimond";
+            Debug.Log("currentStatus" + currentStatus.text);
+            nextStatus.text = "Platinum";
+            Debug.Log("nextStatus" + nextStatus.text);
+            change.value = Convert.ToInt32(Winner);
+            print("jorin  " + change.value);
+            change.value = Convert.ToInt32(Winner);
+
+        }
+
+        else if (Convert.ToInt32(Winner) > 4000 && Convert.ToInt32(Winner) <= 5000)
+        {
+            currentStatus.text = "Platinum";
+            Debug.Log("currentStatus" + currentStatus.text);
+            nextStatus.text = "Royal";
+            Debug.Log("nextStatus" + nextStatus.text);
+            change.value = Convert.ToInt32(Winner);
+            print("jorin  " + change.value);
+            change.value = Convert.ToInt32(Winner);
+
+        }
+    }
+}
