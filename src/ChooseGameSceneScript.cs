@@ -1356,7 +1356,8 @@ public class ChooseGameSceneScript : BaseScene
     public void ShowInboxPopup()
     {
         SoundManager.instance.StartAudioClickSound();
-        ChoosePopScripts.ShowFriendProfile();
+        ChoosePopScripts.ShowInboxPopup();
+        PhotonManager.Instance.WebRPC("notificationlist", new System.Collections.Generic.Dictionary<string, string> { { "UserId", PlayerConfig.GetPlayerData().UserID } });
 
         String VersionName = UnityEngine.Application.version;
         String OsType = String.Empty; ;
@@ -1604,10 +1605,12 @@ public class ChooseGameSceneScript : BaseScene
 
     public void ShowProgress(object sender, object args)
     {
+        LoginOverlays.ShowProgress();
     }
 
     public void HideProgress(object sender, object args)
     {
+        LoginOverlays.HideProgress();
     }
 
     // INTERNAL METHODS //

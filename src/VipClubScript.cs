@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Security;
 using Stores;
 using AssemblyCSharp;
-using JsonData.JsonUtils;
+using static JsonData.JsonUtils;
 
 public class VipClubScript : MonoBehaviour
 {

@@ -54,7 +54,7 @@ public class VipListScript : MonoBehaviour {
 				Destroy (obj);
 			}
 		}
-		JsonUtils.GetBuyPlan[] data = (JsonUtils.GetBuyPlan[])args;
+		JsonUtils.GetBuyPlan[] data = ((JsonUtils.PlanPurchagePojo)args).NormalPlan;
 		Debug.Log ("Plan Count" + data.Length);
 		for (int i = 0; i < data.Length; i++) 
 		{

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using JsonData;
 using UnityEngine;
-using JsonData.JsonUtils;
+using static JsonData.JsonUtils;
 using Photon;
 using System.Linq;
 using System.Data;

@@ -1,0 +1,30 @@
+using System.IO;
+using UnityEngine;
+
+namespace AssemblyCSharp
+{
+	/// <summary>Debug lines (d) go to Debug.Log; errors (DroidLog) are kept in a log file until clearLogFile.</summary>
+	public static class VLog
+	{
+		// in the data folder (the headless player has no persistentDataPath)
+		static string LogFile
+		{
+			get { return Path.Combine(StandIn.Settings.DataFolder, "vlog.txt"); }
+		}
+
+		public static void d(params string[] Parts)
+		{
+			Debug.Log(string.Join(" : ", Parts));
+		}
+
+		public static void DroidLog(string[] Parts)
+		{
+			File.AppendAllText(LogFile, string.Join("\n", Parts) + "\n");
+		}
+
+		public static void clearLogFile()
+		{
+			File.Delete(LogFile);
+		}
+	}
+}
