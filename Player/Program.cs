@@ -14,7 +14,7 @@ namespace Player
         public static int Main(string[] args)
         {
             string logPath = Path.Combine(StandIn.Settings.DataFolder, "Player.log");
-            var log = new StreamWriter(logPath, false) { AutoFlush = true };
+            using var log = new StreamWriter(logPath, false) { AutoFlush = true };
             Engine.LogSink = (type, text) =>
             {
                 log.WriteLine(type + ": " + text);
@@ -32,6 +32,7 @@ namespace Player
                 if (now > stepped) { Engine.Run((float)(now - stepped)); stepped = now; }
                 if (!Engine.QuitRequested) Execute(line.Trim(), clock, ref stepped);
             }
+            Engine.LogSink = null;
             Console.WriteLine("bye");
             return 0;
         }

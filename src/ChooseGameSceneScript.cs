@@ -1350,6 +1350,8 @@ public class ChooseGameSceneScript : BaseScene
 
     public void ShowInvitePopup()
     {
+        ChoosePopScripts.gameObject.SetActive(true);
+        ChoosePopScripts.InvitePopups.SetActive(true);
         GameController.Instance.GetInviteData();
     }
 
@@ -1502,7 +1504,9 @@ public class ChooseGameSceneScript : BaseScene
     }
     public void PrivateTableDataResponse(object sender, object args)
     {
-
+        CreatePrivateTable PrivateTable = (CreatePrivateTable)args;
+        GameController.Instance.SetGameType(GameType.NORMAL_TABLE);
+        PhotonManager.Instance.CreateAndJoinGame(GameController.Instance.GameVariationType, GameType.NORMAL_TABLE.ToString(), PrivateTable.TableCode, GameType.NORMAL_TABLE.ToString());
     }
     public void EnterCodeData(object sender, object args)
     {
@@ -1530,6 +1534,7 @@ public class ChooseGameSceneScript : BaseScene
             CommonBonusPojos.BonusHammer = refrralCodeDatas.OfferHammer;
             CommonBonusPojos.TotalCoins = refrralCodeDatas.TotalCoins;
             CommonBonusPojos.TotalHammer = refrralCodeDatas.TotalHammer;
+            ChoosePopScripts.ShowBonusPopups(CommonBonusPojos);
             SoundManager.instance.StartAudioChipCollectSound();
         }
     }
@@ -1549,6 +1554,7 @@ public class ChooseGameSceneScript : BaseScene
         CommonBonusPojos.BonusHammer = refrralCodeDatas.OfferHammer;
         CommonBonusPojos.TotalCoins = refrralCodeDatas.TotalCoins;
         CommonBonusPojos.TotalHammer = refrralCodeDatas.TotalHammer;
+        ChoosePopScripts.ShowBonusPopups(CommonBonusPojos);
         SoundManager.instance.StartAudioChipCollectSound();
     }
 
@@ -1588,6 +1594,7 @@ public class ChooseGameSceneScript : BaseScene
         CommonBonusPojos.BonusHammer = getScorePojo.BonusHammer;
         CommonBonusPojos.TotalCoins = getScorePojo.TotalCoins;
         CommonBonusPojos.TotalHammer = getScorePojo.TotalHammer;
+        ChoosePopScripts.ShowBonusPopups(CommonBonusPojos);
         SoundManager.instance.StartAudioChipCollectSound();
     }
 

@@ -51,7 +51,7 @@ public class MenuPopup : MonoBehaviour
 			PlayerConfig.SavePlayerData(PlayerData);
 			string status = false.ToString();
 			PlayerPrefs.SetString("status", status);
-			TableController.PlusAmountButton.enabled = false;
+			TableController.instance.PlusAmountButton.enabled = false;
 
 		});
 

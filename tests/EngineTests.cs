@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
 using AssemblyCSharp;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -24,7 +25,7 @@ public class EngineTests
     public void PlayGameWithoutSavedLoginOpensLoginSceneWithOverlay()
     {
         TestSupport.Start("SplashScene");
-        Assert.True(Engine.Send("Main_Scene_Manager", "PlayGame", null));
+        TestSupport.Click("Main_Scene_Manager/Play");
         Assert.True(TestSupport.Find("LoginOverlays").activeSelf);
         Engine.Step();
         Assert.Equal("login_scene", TestSupport.SceneName);
@@ -38,16 +39,32 @@ public class EngineTests
     {
         TestSupport.Start("SplashScene");
         PlayerPrefs.SetString("IsLoggedIN", "true");
-        Engine.Send("Main_Scene_Manager", "PlayGame", null);
+        TestSupport.Click("Play");
         Engine.Step();
         Assert.Equal("choose_scene", TestSupport.SceneName);
+    }
+
+    [Fact]
+    public void ConsoleShowsTheScreenAndTakesCommands()
+    {
+        TestSupport.Start();
+        var output = new StringWriter();
+        System.Console.SetIn(new StringReader("show\ntype Nothing 5\nwait 0.1\nquit\nshow\n"));
+        System.Console.SetOut(output);
+        try { Player.Program.Main(new string[0]); }
+        finally { System.Console.SetOut(new StreamWriter(System.Console.OpenStandardOutput()) { AutoFlush = true }); }
+        string text = output.ToString();
+        Assert.Contains("scene Splash, time 0.0 s\nSplash\n", text);
+        Assert.Contains("no active input field named Nothing", text);
+        Assert.EndsWith("bye\n", text);
+        Assert.Single(Regex.Matches(text, "scene Splash"));
     }
 
     [Fact]
     public void ExitQuitsThePlayer()
     {
         TestSupport.Start("SplashScene");
-        Engine.Send("Main_Scene_Manager", "Exit", null);
+        TestSupport.Click("Exit");
         Assert.True(Engine.QuitRequested);
     }
 
@@ -103,6 +120,8 @@ public class EngineTests
             Calls.Add("co null " + Time.frameCount);
             yield return Inner();
             Calls.Add("co nested done " + Time.frameCount);
+            yield return StartCoroutine(Inner());
+            Calls.Add("co waited " + Time.frameCount);
             yield return new WaitForSeconds(1f);
             Calls.Add("co 1s " + Time.frameCount);
             yield return new WaitForEndOfFrame();
@@ -130,9 +149,9 @@ public class EngineTests
         Probe.Calls.Clear();
         probe.StartCoroutine(probe.Waits());
         Engine.Run(2f);
-        Assert.Equal(new[] { "co start 2", "Update 3", "co null 3", "Update 4", "inner 4", "co nested done 4" }, Probe.Calls.GetRange(0, 6));
-        Assert.Contains("co 1s 34", Probe.Calls);
-        Assert.Equal("co end of frame 34", Probe.Calls[Probe.Calls.IndexOf("co 1s 34") + 1]);
+        Assert.Equal(new[] { "co start 2", "Update 3", "co null 3", "Update 4", "inner 4", "co nested done 4", "Update 5", "inner 5", "co waited 5" }, Probe.Calls.GetRange(0, 9));
+        Assert.Contains("co 1s 35", Probe.Calls);
+        Assert.Equal("co end of frame 35", Probe.Calls[Probe.Calls.IndexOf("co 1s 35") + 1]);
 
         Probe.Calls.Clear();
         Coroutine co = probe.StartCoroutine(probe.Waits());
@@ -157,7 +176,8 @@ public class EngineTests
         Object.DontDestroyOnLoad(kept);
         var original = new GameObject("cell");
         var probe = original.AddComponent<Probe>();
-        var copy = Object.Instantiate(original, kept.transform);
+        var copy = Object.Instantiate(original);
+        copy.transform.SetParent(kept.transform);
         Probe copied = copy.GetComponent<Probe>();
         Assert.NotSame(probe, copied);
         Assert.Same(copy.transform, copied.okButton.transform.parent);

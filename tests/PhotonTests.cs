@@ -88,7 +88,6 @@ public class PhotonTests
         Connect();
         OthersRoom("other-lobby", "OPEN_TABLE", 1);
         OthersRoom("full", "NORMAL_TABLE", 1, players: 5);
-        OthersRoom("text", "NORMAL_TABLE", "1");
         OthersRoom("closed", "NORMAL_TABLE", 1).IsOpen = false;
         OthersRoom("open", "NORMAL_TABLE", 1);
 

@@ -1,31 +1,153 @@
-using System;
 using System.Linq;
 using AssemblyCSharp;
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 
+/// <summary>A hand against the bots: from the lobby's TeenPatti button through the turns to the winner and the next hand.</summary>
 public class TableTests
 {
-	readonly ITestOutputHelper output;
-	public TableTests(ITestOutputHelper output) { this.output = output; }
+	static TableController Table { get { return TableController.instance; } }
+	static PlayerController Me { get { return TableGameScript.Instance.PlayerContainer.GetPlayerUsingLocal(0); } }
+	static bool MyTurnNow { get { return Me.WaveView.activeSelf; } }
 
-	[Fact]
-	public void Explore()
+	/// <summary>A new guest from the login to the lobby, then the TeenPatti button (or another); returns once the cards are
+	/// dealt. The SQL, if any, first changes the game's data.</summary>
+	public static void ToTable(string sql = null, string button = "TeenPattiButton")
 	{
 		TestSupport.Start("SplashScene");
+		using (var db = StandIn.Database.Open())
+		{
+			var command = db.CreateCommand();
+			command.CommandText = sql ?? "SELECT 1";
+			command.ExecuteNonQuery();
+		}
 		Engine.Send("Main_Scene_Manager", "PlayGame", null);
 		Engine.Run(1);
-		output.WriteLine(TestSupport.SceneName);
 		TestSupport.Click("GuestLoginButton");
-		bool ok = Engine.RunUntil(() => TestSupport.SceneName == "choose_scene", 10);
-		output.WriteLine("lobby " + ok + " " + TestSupport.SceneName);
+		Assert.True(Engine.RunUntil(() => TestSupport.SceneName == "choose_scene", 10));
+		Engine.Run(1);
+		TestSupport.Click(button);
+		Assert.True(Engine.RunUntil(() => TestSupport.SceneName == "TeenPattiGamePlay" && Me.Cards.Length == 3, 30));
+	}
+
+	public static void UntilMyTurn()
+	{
+		Assert.True(Engine.RunUntil(() => MyTurnNow, 60));
+	}
+
+	static int Winners { get { return TableGameScript.Instance.PlayerContainer.Players.Count(p => p.WinnerTextImage.activeSelf); } }
+
+	[Fact]
+	public void TeenPattiSeatsMeWithBotsDealsAndTakesTheBoots()
+	{
+		ToTable();
+		Engine.Run(0.5f);
+		PlayerController[] seated = TableGameScript.Instance.PlayerContainer.Players.Where(p => p.gameObject.activeSelf).ToArray();
+		Assert.Equal(4, seated.Length);
+		Assert.Equal(PlayerConfig.GetPlayerData().UserName, Me.NameText.text);
+		Assert.All(seated.Skip(1), p => Assert.Contains(p.NameText.text, new[] { "Aarav", "Diya", "Kabir", "Meera" }));
+		Assert.Equal("9.9K", Me.ScoreText.text);
+		Assert.All(seated, p => Assert.True(p.CardsPanel.activeSelf));
+		Assert.True(Table.GameLimitView.activeInHierarchy);
+		Assert.Equal("100", Table.BootAmountText.text);
+		Assert.Equal("400", Table.TableChips.text);
+	}
+
+	[Fact]
+	public void MyBlindIsTheBootPlusDoublesMinusHalvesWithinTheLimits()
+	{
+		ToTable();
+		UntilMyTurn();
+		Assert.Equal("Blind", TestSupport.Text("ChaalButton"));
+		Assert.Equal("100", Table.ChaalAmountText.text);
+		TestSupport.Click("PlusAmountButton");
+		TestSupport.Click("PlusAmountButton");
+		Assert.Equal("200", Table.ChaalAmountText.text);
+		TestSupport.Click("MinusAmountButton");
+		TestSupport.Click("MinusAmountButton");
+		Assert.Equal("100", Table.ChaalAmountText.text);
+	}
+
+	[Fact]
+	public void ChaalPutsMyChipsInThePotAndTheBotsPlayOn()
+	{
+		ToTable();
+		UntilMyTurn();
+		decimal pot = Table.Game.GetChipsOnTable();
+		TestSupport.Click("ChaalButton");
+		Engine.Run(1);
+		Assert.False(MyTurnNow);
+		Assert.Equal(pot + 100, Table.Game.GetChipsOnTable());
+		Assert.Equal(CommonUtils.getCoinsInWord(pot + 100), Table.TableChips.text);
+		Assert.Equal("9.8K", Me.ScoreText.text);
+		Assert.True(Engine.RunUntil(() => Table.Game.GetChipsOnTable() > pot + 100 || Winners > 0, 10));
+	}
+
+	[Fact]
+	public void PackShowsMySeatPackedAndTheTableLimits()
+	{
+		ToTable();
+		UntilMyTurn();
+		TestSupport.Click("PackButton");
+		Engine.Run(0.5f);
+		Assert.True(Me.PackObject.activeSelf);
+		Assert.False(Table.ChaalButton.gameObject.activeInHierarchy);
+		Assert.True(Table.GameLimitView.activeInHierarchy);
+		Assert.Equal("12.8K", Table.MaxChaalText.text);
+	}
+
+	[Fact]
+	public void MyTurnTimeRunningOutPacksMe()
+	{
+		ToTable();
+		UntilMyTurn();
+		Engine.Run(19);
+		Assert.False(Me.PackObject.activeSelf);
 		Engine.Run(2);
-		TestSupport.Click("TeenPattiButton");
-		ok = Engine.RunUntil(() => TestSupport.SceneName == "TeenPattiGamePlay", 10);
-		output.WriteLine("table " + ok);
-		Engine.Run(12);
-		output.WriteLine(Engine.Describe());
-		output.WriteLine(string.Join("\n", Engine.Log.TakeLast(80)));
+		Assert.True(Me.PackObject.activeSelf);
+	}
+
+	[Fact]
+	public void LastPlayerLeftWinsThePotScoresAreSavedAndTheNextHandFollows()
+	{
+		ToTable();
+		UntilMyTurn();
+		TestSupport.Click("PackButton");
+		Assert.True(Engine.RunUntil(() => Winners == 1, 300));
+		PlayerController winner = TableGameScript.Instance.PlayerContainer.Players.Single(p => p.WinnerTextImage.activeSelf);
+		using (var db = StandIn.Database.Open())
+		{
+			var command = db.CreateCommand();
+			command.CommandText = "SELECT WinnerUserId || ' ' || PotValue FROM tbl_GameMaster";
+			Assert.Equal(winner.PlayerData.UserID + " " + (long)Table.Game.GetChipsOnTable(), command.ExecuteScalar());
+			command.CommandText = "SELECT Points FROM UserProfileTbl WHERE UserId='" + Me.PlayerData.UserID + "'";
+			Assert.Equal(9900L, command.ExecuteScalar());
+		}
+		Assert.Equal("9900", PlayerConfig.GetPlayerData().Score);
+		Assert.True(Engine.RunUntil(() => Table.NextGameMessage.activeSelf, 6));
+		Assert.Equal("Next game start shortly, Please wait...", TestSupport.Text("NextGameMessage"));
+		Assert.True(Engine.RunUntil(() => Me.ScoreText.text == "9.8K", 8));
+	}
+
+	[Fact]
+	public void AutoChaalThenAutoPackActOnMyNextTurns()
+	{
+		ToTable();
+		Assert.True(Engine.RunUntil(() => Table.Game.GetPlayerTurnPosition() != -1, 5));
+		if (MyTurnNow)
+		{
+			TestSupport.Click("ChaalButton");
+			Engine.Run(1);
+		}
+		TestSupport.Click("ChaalButton");
+		Assert.True(Table.IsAutoChaal());
+		decimal chips = Me.GetScore();
+		Assert.True(Engine.RunUntil(() => Me.GetScore() < chips || Winners > 0, 30));
+		Assert.Equal(0, Winners);
+		Engine.Run(1);
+		TestSupport.Click("PackButton");
+		Assert.True(Table.IsAutoPack());
+		Assert.True(Engine.RunUntil(() => Me.PackObject.activeSelf || Winners > 0, 30));
+		Assert.Equal(0, Winners);
 	}
 }

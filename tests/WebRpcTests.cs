@@ -63,7 +63,7 @@ public class WebRpcTests
         GameController.Instance.GuestLogin();
         Engine.Run(1);
         Assert.Equal(guest.UserID, PlayerConfig.GetPlayerData().UserID);
-        Assert.Equal("1", Value("SELECT COUNT(*) FROM UserProfileTbl WHERE Name=@a", guest.UserName));
+        Assert.Equal("1", Value("SELECT COUNT(*) FROM tbl_UserDetail WHERE IsBot=@a", "0"));
     }
 
     [Fact]

@@ -30,6 +30,7 @@ namespace AssemblyCSharp
 		public const byte SIDE_SHOW_ANSWER = 24;		// ChaalModel: ChalStatus SIDE_SHOW_ACCEPTED or REJECTED
 		public const byte CHAT_REQUEST = 25;			// the text
 		public const byte ADD_BOT_REQUEST = 26;		// a bot's PlayerDataModel (GetBot) for an empty seat
+		public const byte TABLE_STATE_REQUEST = 27;	// seats (and a running hand) again, to a client come from the lobby in the room
 
 		// ChalStatus / LastChalStatus values (model.ChaalType's numbers)
 		public const string PLAYER_RESP_CHAAL_BLIND = "0";

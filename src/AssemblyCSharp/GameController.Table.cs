@@ -21,11 +21,21 @@ namespace AssemblyCSharp
 		}
 
 		/// <summary>
-		/// A bot's profile for the table: answered with PhotonManager.BOT_DATA_RECEIVED.
+		/// A bot's profile for the table, none of the seated ones (ids comma separated): answered
+		/// with PhotonManager.BOT_DATA_RECEIVED.
 		/// </summary>
-		public void GetBot()
+		public void GetBot(string SeatedBots)
 		{
-			Send("GetBot");
+			Send("GetBot", "Exclude", SeatedBots);
+		}
+
+		/// <summary>
+		/// The limits of the table's type and boot for the info popup: answered with
+		/// PhotonManager.INFO_DATA_RECEIVED.
+		/// </summary>
+		public void GetGameTableRules(string TableType, string BootAmount)
+		{
+			Send("getGameTableRules", "TableType", TableType, "BootAmount", BootAmount);
 		}
 
 		public void RoomJoined()

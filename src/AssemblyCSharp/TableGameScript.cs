@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using model;
 using Newtonsoft.Json;
 using UnityEngine;
@@ -21,6 +22,10 @@ namespace AssemblyCSharp
 
 		BaseGameState CurrentState;
 		bool HandStarted;
+		int BotsWanted;
+		bool SwitchingTable;
+		Coroutine SideShowCoroutine;
+		readonly List<string> RequestedBots = new List<string>();
 
 		void Awake()
 		{
@@ -29,22 +34,99 @@ namespace AssemblyCSharp
 			for (int i = 0; i < Seats.Length; i++)
 			{
 				GameObject Seat = new GameObject(i == 0 ? "MyPlayer" : "Player" + i);
-				Seats[i] = i == 0 ? Seat.AddComponent<MyPlayerController>() : Seat.AddComponent<PlayerController>();
+				PlayerController Player = i == 0 ? Seat.AddComponent<MyPlayerController>() : Seat.AddComponent<PlayerController>();
 				Seat.AddComponent<DisabledState>();
+				Put(Player.CardsPanel, Player.Card1, Player.Card2, Player.Card3, Player.JokerImage);
+				Put(Player.ChaalAmountView, Player.ChaalModeText, Player.ChaalAmountText);
+				Put(Player.WaveView, Player.WaveImage);
+				Put(Player.StateView, Player.StateText);
+				Seats[i] = Player;
 			}
 			PlayerContainer = new PlayerContainer(Seats);
+			CompleteTable(FindObjectOfType<TableController>());
+		}
+
+		/// <summary>
+		/// What the table's scene holds beyond the blank objects made for TableController's fields:
+		/// the footer and the views holding their buttons and texts, the labels' Text, the flying
+		/// pot's placeholder, and one object for each check box and each seat's chat view.
+		/// </summary>
+		static void CompleteTable(TableController Table)
+		{
+			Need<UnityEngine.UI.Text>(Table.GameType);
+			Need<UnityEngine.UI.Text>(Table.NextGameMessage);
+			Need<PotPanelPlaceholder>(Table.AnimPotPanel);
+			if (Table.ImageCheckPack == Table.ImageCheckChaal)
+				Table.ImageCheckPack = Own<ImageCheck>(Table, "ImageCheckPack", true);
+			if (Table.ImageCheckShow == Table.ImageCheckChaal)
+				Table.ImageCheckShow = Own<ImageCheck>(Table, "ImageCheckShow", true);
+			if (Table.ChatView1 == Table.ChatView0)
+			{
+				Table.ChatView1 = Own<ChatView>(Table, "ChatView1", false);
+				Table.ChatView2 = Own<ChatView>(Table, "ChatView2", false);
+				Table.ChatView3 = Own<ChatView>(Table, "ChatView3", false);
+				Table.ChatView4 = Own<ChatView>(Table, "ChatView4", false);
+			}
+			Put(Table.FooterView, Table.ChatButton, Table.PackButton, Table.GameLimitView.transform, Table.ChaalButton, Table.ChaalAmountView.transform, Table.ShowButton);
+			Put(Table.ChaalButton.gameObject, Table.ChaalButtonText, Table.ImageCheckChaal);
+			Put(Table.PackButton.gameObject, Table.ImageCheckPack);
+			Put(Table.ShowButton.gameObject, Table.ShowButtonText, Table.ImageCheckShow);
+			Put(Table.ChaalAmountView, Table.PlusAmountButton, Table.MinusAmountButton, Table.ChaalAmountText);
+			Put(Table.GameLimitView, Table.MaxBlindText, Table.MaxChaalText, Table.BootAmountText, Table.MaxPotText);
+			Put(Table.SideShowToView, Table.SideAccept, Table.SideShowReject, Table.SideShowToProgress);
+			Put(Table.SideShowFromView, Table.SideShowFromProgress);
+			Put(Table.InvitePanel, Table.InviteNumberText, Table.InviteButton);
+			Put(Table.HammerViewButton.gameObject, Table.HammerCountText);
+			Table.ChatButton.onClick.AddListener(() => FindObjectOfType<PopupHandler>().ShowChatPopup());
+		}
+
+		static void Put(GameObject Parent, params Component[] Children)
+		{
+			foreach (Component Child in Children)
+				Child.transform.SetParent(Parent.transform);
+		}
+
+		static void Need<T>(GameObject Object) where T : Component
+		{
+			if (Object.GetComponent<T>() == null)
+				Object.AddComponent<T>();
+		}
+
+		static T Own<T>(Component Owner, string Name, bool Active) where T : Component
+		{
+			GameObject Object = new GameObject(Name);
+			Object.transform.SetParent(Owner.transform);
+			Object.AddComponent<UnityEngine.UI.Image>();
+			Object.SetActive(Active);
+			return Object.AddComponent<T>();
 		}
 
 		void OnEnable()
 		{
 			PhotonNetwork.OnEventCall += OnEvent;
 			this.AddObserver(BotDataReceived, PhotonManager.BOT_DATA_RECEIVED);
+			this.AddObserver(SeeCardClicked, MyPlayerController.CARD_SEE);
+			this.AddObserver(SeeCardForced, PlayerController.CARD_SEE_EVENT);
+			this.AddObserver(SendChat, ChatPopup.SEND_MESSAGE);
+			this.AddObserver(SideShowAccept, TableController.SIDE_SHOW_ACCEPT);
+			this.AddObserver(SideShowReject, TableController.SIDE_SHOW_REJECT);
+			this.AddObserver(SideShowReject, TableController.SIDE_SHOW_TIME_UP);
+			this.AddObserver(ExitLobby, MenuPopup.EXIT_LOBBY);
+			this.AddObserver(SwitchTable, MenuPopup.SWITCH_TABLE);
 		}
 
 		void OnDisable()
 		{
 			PhotonNetwork.OnEventCall -= OnEvent;
 			this.RemoveObserver(BotDataReceived, PhotonManager.BOT_DATA_RECEIVED);
+			this.RemoveObserver(SeeCardClicked, MyPlayerController.CARD_SEE);
+			this.RemoveObserver(SeeCardForced, PlayerController.CARD_SEE_EVENT);
+			this.RemoveObserver(SendChat, ChatPopup.SEND_MESSAGE);
+			this.RemoveObserver(SideShowAccept, TableController.SIDE_SHOW_ACCEPT);
+			this.RemoveObserver(SideShowReject, TableController.SIDE_SHOW_REJECT);
+			this.RemoveObserver(SideShowReject, TableController.SIDE_SHOW_TIME_UP);
+			this.RemoveObserver(ExitLobby, MenuPopup.EXIT_LOBBY);
+			this.RemoveObserver(SwitchTable, MenuPopup.SWITCH_TABLE);
 		}
 
 		void Start()
@@ -57,7 +139,16 @@ namespace AssemblyCSharp
 			Table.ShowGameMode();
 			ChangeState<NextGameWaitState>();
 			GameController.Instance.AttachScene(this);
-			GameController.Instance.JoinGame(GameController.Instance.TypeOfGame);
+			if (PhotonNetwork.room == null)
+			{
+				GameController.Instance.JoinGame(GameController.Instance.TypeOfGame);
+				return;
+			}
+			// a private table, joined by its code in the lobby: the code is shown to invite friends
+			RoomJoinSuccess();
+			Table.SetInviteCode(PhotonNetwork.room.Name);
+			Table.ShowInvitePannel();
+			Send(CommunicationConstants.TABLE_STATE_REQUEST, string.Empty);
 		}
 
 		// ---------------------------------------------------------------- states
@@ -109,6 +200,8 @@ namespace AssemblyCSharp
 			{
 				ChangeState<NextGameWaitState>();
 			}
+			TableInfo Info = JsonUtility.FromJson<TableInfo>((string)PhotonNetwork.room.customProperties["TableInfo"]);
+			GameController.Instance.GetGameTableRules(Info.TableType, Info.BootAmount);
 		}
 
 		public void RoomJoinFailure()
@@ -137,6 +230,9 @@ namespace AssemblyCSharp
 				case CommunicationConstants.PLAYER_CHAAL: receivedPlayerChaalEvent(Read<ChaalModel>(Content)); break;
 				case CommunicationConstants.GAME_WINNER: receivedGameWinnerEvent(Read<GuestGameRecord>(Content)); break;
 				case CommunicationConstants.GUEST_GAME_RECORD: receivedGuestGameRecordEvent(Read<GuestGameRecord>(Content)); break;
+				case CommunicationConstants.SIDE_SHOW_REQUEST: receivedSideShowRequestEvent(); break;
+				case CommunicationConstants.CARD_SEEN: receivedCardSeenEvent(Read<ChaalModel>(Content)); break;
+				case CommunicationConstants.CHAT_MESSAGE: receivedChatMessageEvent(Read<ChaalModel>(Content)); break;
 			}
 		}
 
@@ -152,25 +248,57 @@ namespace AssemblyCSharp
 
 		/// <summary>
 		/// The next hand starts shortly. The master client fetches the bots the room asks for
-		/// (content: how many), GetBot answering with BOT_DATA_RECEIVED.
+		/// (content: how many), one GetBot at a time, each answered with BOT_DATA_RECEIVED.
 		/// </summary>
 		public override void receivedStartMatchingPlayersEvent(byte eventCode, object content, int senderID)
 		{
 			HandStarted = false;
-			ChangeState<NextGameWaitState>();
-			int Bots = content == null ? 0 : Convert.ToInt32(content);
-			for (int i = 0; PhotonNetwork.isMasterClient && i < Bots; i++)
+			if (!(CurrentState is NextGameWaitState))
 			{
-				GameController.Instance.GetBot();
+				ChangeState<NextGameWaitState>();
 			}
+			BotsWanted = PhotonNetwork.isMasterClient ? Convert.ToInt32(content) : 0;
+			RequestedBots.Clear();
+			RequestBot();
 		}
 
+		void RequestBot()
+		{
+			if (BotsWanted <= 0)
+			{
+				return;
+			}
+			List<string> Seated = new List<string>(RequestedBots);
+			foreach (PlayerController Player in PlayerContainer.Players)
+			{
+				if (PlayerContainer.IsOccupant(Player) && Player.PlayerData != null)
+				{
+					Seated.Add(Player.PlayerData.UserID);
+				}
+			}
+			GameController.Instance.GetBot(string.Join(",", Seated.ToArray()));
+		}
+
+		/// <summary>
+		/// A bot's profile: the room is asked to seat it. No bot left: the table says so.
+		/// </summary>
 		void BotDataReceived(object sender, object args)
 		{
-			if (PhotonNetwork.room != null && PhotonNetwork.isMasterClient)
+			PlayerDataModel Bot = (PlayerDataModel)args;
+			if (PhotonNetwork.room == null || BotsWanted <= 0)
 			{
-				Send(CommunicationConstants.ADD_BOT_REQUEST, JsonUtility.ToJson((PlayerDataModel)args));
+				return;
 			}
+			BotsWanted--;
+			if (string.IsNullOrEmpty(Bot.UserID))
+			{
+				BotsWanted = 0;
+				FindObjectOfType<PopupHandler>().ShowBotNotAvailablePopup();
+				return;
+			}
+			RequestedBots.Add(Bot.UserID);
+			Send(CommunicationConstants.ADD_BOT_REQUEST, JsonUtility.ToJson(Bot));
+			RequestBot();
 		}
 
 		public override void receivedPlayerJoinedGameEvent(byte eventCode, object content, int senderID)
@@ -272,12 +400,20 @@ namespace AssemblyCSharp
 			foreach (PlayerController Player in PlayerContainer.GetActivePlayers())
 			{
 				Player.ResetCardImages();
+				Player.HideSeeCardsButton();
+				Player.HideSeeCardsobject();
 				Player.ShowCardsPanel();
 			}
 			PlayerController Me = PlayerContainer.GetPlayerUsingLocal((int)PlayerReference.Me);
 			if (Cards.Possition == Me.GlobalPosition)
 			{
 				Me.Cards = Cards.Cards;
+				Me.ShowSeeCardsButton();
+			}
+			if (GameController.Instance.TypeOfGame == GameType.HUKUM)
+			{
+				TableController.instance.SetHukumCardImage(Cards.HukumCard);
+				TableController.instance.ShowHukumCard();
 			}
 		}
 
@@ -289,6 +425,7 @@ namespace AssemblyCSharp
 		{
 			PhotonUserData Turn = Read<PhotonUserData>(content);
 			TableController Table = TableController.instance;
+			HideSideShow();
 			Table.Game.PlayerTurnData = Turn;
 			Table.Game.SetPlayerTurnPosition(Turn.Position);
 			if (!HandStarted)
@@ -301,6 +438,7 @@ namespace AssemblyCSharp
 					Table.HideGameLimitView();
 					Table.ShowChaalButton();
 					Table.ShowPackButton();
+					Table.ShowChatButton();
 					Table.ShowChaalAmountView();
 					Table.EnablePackChaalCheckbox();
 				}
@@ -316,7 +454,8 @@ namespace AssemblyCSharp
 		}
 
 		/// <summary>
-		/// A seat's bet, played by the state of its turn.
+		/// A seat's bet, played by the state of its turn: a chaal, or with a show, side show or
+		/// hammer against the seat before it.
 		/// </summary>
 		void receivedPlayerChaalEvent(ChaalModel Chaal)
 		{
@@ -325,7 +464,19 @@ namespace AssemblyCSharp
 			if (CurrentState is MyTurn)
 			{
 				MyTurn State = (MyTurn)CurrentState;
-				State.StartCoroutine(State.PlayChaal(Value, Type));
+				int From = PlayerContainer.GetPlayerUsingLocal((int)PlayerReference.Me).GlobalPosition;
+				int To = PlayerContainer.FindPreviousPlayer(From);
+				switch (Chaal.ChalStatus)
+				{
+					case CommunicationConstants.PLAYER_RESP_SHOW: State.StartCoroutine(State.PlayShow(Value, Type, From, To)); break;
+					case CommunicationConstants.PLAYER_RESP_HAMMER: State.StartCoroutine(State.PlayHammer(Value, Type, From, To)); break;
+					case CommunicationConstants.PLAYER_RESP_SIDE_SHOW:
+						State.StartCoroutine(State.PlaySideShow(Value, Type, From, To));
+						TableController.instance.ShowSideshowFrom();
+						SideShowCoroutine = StartCoroutine(TableController.instance.SideShowProgressFrom());
+						break;
+					default: State.StartCoroutine(State.PlayChaal(Value, Type)); break;
+				}
 			}
 			else if (CurrentState is TurnBaseState)
 			{
@@ -334,8 +485,152 @@ namespace AssemblyCSharp
 			}
 		}
 
+		/// <summary>
+		/// The seat before asks the local player for a side show: its view with the 10-second bar.
+		/// </summary>
+		void receivedSideShowRequestEvent()
+		{
+			TableController.instance.ShowSideShowTo();
+			SideShowCoroutine = StartCoroutine(TableController.instance.SideShowProgressTo());
+		}
+
+		void SideShowAccept(object sender, object args)
+		{
+			AnswerSideShow(CommunicationConstants.SIDE_SHOW_ACCEPTED);
+		}
+
+		void SideShowReject(object sender, object args)
+		{
+			AnswerSideShow(CommunicationConstants.SIDE_SHOW_REJECTED);
+		}
+
+		void AnswerSideShow(string Answer)
+		{
+			if (TableController.instance.SideShowToView.activeSelf)
+			{
+				HideSideShow();
+				Send(CommunicationConstants.SIDE_SHOW_ANSWER, new ChaalModel { UserId = PlayerConfig.GetPlayerData().UserID, ChalStatus = Answer });
+			}
+		}
+
+		void HideSideShow()
+		{
+			if (SideShowCoroutine != null)
+			{
+				StopCoroutine(SideShowCoroutine);
+				SideShowCoroutine = null;
+			}
+			TableController.instance.HideSideShowTo();
+			TableController.instance.HideSideShowFrom();
+		}
+
+		/// <summary>
+		/// The see button: the local player's cards turn up, the room is told and MyTurn
+		/// recomputes its amounts.
+		/// </summary>
+		void SeeCardClicked(object sender, object args)
+		{
+			SeeMyCards();
+			this.PostNotification(PlayerController.CARD_SEE_EVENT);
+			if (CurrentState is MyTurn)
+			{
+				((MyTurn)CurrentState).SeeCard();
+			}
+		}
+
+		/// <summary>
+		/// MyTurn forces a see once the blind turns are used up.
+		/// </summary>
+		void SeeCardForced(object sender, object args)
+		{
+			SeeMyCards();
+		}
+
+		void SeeMyCards()
+		{
+			PlayerController Me = PlayerContainer.GetPlayerUsingLocal((int)PlayerReference.Me);
+			if (Me.ChaalType != (int)ChaalType.Blind || Me.Cards.Length == 0 || Me.PlayerType != TeenPattiGame.ACTIVE)
+			{
+				return;
+			}
+			if (GameController.Instance.TypeOfGame == GameType.JOKER_TABLE)
+			{
+				Me.SeeCardJoker();
+			}
+			else
+			{
+				Me.SeeCard();
+			}
+			Send(CommunicationConstants.SEE_CARD_REQUEST, string.Empty);
+		}
+
+		void receivedCardSeenEvent(ChaalModel Seen)
+		{
+			PlayerController Player = FindPlayer(Seen.UserId);
+			if (Player != null && Player.LocalPosition != (int)PlayerReference.Me)
+			{
+				Player.SeeCard();
+			}
+		}
+
+		void SendChat(object sender, object args)
+		{
+			Send(CommunicationConstants.CHAT_REQUEST, (string)args);
+		}
+
+		void receivedChatMessageEvent(ChaalModel Message)
+		{
+			PlayerController Player = FindPlayer(Message.UserId);
+			if (Player != null)
+			{
+				TableController.instance.ShowMessage(Player.LocalPosition, Message.ChalStatus);
+			}
+		}
+
+		PlayerController FindPlayer(string UserId)
+		{
+			foreach (PlayerController Player in PlayerContainer.Players)
+			{
+				if (PlayerContainer.IsOccupant(Player) && Player.PlayerData != null && Player.PlayerData.UserID == UserId)
+				{
+					return Player;
+				}
+			}
+			return null;
+		}
+
+		// ---------------------------------------------------------------- leaving
+
+		void ExitLobby(object sender, object args)
+		{
+			SwitchingTable = false;
+			PhotonNetwork.LeaveRoom();
+		}
+
+		void SwitchTable(object sender, object args)
+		{
+			SwitchingTable = true;
+			PhotonNetwork.LeaveRoom();
+		}
+
+		/// <summary>
+		/// Out of the room: back to the lobby, or to the table scene again for another room.
+		/// </summary>
+		void OnLeftRoom()
+		{
+			if (SwitchingTable)
+			{
+				UnityEngine.SceneManagement.SceneManager.LoadScene("TeenPattiGamePlay");
+			}
+			else
+			{
+				TableController.instance.LoadGameMenuScene();
+			}
+		}
+
 		public override void receivedPlayerPackEvent(byte eventCode, object content, int senderID)
 		{
+			HideSideShow();
 			TableController.instance.Game.PackedPlayerPosition = Read<ActorDetail>(content).Position;
 			ChangeState<PackState>();
 		}
@@ -351,15 +646,25 @@ namespace AssemblyCSharp
 			Table.ShowFooterview();
 			Table.ResetCheckboxs();
 			Table.DisablePackChaalCheckbox();
+			HideSideShow();
 			foreach (UserData User in Record.UserData)
 			{
 				PlayerController Player = PlayerContainer.Get(User.Position);
 				Player.SetScore(User.Score);
+				if (User.Cards != null && Player.LocalPosition == (int)PlayerReference.Me)
+				{
+					this.PostNotification(ShowCardNoAnimation.SHOW_CARD_NUMBERE);
+				}
+				else if (User.Cards != null)
+				{
+					Player.Cards = User.Cards.ToArray();
+					Player.StartSeeCardAnimation();
+				}
 				if (Player.LocalPosition == (int)PlayerReference.Me)
 				{
 					PlayerDataModel Data = PlayerConfig.GetPlayerData();
-					Data.Score = User.Score.ToString();
-					Data.Difference = User.Difference.ToString();
+					Data.Score = User.Score.ToString("0.##");
+					Data.Difference = User.Difference.ToString("0.##");
 					PlayerConfig.SavePlayerData(Data);
 				}
 				if (User.Difference > 0)

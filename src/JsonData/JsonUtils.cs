@@ -102,6 +102,7 @@ namespace JsonData
 		[Serializable]
 		public class CreatePrivateTable
 		{
+			public string TableCode;
 			public string Exists;
 			public static CreatePrivateTable CreateFromJSON(string json) => JsonUtility.FromJson<CreatePrivateTable>(json);
 		}

@@ -20,7 +20,6 @@ public static class PhotonNetwork
 	{
 		get { return Server.CurrentRoom != null ? Server.CurrentRoom.Actors.Select(a => a.Player).ToArray() : new[] { player }; }
 	}
-	public static PhotonPlayer[] otherPlayers { get { return playerList.Where(p => !p.IsLocal).ToArray(); } }
 
 	public static bool ConnectUsingSettings(string gameVersion) { return Server.Connect(); }
 	public static bool Reconnect() { return Server.Connect(); }

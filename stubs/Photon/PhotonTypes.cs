@@ -38,9 +38,6 @@ public class PhotonPlayer
 	internal PhotonPlayer(ServerActor actor) { Actor = actor; }
 
 	public int ID { get { return Actor.ActorNr; } }
-	public bool IsLocal { get { return Actor.IsLocal; } }
-	public bool isLocal { get { return Actor.IsLocal; } }
-	public string NickName { get { return Actor.NickName; } set { Actor.NickName = value; } }
 	public Hashtable customProperties { get { return Actor.Properties; } }
 
 	public void SetCustomProperties(Hashtable propertiesToSet, Hashtable expectedValues = null, bool webForward = false)
@@ -56,7 +53,7 @@ public class PhotonPlayer
 		return actor != null ? actor.Player : null;
 	}
 
-	public override string ToString() { return "#" + ID + " " + NickName; }
+	public override string ToString() { return "#" + ID + " " + Actor.NickName; }
 }
 
 /// <summary>The room the client is in: a view on the server's room.</summary>

@@ -115,10 +115,11 @@ namespace PhotonStandIn
 				Plugin.OnLeave(this, a);
 			if (!a.IsLocal)
 				ToClient(() => Engine.Broadcast("OnPhotonPlayerDisconnected", a.Player));
-			if (Master == null)
+			ServerActor next = Master;
+			if (next == null)
 				Server.Rooms.Remove(this);
-			else if (master != Master)
-				ToClient(() => Engine.Broadcast("OnMasterClientSwitched", Master.Player));
+			else if (next != master)
+				ToClient(() => Engine.Broadcast("OnMasterClientSwitched", next.Player));
 		}
 
 		/// <summary>Runs a delivery to the local client on a next frame, if it is still in this room then.</summary>
@@ -176,7 +177,7 @@ namespace PhotonStandIn
 			if (r.Plugins != null && r.Plugins.Length > 0)
 			{
 				if (PluginFactory == null)
-					Install("PhotonStandIn.RoomPlugin");
+					RoomPlugin.Install();
 				r.Plugin = PluginFactory != null ? PluginFactory(r.Plugins[0]) : null;
 			}
 			Rooms.Add(r);
@@ -210,13 +211,6 @@ namespace PhotonStandIn
 		{
 			try { action(); }
 			catch (Exception e) { Debug.LogException(e); }
-		}
-
-		static void Install(string typeName)
-		{
-			var install = typeof(Server).Assembly.GetType(typeName)?.GetMethod("Install");
-			if (install != null)
-				install.Invoke(null, null);
 		}
 
 		// ---- the local client's operations (PhotonNetwork) ----
@@ -380,7 +374,7 @@ namespace PhotonStandIn
 			Post(() =>
 			{
 				if (WebRpcHandler == null)
-					Install("PhotonStandIn.WebRpcBackend");
+					WebRpcBackend.Install();
 				string body;
 				try { body = WebRpcHandler(name, parameters); }
 				catch (Exception e) { Debug.LogError("WebRpc " + name + " failed"); Debug.LogException(e); return; }

@@ -60,16 +60,15 @@ namespace UnityEngine.Purchasing
 	public class Product
 	{
 		public ProductDefinition definition { get; private set; }
-		public bool availableToPurchase { get; internal set; }
+		public bool availableToPurchase { get { return true; } }
 		public string receipt { get; internal set; }
-		internal Product (ProductDefinition definition) { this.definition = definition; availableToPurchase = true; }
+		internal Product (ProductDefinition definition) { this.definition = definition; }
 	}
 
 	public class ProductCollection
 	{
 		readonly List<Product> all;
 		internal ProductCollection (List<Product> all) { this.all = all; }
-		public Product[] all_products { get { return all.ToArray (); } }
 		public Product WithID (string id) { return all.FirstOrDefault (p => p.definition.id == id); }
 	}
 
@@ -105,8 +104,8 @@ namespace UnityEngine.Purchasing
 		public static void Initialize (IStoreListener listener, ConfigurationBuilder builder)
 		{
 			var store = new StoreStandIn (listener, builder.Products.Select (d => new Product (d)).ToList ());
-			StoreStandIn.Later (() => {
-				if (store.products.all_products.Length == 0)
+			StoreStandIn.Later (0, () => {
+				if (builder.Products.Count == 0)
 					listener.OnInitializeFailed (InitializationFailureReason.NoProductsAvailable);
 				else
 					listener.OnInitialized (store, store);
@@ -120,7 +119,9 @@ namespace UnityEngine.Purchasing
 		/// <summary>Set only by a test: the next purchase pays and ProcessPurchase gets a receipt made here.</summary>
 		public static bool PayNextPurchase;
 
-		static readonly List<Action> queue = new List<Action> ();
+		/// <summary>A purchase is answered after this much game time, as a person takes a while in the store's dialog.</summary>
+		const float PurchaseSeconds = 1f;
+		static readonly List<KeyValuePair<float, Action>> queue = new List<KeyValuePair<float, Action>> ();
 		readonly IStoreListener listener;
 		public ProductCollection products { get; private set; }
 
@@ -134,7 +135,7 @@ namespace UnityEngine.Purchasing
 		{
 			bool paid = PayNextPurchase;
 			PayNextPurchase = false;
-			Later (() => {
+			Later (PurchaseSeconds, () => {
 				if (!paid) {
 					listener.OnPurchaseFailed (product, PurchaseFailureReason.PaymentDeclined);
 					return;
@@ -147,19 +148,20 @@ namespace UnityEngine.Purchasing
 
 		public T GetExtension<T> () where T : IStoreExtension { return default (T); }
 
-		internal static void Later (Action a)
+		internal static void Later (float seconds, Action a)
 		{
-			queue.Add (a);
+			queue.Add (new KeyValuePair<float, Action> (Time.time + seconds, a));
 			Engine.Frame -= Run;
 			Engine.Frame += Run;
 		}
 
 		static void Run ()
 		{
-			Engine.Frame -= Run;
-			var now = queue.ToArray ();
-			queue.Clear ();
-			foreach (var a in now) a ();
+			var due = queue.Where (q => q.Key <= Time.time).ToList ();
+			queue.RemoveAll (due.Contains);
+			if (queue.Count == 0)
+				Engine.Frame -= Run;
+			foreach (var q in due) q.Value ();
 		}
 	}
 }

@@ -24,7 +24,7 @@ namespace PhotonStandIn
 		const byte START_MATCHING_PLAYERS = 1, SET_GAME_PLAYERS = 2, START_GAME_PLAY = 3, PLAYER_JOINED_GAME = 4, PLAYER_LEFT_GAME = 5,
 			SHUFFLE_CARD = 6, PLAYER_TURN = 7, PLAYER_PACK = 8, PLAYER_CHAAL = 9, GAME_WINNER = 10, GUEST_GAME_RECORD = 11,
 			SIDE_SHOW_REQUEST = 12, CARD_SEEN = 13, CHAT_MESSAGE = 14;
-		const byte CHAAL_REQUEST = 20, PACK_REQUEST = 21, PACK_TURN = 22, SEE_CARD_REQUEST = 23, SIDE_SHOW_ANSWER = 24, CHAT_REQUEST = 25, ADD_BOT_REQUEST = 26;
+		const byte CHAAL_REQUEST = 20, PACK_REQUEST = 21, PACK_TURN = 22, SEE_CARD_REQUEST = 23, SIDE_SHOW_ANSWER = 24, CHAT_REQUEST = 25, ADD_BOT_REQUEST = 26, TABLE_STATE_REQUEST = 27;
 		const string BLIND = "0", SEEN = "1", SHOW = "2", SIDE_SHOW = "3", HAMMER = "4";
 		const int ACTIVE = 0, PACK = 1, GUEST = 2, SEATS = 5, FILL_TO = 4;
 
@@ -36,12 +36,12 @@ namespace PhotonStandIn
 			public ServerActor Actor;
 			public int Position, State = GUEST;
 			public string UserId, Name;
-			public decimal Score, Bet;
+			public decimal Score, Bet, Hammer;
 			public bool Seen;
 			public int[][] Cards;
 		}
 
-		enum Phase { Idle, Waiting, Dealing, Turn, Next, SideShow, PackWait, Ended }
+		enum Phase { Idle, Waiting, Dealing, Turn, Next, SideShow, PackWait, Showdown, Ended }
 
 		readonly Seat[] seats = new Seat[SEATS];
 		readonly Random random = new Random();
@@ -65,7 +65,8 @@ namespace PhotonStandIn
 				r.RemoveActor(bot.Actor);
 				free = bot.Position;
 			}
-			var seat = new Seat { Actor = a, Position = free, UserId = Str(profile, "UserID"), Name = Str(profile, "UserName"), Score = Num(Str(profile, "Score")) };
+			var seat = new Seat { Actor = a, Position = free, UserId = Str(profile, "UserID"), Name = Str(profile, "UserName"), Score = Num(Str(profile, "Score")),
+				Hammer = Num(Str(profile, "Hammer")) };
 			seats[free] = seat;
 			r.SendEvent(PLAYER_JOINED_GAME, Json(Detail(seat)), 0);
 			if (phase == Phase.Idle && !a.IsBot)
@@ -107,6 +108,15 @@ namespace PhotonStandIn
 			}
 			else if (code == CHAT_REQUEST && seat != null)
 				r.SendEvent(CHAT_MESSAGE, Json(new { UserId = seat.UserId, ChalStatus = text }), 0);
+			else if (code == TABLE_STATE_REQUEST)
+			{
+				foreach (Seat s in seats.Where(s => s != null))
+					r.SendEvent(PLAYER_JOINED_GAME, Json(Detail(s)), 0, new[] { sender.ActorNr });
+				if (InHand)
+					r.SendEvent(GUEST_GAME_RECORD, Json(Record(false)), 0, new[] { sender.ActorNr });
+			}
+			else if (code == SEE_CARD_REQUEST && seat != null && seat.State == ACTIVE && InHand)
+				See(r, seat);
 			else if (code == PACK_TURN && phase == Phase.PackWait)
 				at = r.Now;
 			else if (code == SIDE_SHOW_ANSWER && phase == Phase.SideShow && seat != null && seat.Position == sideShowTo)
@@ -115,8 +125,6 @@ namespace PhotonStandIn
 			{
 				if (code == PACK_REQUEST)
 					Pack(r, seat);
-				else if (code == SEE_CARD_REQUEST)
-					See(r, seat);
 				else if (code == CHAAL_REQUEST)
 				{
 					Dictionary<string, object> chaal = Parse(text);
@@ -143,6 +151,7 @@ namespace PhotonStandIn
 				case Phase.Next: GiveTurn(r, Next(turn)); break;
 				case Phase.SideShow: SideShowAnswer(r, false); break;
 				case Phase.PackWait: GiveTurn(r, Next(turn)); break;
+				case Phase.Showdown: Winner(r, Active.OrderByDescending(Rank).First(), true); break;
 				case Phase.Ended: Wait(r); break;
 			}
 		}
@@ -229,8 +238,14 @@ namespace PhotonStandIn
 		{
 			int previous = Previous(s.Position);
 			bool two = Active.Count() == 2;
-			if (amount <= 0 || amount > s.Score || (status == SHOW && !two) || ((status == SIDE_SHOW || status == HAMMER) && (two || previous < 0 || !s.Seen || !seats[previous].Seen)))
+			if (amount <= 0 || amount > s.Score || (status == SHOW && !two) || ((status == SIDE_SHOW || status == HAMMER) && (two || previous < 0 || !s.Seen || !seats[previous].Seen))
+				|| (status == HAMMER && s.Hammer < 15))
 				return;
+			if (status == HAMMER)
+			{
+				s.Hammer -= 15;
+				Rpc("UpdateHammer", "UserId", s.UserId, "Hammer", s.Hammer.ToString());
+			}
 			s.Score -= amount;
 			s.Bet += amount;
 			pot += amount;
@@ -239,7 +254,10 @@ namespace PhotonStandIn
 			r.SetProperties(new Hashtable { { "PotValue", pot.ToString() } });
 			r.SendEvent(PLAYER_CHAAL, Json(new { UserId = s.UserId, Points = amount.ToString(), ChalStatus = status }), 0);
 			if (status == SHOW || (maxPot > 0 && pot >= maxPot))
-				Winner(r, Active.OrderByDescending(Rank).First(), true);
+			{
+				phase = Phase.Showdown;
+				at = r.Now + 1.5f;
+			}
 			else if (status == HAMMER)
 				Pack(r, Rank(s) >= Rank(seats[previous]) ? seats[previous] : s);
 			else if (status == SIDE_SHOW)
@@ -310,20 +328,24 @@ namespace PhotonStandIn
 
 		// ---------------------------------------------------------------- bots
 
+		/// <summary>A bot sees now and then; seen, it packs a weak hand (high card below a queen), else it may show
+		/// (two left) or ask the seat before for a side show, or it plays the smallest chaal.</summary>
 		void BotPlay(ServerRoom r, Seat s)
 		{
-			if (!s.Seen && random.Next(3) == 0)
+			if (!s.Seen && random.Next(4) == 0)
 				See(r, s);
-			long rank = Rank(s);
+			int previous = Previous(s.Position);
 			bool two = Active.Count() == 2;
 			decimal amount = s.Seen ? (lastStatus == SEEN ? stake : stake * 2) : (lastStatus == SEEN ? stake / 2 : stake);
 			if (maxChaal > 0)
 				amount = Math.Min(amount, maxChaal);
 			amount = Math.Max(amount, boot);
-			if (amount > s.Score || (s.Seen && rank < 1000000 && random.Next(2) == 0))
+			if (amount > s.Score || (s.Seen && (gameType == "MUFLIS_TABLE" ? Rank(s) < -1000000 : Rank(s) < 120000)))
 				Pack(r, s);
 			else if (s.Seen && two && random.Next(3) == 0)
 				Act(r, s, amount, SHOW);
+			else if (s.Seen && !two && previous >= 0 && seats[previous].Seen && random.Next(3) == 0)
+				Act(r, s, amount, SIDE_SHOW);
 			else
 				Act(r, s, amount, s.Seen ? SEEN : BLIND);
 		}

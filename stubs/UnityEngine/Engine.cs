@@ -34,7 +34,9 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            foreach (GameObject g in roots.ToList()) DestroyNow(g);
+            // OnDestroy handlers may make new objects (a singleton's Instance): those go too
+            for (int round = 0; round < 10 && roots.Count > 0; round++) foreach (GameObject g in roots.ToList()) DestroyNow(g);
+            foreach (GameObject g in roots) g.destroyed = true;
             roots.Clear(); behaviours.Clear(); routines.Clear(); doomed.Clear(); scenes.Clear();
             Frame = null; Log.Clear(); OpenedUrls.Clear(); QuitRequested = false;
             activeIndex = pendingScene = -1; ActiveSceneHandle = ++sceneCounter; building = 0; assetMode = false;
@@ -60,7 +62,13 @@ namespace UnityEngine
             ActiveSceneHandle = ++sceneCounter;
             var created = new List<GameObject>();
             building++;
-            foreach (Type t in scenes[index].roots) { var g = new GameObject(t.Name); created.Add(g); AddComponent(g, t, false); }
+            foreach (Type t in scenes[index].roots)
+            {
+                var g = new GameObject(t.Name);
+                created.Add(g);
+                foreach (Type extra in OwnFetches(t)) AddComponent(g, extra, false);
+                AddComponent(g, t, false);
+            }
             foreach (GameObject g in created) foreach (Component c in g.components.ToList()) Fill(c);
             building--;
             foreach (GameObject g in created) if (g.activeInHierarchy) Activate(g);
@@ -76,8 +84,11 @@ namespace UnityEngine
         }
         public static bool RunUntil(Func<bool> condition, float maxSeconds)
         {
-            float end = Time.time + maxSeconds;
-            while (!condition()) { if (Time.time >= end - 1e-4f) return false; OneFrame(); }
+            for (int frames = (int)Math.Ceiling(maxSeconds / FrameTime - 1e-4); !condition(); frames--)
+            {
+                if (frames <= 0) return false;
+                OneFrame();
+            }
             return true;
         }
 
@@ -85,7 +96,8 @@ namespace UnityEngine
         {
             if (pendingScene >= 0) LoadNow(pendingScene);
             Time.Advance();
-            try { Frame?.Invoke(); } catch (Exception e) { Debug.LogException(e); }
+            foreach (Action handler in Frame?.GetInvocationList() ?? new Delegate[0])
+                try { handler(); } catch (Exception e) { Debug.LogException(e); }
             RunStarts();
             foreach (MonoBehaviour b in behaviours.ToList()) if (b.started && b.isActiveAndEnabled) Invoke(b, "FixedUpdate");
             foreach (MonoBehaviour b in behaviours.ToList()) if (b.started && b.isActiveAndEnabled) Invoke(b, "Update");
@@ -127,10 +139,6 @@ namespace UnityEngine
         {
             return roots.ToList().SelectMany(r => r.transform.Walk()).Select(t => t.gameObject).Where(g => !g.destroyed);
         }
-        internal static IEnumerable<Component> FindComponents(Type t)
-        {
-            return Hierarchy().Where(g => g.activeInHierarchy).SelectMany(g => g.components).Where(c => t.IsInstanceOfType(c));
-        }
 
         internal static Component AddComponent(GameObject g, Type type, bool fill)
         {
@@ -164,7 +172,7 @@ namespace UnityEngine
             foreach (Component c in g.components.ToList())
                 if (c is MonoBehaviour b && b.awoken && !b.destroyed)
                 {
-                    routines.RemoveAll(r => r.owner == b);
+                    StopCoroutine(b, null, null);
                     if (b.enabledFlag) Invoke(b, "OnDisable");
                 }
             foreach (Transform t in g.transform.children.ToList()) if (t.gameObject.active) Deactivate(t.gameObject);
@@ -197,7 +205,7 @@ namespace UnityEngine
             if (c.destroyed) return;
             if (c is MonoBehaviour b)
             {
-                routines.RemoveAll(r => r.owner == b);
+                StopCoroutine(b, null, null);
                 if (b.awoken && b.enabledFlag && active) Invoke(b, "OnDisable");
                 if (b.awoken) Invoke(b, "OnDestroy");
                 behaviours.Remove(b);
@@ -206,7 +214,7 @@ namespace UnityEngine
         }
 
         // ---- Instantiate ----
-        internal static Object Clone(Object original, Transform parent)
+        internal static Object Clone(Object original, Transform parent, Action<Transform> place = null)
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject src = original as GameObject ?? (original as Component)?.gameObject;
@@ -218,6 +226,7 @@ namespace UnityEngine
             top.name = src.name + "(Clone)";
             if (parent == null) roots.Add(top);
             else { top.transform.parentRef = parent; parent.children.Add(top.transform); top.scene = parent.gameObject.scene; top.isAsset = parent.gameObject.isAsset; }
+            place?.Invoke(top.transform);
             building--;
             if (top.activeInHierarchy) Activate(top);
             return (Object)map[original];
@@ -320,7 +329,7 @@ namespace UnityEngine
         static object ComponentFor(Component owner, string name, Type t)
         {
             if (typeof(Transform).IsAssignableFrom(t)) return Child(owner, name, null).transform;
-            if (IsProjectType(t))
+            if (IsProjectType(t) && !owner.gameObject.isAsset)
             {
                 Component found = Hierarchy().Where(g => g.scene == owner.gameObject.scene && !g.isAsset)
                     .SelectMany(g => g.components).FirstOrDefault(k => t.IsInstanceOfType(k));
@@ -458,6 +467,8 @@ namespace UnityEngine
                 return;
             }
             Finish(r);
+            // a routine waiting on this one goes on in the same frame, as in Unity
+            foreach (Routine w in routines.Where(w => w.wait == r.handle).ToList()) if (routines.Contains(w)) Advance(w);
         }
 
         static void ResumeRoutines(bool endOfFrame)

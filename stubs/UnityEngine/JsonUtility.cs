@@ -55,7 +55,10 @@ namespace UnityEngine
             }
         }
 
-        static bool IsSerializableClass(Type t) { return !t.IsPrimitive && !t.IsEnum && t != typeof(string) && t.IsDefined(typeof(SerializableAttribute), false) && !typeof(Delegate).IsAssignableFrom(t); }
+        static bool IsSerializableClass(Type t)
+        {
+            return !t.IsPrimitive && !t.IsEnum && !t.IsAbstract && t != typeof(string) && t != typeof(object) && t.IsDefined(typeof(SerializableAttribute), false) && !typeof(Delegate).IsAssignableFrom(t);
+        }
 
         static bool Supported(Type t, bool allowCollection)
         {
@@ -76,6 +79,7 @@ namespace UnityEngine
         public static string ToJson(object obj, bool prettyPrint)
         {
             if (obj == null) return "";
+            if (obj is IEnumerable && !(obj is string) || obj.GetType().IsPrimitive) return "{}";
             return JsonConvert.SerializeObject(obj, prettyPrint ? Formatting.Indented : Formatting.None, settings);
         }
 
@@ -83,6 +87,7 @@ namespace UnityEngine
         public static object FromJson(string json, Type type)
         {
             if (string.IsNullOrEmpty(json)) throw new ArgumentException("JSON parse error: The document is empty.");
+            if (type.IsPrimitive || type == typeof(string) || typeof(IEnumerable).IsAssignableFrom(type)) throw new ArgumentException("JSON must represent an object type.");
             try { return JsonConvert.DeserializeObject(json, type, settings) ?? Activator.CreateInstance(type, true); }
             catch (JsonException e) { throw new ArgumentException("JSON parse error: " + e.Message, e); }
         }

@@ -30,7 +30,6 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
         public static void Destroy(Object obj, float t) { if (!IsNull(obj)) Engine.ScheduleDestroy(obj, t); }
-        public static void DestroyImmediate(Object obj) { if (!IsNull(obj)) Engine.DestroyNow(obj); }
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
@@ -38,19 +37,17 @@ namespace UnityEngine
         }
 
         public static Object Instantiate(Object original) { return Engine.Clone(original, null); }
-        public static Object Instantiate(Object original, Transform parent) { return Engine.Clone(original, parent); }
         public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Engine.Clone(original, parent); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            T copy = (T)Engine.Clone(original, null);
-            Transform t = copy as Transform ?? (copy as GameObject)?.transform ?? (copy as Component)?.transform;
-            t.position = position;
-            t.rotation = rotation;
-            return copy;
+            return (T)Engine.Clone(original, null, t => { t.position = position; t.rotation = rotation; });
         }
 
-        public static T FindObjectOfType<T>() where T : Object { return (T)(Object)Engine.FindComponents(typeof(T)).FirstOrDefault(); }
+        /// <summary>The first active object's component of that type, in hierarchy order.</summary>
+        public static T FindObjectOfType<T>() where T : Object
+        {
+            return Engine.Hierarchy().Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+        }
     }
 
     public sealed class GameObject : Object
@@ -106,23 +103,16 @@ namespace UnityEngine
         public Component GetComponent(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
         public T[] GetComponents<T>() { return components.Where(c => !c.destroyed).OfType<T>().ToArray(); }
-        public T GetComponentInChildren<T>(bool includeInactive = false) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             return transform.Walk().Where(t => includeInactive || t.gameObject.activeInHierarchy)
                 .SelectMany(t => t.gameObject.GetComponents<T>()).ToArray();
         }
-        public bool CompareTag(string tagName) { return tag == tagName; }
 
         public void SendMessage(string methodName, object value = null)
         {
             foreach (Component c in components.ToArray())
                 if (c is MonoBehaviour mb) Engine.Call(mb, methodName, value == null ? new object[0] : new[] { value });
-        }
-
-        public static GameObject Find(string name)
-        {
-            return Engine.Hierarchy().FirstOrDefault(g => g.activeInHierarchy && g.name == name);
         }
     }
 
@@ -136,9 +126,7 @@ namespace UnityEngine
         public Component GetComponent(Type type) { return gameObjectRef.GetComponent(type); }
         public T GetComponent<T>() { return gameObjectRef.GetComponent<T>(); }
         public T[] GetComponents<T>() { return gameObjectRef.GetComponents<T>(); }
-        public T GetComponentInChildren<T>(bool includeInactive = false) { return gameObjectRef.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return gameObjectRef.GetComponentsInChildren<T>(includeInactive); }
-        public bool CompareTag(string tagName) { return gameObjectRef.CompareTag(tagName); }
         public void SendMessage(string methodName, object value = null) { gameObjectRef.SendMessage(methodName, value); }
     }
 
@@ -158,7 +146,7 @@ namespace UnityEngine
                 }
             }
         }
-        public bool isActiveAndEnabled { get { return enabledFlag && gameObject != null && gameObject.activeInHierarchy; } }
+        internal bool isActiveAndEnabled { get { return enabledFlag && gameObject != null && gameObject.activeInHierarchy; } }
     }
 
     public class MonoBehaviour : Behaviour
@@ -166,15 +154,13 @@ namespace UnityEngine
         internal bool awoken, started;
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-        public Coroutine StartCoroutine(string methodName) { return StartCoroutine((IEnumerator)Engine.Call(this, methodName, new object[0])); }
         public void StopCoroutine(Coroutine routine) { Engine.StopCoroutine(this, routine, null); }
         public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutine(this, null, routine); }
-        public void StopAllCoroutines() { Engine.StopCoroutine(this, null, null); }
         public void Invoke(string methodName, float time) { StartCoroutine(Engine.Delayed(this, methodName, time)); }
         public static void print(object message) { Debug.Log(message); }
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform parentRef;
         internal readonly List<Transform> children = new List<Transform>();
@@ -186,7 +172,6 @@ namespace UnityEngine
         public Transform root { get { Transform t = this; while (t.parentRef != null) t = t.parentRef; return t; } }
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
-        public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
         internal IEnumerable<Transform> Walk()
         {
             yield return this;
@@ -209,14 +194,12 @@ namespace UnityEngine
             else if (was && !now) Engine.Deactivate(gameObject);
         }
 
+        /// <summary>The child at the path ("a/b") under this transform, or null.</summary>
         public Transform Find(string path)
         {
             Transform t = this;
             foreach (string part in path.Split('/'))
-            {
-                t = t.children.FirstOrDefault(c => c.name == part);
-                if (t == null) return null;
-            }
+                if ((t = t.children.FirstOrDefault(c => c.name == part)) == null) return null;
             return t;
         }
         public int GetSiblingIndex() { return parentRef == null ? 0 : parentRef.children.IndexOf(this); }
@@ -227,7 +210,6 @@ namespace UnityEngine
             parentRef.children.Insert(Math.Max(0, Math.Min(index, parentRef.children.Count)), this);
         }
         public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
 
         Quaternion ParentRotation { get { return parentRef == null ? Quaternion.identity : parentRef.rotation; } }
         public Vector3 position
@@ -241,11 +223,8 @@ namespace UnityEngine
             set { localRotation = Quaternion.Inverse(ParentRotation) * value; }
         }
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
         public Vector3 lossyScale { get { return parentRef == null ? localScale : Vector3.Scale(parentRef.lossyScale, localScale); } }
         public Vector3 forward { get { return rotation * Vector3.forward; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
-        public Vector3 right { get { return rotation * Vector3.right; } }
 
         public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
         public Vector3 InverseTransformPoint(Vector3 p)
@@ -264,14 +243,10 @@ namespace UnityEngine
     public class RectTransform : Transform
     {
         public Vector2 sizeDelta = new Vector2(100, 100);
-        public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
         public Rect rect { get { return new Rect(-sizeDelta.x / 2, -sizeDelta.y / 2, sizeDelta.x, sizeDelta.y); } }
     }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public sealed class HeaderAttribute : Attribute { public readonly string header; public HeaderAttribute(string header) { this.header = header; } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class RangeAttribute : Attribute { public readonly float min, max; public RangeAttribute(float min, float max) { this.min = min; this.max = max; } }
 }

@@ -17,12 +17,11 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Write(LogType.Log, message?.ToString() ?? "Null"); }
-        public static void LogWarning(object message) { Write(LogType.Warning, message?.ToString() ?? "Null"); }
         public static void LogError(object message) { Write(LogType.Error, message?.ToString() ?? "Null"); }
         public static void LogException(Exception e) { Write(LogType.Exception, e.GetType().Name + ": " + e.Message, e.StackTrace ?? ""); }
         static void Write(LogType type, string text, string stack = "")
         {
-            Engine.Log.Add(text);
+            lock (Engine.Log) Engine.Log.Add(text);
             Engine.LogSink?.Invoke(type, type == LogType.Exception ? text + "\n" + stack : text);
             Application.LogCallback cb = Application.logCallback;
             if (cb != null) { Application.logCallback = null; try { cb(text, stack, type); } finally { Application.logCallback = cb; } }
@@ -103,7 +102,6 @@ namespace UnityEngine
         {
             return Values.TryGetValue(key, out JToken v) && v.Type == JTokenType.Float ? (float)v : defaultValue;
         }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
         public static void DeleteAll() { Values.Clear(); Save(); }
     }

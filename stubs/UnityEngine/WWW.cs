@@ -11,13 +11,12 @@ namespace UnityEngine
     {
         readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
         public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value ?? "")); }
-        public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
         internal HttpContent Content() { return new FormUrlEncodedContent(fields); }
     }
 
     /// <summary>An HTTP request that starts when made. The code's portal hosts are mapped to the portal stand-in;
     /// any other host than this machine is treated as offline and never contacted.</summary>
-    public sealed class WWW : CustomYieldInstruction, IDisposable
+    public sealed class WWW : CustomYieldInstruction
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
         readonly Task<(byte[] bytes, string error)> request;
@@ -61,7 +60,6 @@ namespace UnityEngine
                 return tex;
             }
         }
-        public void Dispose() { }
     }
 }
 

@@ -1,0 +1,136 @@
+// What the lobby scene (choose_scene) file would hold beyond blank objects: each popup script sits on the object that
+// its ChoosePopScript field shows, the overlay and the popups start hidden, the table buttons sit in their panels, the
+// lists have their cell prefabs, and the buttons the scene wires to handlers by name. Listed first, its Awake runs
+// before the lobby's own scripts wake.
+using System;
+using AssemblyCSharp;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+namespace Player
+{
+    public class ChooseScene : MonoBehaviour
+    {
+        Transform Prefabs;
+
+        void Awake()
+        {
+            Prefabs = Make("Prefabs", transform).transform;
+            Prefabs.gameObject.SetActive(false);
+            ChooseGameSceneScript Lobby = FindObjectOfType<ChooseGameSceneScript>();
+            ChoosePopScript Pop = FindObjectOfType<ChoosePopScript>();
+            Pop.SettingPopup = On(Pop.SettingPopup, Pop.PopSetting);
+            Pop.BuyPopup = On(Pop.BuyPopup, Pop.BuyPopups);
+            Pop.UltimatePopup = On(Pop.UltimatePopup, Pop.UltimatePopUps);
+            Pop.Profile = On(Pop.Profile, Pop.Profiles);
+            Pop.Edit = On(Pop.Edit, Pop.Edits);
+            Pop.Friend = On(Pop.Friend, Pop.Friends);
+            Pop.AboutPopup = On(Pop.AboutPopup, Pop.AboutUsPopup);
+            Pop.SupportPopup = On(Pop.SupportPopup, Pop.SupportUsPopup);
+            Pop.PrivateTablePopup = On(Pop.PrivateTablePopup, Pop.PrivateTablePopupScript);
+            Pop.MessagePopupObject = On(Pop.MessagePopupObject, Pop.MessagePopup).gameObject;
+            Pop.EnterCodePopup = On(Pop.EnterCodePopup, Pop.EnterCodepopupScript);
+            Pop.InboxPopups = On(Pop.InboxPopups, Pop.InboxPopupScript);
+            Pop.InvitePopups = On(Pop.InvitePopups, Pop.InvitePopup).gameObject;
+            Pop.ComingSoonPopup = On(Pop.ComingSoonPopup, Pop.CommingSoonScript).gameObject;
+            Pop.BonusPoupPopup = On(Pop.BonusPoupPopup, Pop.BonusPopupScript).gameObject;
+            Pop.NotBotPopup = On(Pop.NotBotPopup, Pop.BotNotAvailablePopupScript).gameObject;
+            Pop.GiftPopup = On(Pop.GiftPopup, Pop.GiftPopupScript).gameObject;
+            Pop.VipCloubPopup = On(Pop.VipCloubPopup, Pop.Vipclubscript);
+            Pop.RangePopup = On(Pop.RangePopup, Pop.RangePopupScript);
+            Pop.AvtarPopup = On(Pop.AvtarPopup, Pop.AvtarPopupScript);
+            Pop.BankPopup = On(Pop.BankPopup, Pop.BankPopupScript);
+            Pop.VipBuyScript.gameObject.SetActive(false);
+            Pop.CoinLimitPopup.AddComponent<CoinBigPopupScript>();
+            QuitGame Quit = Pop.Qiut.gameObject.AddComponent<QuitGame>();
+            Pop.Qiut.gameObject.SetActive(false);
+            Pop.gameObject.SetActive(false);
+
+            BuyListScript Buy = Pop.BuyPopups.gameObject.AddComponent<BuyListScript>();
+            Buy.CellPrefab = Cell(Buy.CellPrefab, typeof(VipBuyItemScript));
+            VipListScript Vip = Pop.Vipclubscript.gameObject.AddComponent<VipListScript>();
+            Vip.CellPrefab = Cell(Vip.CellPrefab, typeof(BuyItemScript));
+            AvtarListScript Avatars = Pop.AvtarPopupScript.gameObject.AddComponent<AvtarListScript>();
+            Avatars.CellPrefab = Cell(Avatars.CellPrefab, typeof(AvtarImageScript));
+            Pop.InboxPopupScript.CellPrefab = Cell(Pop.InboxPopupScript.CellPrefab, typeof(NotificationListItemScript));
+            Pop.Profiles.gameObject.AddComponent<RawImage>();
+            Pop.Profiles.gameObject.AddComponent<Player_Picture>();
+            Pop.Profiles.gameObject.AddComponent<levelplayer>();
+            Pop.Friends.gameObject.AddComponent<Player_Score>();
+
+            foreach (Button b in new[] { Lobby.PlayHukum, Lobby.PlayMuflis, Lobby.PlayAK47, Lobby.PlatJokerButton }) b.transform.SetParent(Lobby.VariationPanel.transform);
+            foreach (Button b in new[] { Lobby.Play1, Lobby.Play2, Lobby.Play3, Lobby.Play4 }) b.transform.SetParent(Lobby.NoLimitTablePanel.transform);
+            Lock(Lobby.highLimit, Lobby.Play2); Lock(Lobby.highLimit1, Lobby.Play3); Lock(Lobby.highLimit2, Lobby.Play4);
+            Lobby.Achivement.gameObject.SetActive(false);
+            GameObject Earned = Make("EarnReward", Lobby.Reward_PopUP.transform);
+            Make("AdReward", Lobby.Reward_PopUP.transform);
+            Make("Icon", Earned.transform);
+            Make("Label", Earned.transform).AddComponent<Text>();
+
+            BootVariationHandler Boot = FindObjectOfType<BootVariationHandler>();
+            Array Types = Enum.GetValues(typeof(VariationType));
+            Boot.ButtonBootVariation = new Button[Types.Length];
+            for (int i = 0; i < Types.Length; i++)
+            {
+                Boot.ButtonBootVariation[i] = Button(Boot.transform, Types.GetValue(i).ToString(), null);
+                Boot.ButtonBootVariation[i].gameObject.AddComponent<BootVariationButton>().variationType = (VariationType)Types.GetValue(i);
+            }
+
+            Lobby.PrivateTableButton.onClick.AddListener(Lobby.ShowPrivateTablePopup);
+            EditProfile Edit = Pop.Edits;
+            UnityAction[] Pics = { Edit.Btn1, Edit.Btn2, Edit.Btn3, Edit.Btn4 };
+            for (int i = 0; i < Pics.Length; i++) Button(Edit.transform, "Btn" + (i + 1), Pics[i]);
+            Button(Edit.transform, "Save", Edit.Save);
+            Button(Edit.transform, "Avtar", Pop.ShowAvtarPopup);
+            Typed(Pop.PrivateTablePopupScript.EnterCodeText);
+            Typed(Pop.EnterCodepopupScript.EnterCodeText);
+            Button(Quit.transform, "Quit", Quit.Quit);
+            Button(Quit.transform, "Cancel", Quit.Cancel);
+        }
+
+        // The shown object becomes the script's own object, hidden until a Show method activates it.
+        static Canvas On(Canvas Blank, Component Script) { return On(Blank.gameObject, Script).AddComponent<Canvas>(); }
+        static GameObject On(GameObject Blank, Component Script)
+        {
+            Destroy(Blank);
+            Script.gameObject.SetActive(false);
+            return Script.gameObject;
+        }
+
+        // A code typed into the field shows in its text, which the popup reads.
+        static void Typed(Text Shown)
+        {
+            Shown.gameObject.AddComponent<InputField>().onValueChanged.AddListener(v => Shown.text = v);
+        }
+
+        static void Lock(GameObject Mark, Button Table)
+        {
+            Mark.SetActive(false);
+            Mark.transform.SetParent(Table.transform);
+        }
+
+        static GameObject Make(string Name, Transform Parent)
+        {
+            GameObject g = new GameObject(Name);
+            g.transform.SetParent(Parent);
+            return g;
+        }
+
+        static Button Button(Transform Parent, string Name, UnityAction Click)
+        {
+            Button b = Make(Name, Parent).AddComponent<Button>();
+            if (Click != null) b.onClick.AddListener(Click);
+            return b;
+        }
+
+        // A list's cell prefab in place of the blank one: a button with the cell's script, out of sight under a hidden holder.
+        GameObject Cell(GameObject Blank, Type Script)
+        {
+            Destroy(Blank);
+            GameObject g = Button(Prefabs, Script.Name, null).gameObject;
+            g.AddComponent(Script);
+            return g;
+        }
+    }
+}

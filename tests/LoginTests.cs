@@ -1,0 +1,165 @@
+using System;
+using System.Threading;
+using AssemblyCSharp;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>The login scene's jobs, from the scene as the start builds it.</summary>
+public class LoginTests
+{
+	const string Email = "asha@mail.example";
+
+	// the login scene, connected, its first progress overlay gone
+	static void OpenLogin()
+	{
+		TestSupport.Start("login_scene");
+		Assert.True(Until(() => PhotonNetwork.connectedAndReady && Engine.Find("LoginOverlay") == null));
+	}
+
+	// steps frames (at least a real millisecond each, for the portal's HTTP answers) until done
+	static bool Until(Func<bool> done, float seconds = 15)
+	{
+		return Engine.RunUntil(() => { Thread.Sleep(1); return done(); }, seconds);
+	}
+
+	// what the scene's buttons send
+	static void Call(string method, string target = "LoginSceneScript")
+	{
+		Assert.True(Engine.Send(target, method, null));
+	}
+
+	// a website account; with a game id, the game's profile too (and a boot chosen at a table when playing)
+	static void Seed(string userId, bool playing = false)
+	{
+		using (var db = StandIn.Database.Open())
+		{
+			var c = db.CreateCommand();
+			c.CommandText = "INSERT INTO PortalUser (Email, Password, UserId) VALUES (@e, 'secret', @u);" + (userId == null ? "" :
+				"INSERT INTO UserProfileTbl (UserId, PlayerId, Name, Pic, Points) VALUES (@u, '100500', 'Asha', '', 25000);" +
+				"INSERT INTO tbl_UserDetail (UserId, Hammer, Email, IsGuest) VALUES (@u, 3, @e, 0);") +
+				(playing ? "INSERT INTO Clienttable (UserId, amounts1) VALUES (@u, '100');" : "");
+			c.Parameters.AddWithValue("@e", Email);
+			c.Parameters.AddWithValue("@u", (object)userId ?? DBNull.Value);
+			c.ExecuteNonQuery();
+		}
+	}
+
+	static void LoginWithEmail(string password)
+	{
+		TestSupport.Type("Email_entered", Email);
+		TestSupport.Type("Pass_entered", password);
+		Call("Login_User_Cliked");
+	}
+
+	static void AssertLobbyShows(string name, string chips)
+	{
+		Assert.True(Until(() => TestSupport.SceneName == "choose_scene" && Engine.Find("ChooseGameSceneScript/UserName") != null));
+		Engine.Step();
+		Assert.Equal(name, TestSupport.Text("ChooseGameSceneScript/UserName"));
+		Assert.Equal(chips, TestSupport.Text("ChooseGameSceneScript/UserCoin"));
+	}
+
+	[Fact]
+	public void GuestShowsProgressThenTheLobbyWithTheNewGuest()
+	{
+		OpenLogin();
+		TestSupport.Click("GuestLoginButton");
+		Assert.NotNull(Engine.Find("LoginOverlay"));
+		AssertLobbyShows("Guest100001", "10K");
+		Assert.Contains("Click", SoundManager.instance.Played);
+	}
+
+	[Fact]
+	public void RegisterMakesANewPlayer()
+	{
+		OpenLogin();
+		Call("Register_Clicked");
+		AssertLobbyShows("Player100001", "10K");
+		Assert.Equal("false", PlayerConfig.GetPlayerData().IsGuest);
+	}
+
+	[Fact]
+	public void RightEmailAndPasswordOpenTheLobby()
+	{
+		OpenLogin();
+		Seed("u-asha");
+		LoginWithEmail("secret");
+		AssertLobbyShows("Asha", "25K");
+		Assert.Equal("true", PlayerPrefs.GetString("IsLoggedIN"));
+	}
+
+	[Fact]
+	public void WrongPasswordShowsTheLoginError()
+	{
+		OpenLogin();
+		Seed("u-asha");
+		LoginWithEmail("guess");
+		Assert.True(Until(() => Engine.Find("Error_Login") != null && Engine.Log.Contains("0")));
+		Engine.Run(1);
+		Assert.Equal("login_scene", TestSupport.SceneName);
+	}
+
+	[Fact]
+	public void WebsiteAccountNewToTheGameGetsAProfile()
+	{
+		OpenLogin();
+		Seed(null);
+		LoginWithEmail("secret");
+		AssertLobbyShows("Player100001", "10K");
+		Assert.Equal(Email, PlayerConfig.GetPlayerData().UserEmail);
+	}
+
+	[Fact]
+	public void WebLoginWithTheEmailTheSiteHandsOver()
+	{
+		OpenLogin();
+		Seed("u-asha");
+		Assert.True(Engine.Send("LoginDataUsing_web", "ReceiveEmail", Email));
+		Call("Login_Using_website");
+		AssertLobbyShows("Asha", "25K");
+	}
+
+	[Fact]
+	public void UserAlreadyAtATableGetsTheLogoutMessage()
+	{
+		OpenLogin();
+		Seed("u-asha", playing: true);
+		LoginWithEmail("secret");
+		Assert.True(Until(() => TestSupport.Text("MessageText") != ""));
+		Assert.Equal("You are already playing at a table. Leave that table to log in here.", TestSupport.Text("MessageText"));
+		Assert.Equal("login_scene", TestSupport.SceneName);
+		Assert.Null(Engine.Find("LoginOverlay"));
+	}
+
+	[Theory]
+	[InlineData(Email, "forgetpassword/login_back")]
+	[InlineData("nobody@mail.example", "forgetpassword/fpassError")]
+	public void ForgotPasswordKnownGoesBackToLoginUnknownShowsTheError(string email, string shown)
+	{
+		OpenLogin();
+		Seed("u-asha");
+		Call("forget_password", "forgetpassword");
+		TestSupport.Find("forgetpassword/Email").GetComponent<Text>().text = email;
+		Call("Forget", "forgetpassword");
+		Assert.True(Until(() => Engine.Find("forgetpassword/fpass") == null));
+		Assert.NotNull(Engine.Find(shown));
+	}
+
+	[Fact]
+	public void SignupBenefitComesFromTheCommonData()
+	{
+		OpenLogin();
+		Assert.True(Until(() => TestSupport.Text("BenefitText") != ""));
+		Assert.Equal("Get 50,000 Chips reward", TestSupport.Text("BenefitText"));
+	}
+
+	[Fact]
+	public void LostConnectionShowsProgressAndReconnects()
+	{
+		OpenLogin();
+		PhotonNetwork.Disconnect();
+		Assert.True(Until(() => Engine.Find("LoginOverlay") != null, 1));
+		Assert.True(Until(() => PhotonNetwork.connectedAndReady && Engine.Find("LoginOverlay") == null));
+	}
+}

@@ -1,0 +1,168 @@
+using System.Linq;
+using AssemblyCSharp;
+using UnityEngine;
+using Xunit;
+
+/// <summary>See, show, side show, hammer, the table types, chat and the table menu.</summary>
+public class TableShowTests
+{
+	static TableController Table { get { return TableController.instance; } }
+	static PlayerController[] Seats { get { return TableGameScript.Instance.PlayerContainer.Players; } }
+	static PlayerController Me { get { return Seats[0]; } }
+	static bool MyTurnNow { get { return Me.WaveView.activeSelf; } }
+	static int Winners { get { return Seats.Count(p => p.WinnerTextImage.activeSelf); } }
+	static string CardArt(Card card) { return "cards/" + card.cardType + "_" + card.cardNumber; }
+
+	/// <summary>Plays seen chaals until the seat before me has seen too, so that my turn offers the side show (three in the hand).</summary>
+	static void UntilSideShowOffered()
+	{
+		for (int turns = 0; turns < 40; turns++)
+		{
+			TableTests.UntilMyTurn();
+			if (Me.ChaalType == (int)ChaalType.Blind)
+				TestSupport.Click("SeeCardButton");
+			if (Table.HammerViewButton.gameObject.activeSelf)
+				return;
+			TestSupport.Click("ChaalButton");
+			Assert.True(Engine.RunUntil(() => !MyTurnNow, 2));
+		}
+		Assert.Fail("no side show offered");
+	}
+
+	[Fact]
+	public void SeeCardsTurnsMyCardsUpAndMyChaalBecomesTheSeenStake()
+	{
+		TableTests.ToTable();
+		TableTests.UntilMyTurn();
+		TestSupport.Click("SeeCardButton");
+		Assert.Equal(CardArt(Me.Cards[0]), Me.Card1.sprite.name);
+		Assert.Equal(CardArt(Me.Cards[2]), Me.Card3.sprite.name);
+		Assert.False(Me.SeeCardButton.gameObject.activeSelf);
+		Assert.Equal("Chaal", TestSupport.Text("ChaalButton"));
+		Assert.Equal("200", Table.ChaalAmountText.text);
+	}
+
+	[Fact]
+	public void ShowWithTwoLeftShowsBothHandsAndPaysTheBetterOne()
+	{
+		TableTests.ToTable("UPDATE tbl_UserDetail SET IsBot=0 WHERE UserId<>'bot1'");
+		TableTests.UntilMyTurn();
+		Assert.False(Table.ShowButton.gameObject.activeSelf);
+		TestSupport.Click("SeeCardButton");
+		Assert.Equal("Show", TestSupport.Text("ShowButton"));
+		PlayerController bot = Seats.Single(p => p.IsBot);
+		decimal before = bot.GetScore() + Me.GetScore() + Table.Game.GetChipsOnTable();
+		TestSupport.Click("ShowButton");
+		Assert.True(Engine.RunUntil(() => Winners == 1, 3));
+		Assert.Equal(CardArt(bot.Cards[1]), bot.Card2.sprite.name);
+		Assert.Equal(CardArt(Me.Cards[1]), Me.Card2.sprite.name);
+		Assert.Equal(before, bot.GetScore() + Me.GetScore());
+	}
+
+	[Fact]
+	public void SideShowAskedOfTheSeatBeforeIsAnsweredByAPackOrTheNextTurn()
+	{
+		TableTests.ToTable("UPDATE tbl_UserDetail SET IsBot=0 WHERE UserId NOT IN ('bot1','bot2')");
+		UntilSideShowOffered();
+		TestSupport.Click("ShowButton");
+		Engine.Step(2);
+		Assert.True(Table.SideShowFromView.activeSelf);
+		Assert.True(Engine.RunUntil(() => Seats.Any(p => p.PackObject.activeSelf) || (!MyTurnNow && !Table.SideShowFromView.activeSelf), 5));
+		Assert.False(Table.SideShowFromView.activeSelf);
+	}
+
+	[Fact]
+	public void HammerNeedsFifteenHammers()
+	{
+		TableTests.ToTable("UPDATE tbl_UserDetail SET IsBot=0 WHERE UserId NOT IN ('bot1','bot2')");
+		UntilSideShowOffered();
+		Assert.Equal("5", TestSupport.Text("HammerViewButton"));
+		TestSupport.Click("HammerViewButton");
+		Engine.Step();
+		Assert.True(MyTurnNow);
+		Assert.Equal(5, Me.Hammers);
+	}
+
+	[Fact]
+	public void HammerWithFifteenSpendsThemAndOneOfTheTwoPacks()
+	{
+		TableTests.ToTable("UPDATE tbl_UserDetail SET IsBot=0 WHERE UserId NOT IN ('bot1','bot2'); UPDATE tbl_WebSetting SET Value='20' WHERE Name='SignupHammer'");
+		UntilSideShowOffered();
+		TestSupport.Click("HammerViewButton");
+		Assert.Equal(5, Me.Hammers);
+		Assert.Equal("5", PlayerConfig.GetPlayerData().Hammer);
+		Assert.True(Engine.RunUntil(() => Seats.Count(p => p.PackObject.activeSelf) == 1, 2));
+	}
+
+	[Fact]
+	public void SideShowAskedOfMeShowsItsViewUntilAnsweredOrTimedOut()
+	{
+		TableTests.ToTable();
+		TableTests.UntilMyTurn();
+		PhotonStandIn.ServerRoom room = PhotonStandIn.Server.Rooms.Single();
+		room.SendEvent(CommunicationConstants.SIDE_SHOW_REQUEST, "{}", 0, new[] { PhotonNetwork.player.ID });
+		Engine.Step(2);
+		Assert.True(Table.SideShowToView.activeSelf);
+		Engine.Run(4.5f);
+		Assert.Equal(0.4f, Table.SideShowToProgress.fillAmount, 2);
+		TestSupport.Click("SideShowReject");
+		Assert.False(Table.SideShowToView.activeSelf);
+		room.SendEvent(CommunicationConstants.SIDE_SHOW_REQUEST, "{}", 0, new[] { PhotonNetwork.player.ID });
+		Engine.Step(2);
+		Engine.Run(12);
+		Assert.False(Table.SideShowToView.activeSelf);
+	}
+
+	[Fact]
+	public void OpenTableHidesTheScoresAndHasNoChaalLimit()
+	{
+		TableTests.ToTable(null, "OpenTable");
+		Assert.Equal("Open", TestSupport.Text("GameType"));
+		Assert.False(Me.ScoreText.gameObject.activeSelf);
+		Assert.Equal("No limit", Table.MaxChaalText.text);
+	}
+
+	[Fact]
+	public void ChatMessageShowsOverMySeat()
+	{
+		TableTests.ToTable();
+		Assert.True(Engine.RunUntil(() => Table.ChatButton.gameObject.activeInHierarchy, 5));
+		TestSupport.Click("ChatButton");
+		TestSupport.Click("ChatMessage1");
+		Engine.Step(2);
+		Assert.Equal("Please play Blind", TestSupport.Text("ChatView0"));
+		Engine.Run(3.5f);
+		Assert.False(Table.ChatView0.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void TableMenuExitLobbyLeavesTheRoomForTheLobby()
+	{
+		TableTests.ToTable();
+		Engine.Send("PopupHandler", "ShowMenuPopup", "false");
+		TestSupport.Click("ExitLobbyButton");
+		Assert.True(Engine.RunUntil(() => TestSupport.SceneName == "choose_scene", 2));
+		Assert.Null(PhotonNetwork.room);
+		Assert.DoesNotContain(Engine.Log, l => l.Contains("Exception"));
+	}
+
+	[Fact]
+	public void TableMenuSwitchTableSeatsMeAtAnotherTable()
+	{
+		TableTests.ToTable();
+		string first = PhotonNetwork.room.Name;
+		Engine.Send("PopupHandler", "ShowMenuPopup", "false");
+		TestSupport.Click("SwitchTableButton");
+		Assert.True(Engine.RunUntil(() => PhotonNetwork.room != null && PhotonNetwork.room.Name != first && Me.Cards.Length == 3, 30));
+	}
+
+	[Fact]
+	public void InfoPopupShowsTheTableRules()
+	{
+		TableTests.ToTable();
+		Engine.Send("PopupHandler", "ShowInformationPopup", "NORMAL_TABLE");
+		InfoPopup info = Object.FindObjectOfType<InfoPopup>();
+		Assert.Equal("Boot Amount : 100", info.BootAmountText.text);
+		Assert.Equal("Max Chaal : 12,800", info.MaxChaalText.text);
+	}
+}
