@@ -55,6 +55,8 @@ public class DatabaseTests
         Assert.True(Engine.RunUntil(() => PhotonNetwork.room != null, 30));
         Assert.Equal("5000", PhotonNetwork.room.customProperties["C0"]);
         Assert.Contains("\"BootAmount\":\"5000\"", (string)PhotonNetwork.room.customProperties["TableInfo"]);
+        TestSupport.Click("MenuButton");
+        Engine.Step();
         TestSupport.Click("ExitLobbyButton");
         Assert.Equal("0", Sql("SELECT COUNT(*) FROM Clienttable WHERE UserId=@p0", user));
     }

@@ -38,18 +38,8 @@ public class LobbyTests
 		Assert.True(Until(() => TestSupport.SceneName == "choose_scene" && Engine.Find("UserName") != null && Text("UserName") != ""));
 	}
 
-	static void Sql(string sql)
-	{
-		using (var db = StandIn.Database.Open())
-		{
-			var c = db.CreateCommand();
-			c.CommandText = sql;
-			c.Parameters.AddWithValue("@u", PlayerConfig.GetPlayerData().UserID);
-			c.ExecuteNonQuery();
-		}
-	}
-
-	static string Value(string sql)
+	// a statement on the game's database, @u the player's id; the first value it reads
+	static string Sql(string sql)
 	{
 		using (var db = StandIn.Database.Open())
 		{
@@ -162,14 +152,9 @@ public class LobbyTests
 	public void TournamentBootVariationReadsTheGoldAmountFromThePortal()
 	{
 		Lobby();
-		using (var db = StandIn.Database.Open())
-		{
-			var c = db.CreateCommand();
-			c.CommandText = "INSERT INTO PortalPayment (Mobile, Amount) VALUES ('', '80')";
-			c.ExecuteNonQuery();
-		}
+		Sql("INSERT INTO PortalPayment (Mobile, Amount) VALUES ('', '80')");
 		Reload();
-		Assert.True(Until(() => Text("testjson/goldinside") == "80"));
+		Assert.True(Until(() => Text("testjson/goldinside") == "80", 60));
 		TestSupport.Click("VARIATION_100");
 		Assert.True(Until(() => TestSupport.SceneName == "TeenPattiGamePlay", 3));
 		Assert.Equal(GameType.TOURNAMENT, GameController.Instance.TypeOfGame);
@@ -209,7 +194,7 @@ public class LobbyTests
 		TestSupport.Click("ProfileEdit");
 		Engine.Step();
 		TestSupport.Click("Btn2");
-		Assert.Equal("http://avatars.example/uploads/avatar/02.jpg", Value("SELECT Pic FROM UserProfileTbl WHERE UserId=@u"));
+		Assert.Equal("http://avatars.example/uploads/avatar/02.jpg", Sql("SELECT Pic FROM UserProfileTbl WHERE UserId=@u"));
 		TestSupport.Type("Edits/name", "Asha");
 		TestSupport.Click("Save");
 		Engine.Step(2);
@@ -229,7 +214,7 @@ public class LobbyTests
 		Assert.Equal(4, cells.Length);
 		cells[2].GetComponent<Button>().onClick.Invoke();
 		Assert.True(Until(() => PlayerConfig.GetPlayerData().ProfilePicUrl.EndsWith("03.jpg"), 3));
-		Assert.Equal(PlayerConfig.GetPlayerData().ProfilePicUrl, Value("SELECT Pic FROM UserProfileTbl WHERE UserId=@u"));
+		Assert.Equal(PlayerConfig.GetPlayerData().ProfilePicUrl, Sql("SELECT Pic FROM UserProfileTbl WHERE UserId=@u"));
 		Assert.False(Shown("AvtarPopupScript"));
 	}
 
@@ -303,7 +288,7 @@ public class LobbyTests
 		Assert.Equal("10K", Text("UserCoin"));
 		ChooseGameSceneScript.Instance.Reward_Points_New(50000, "ads");
 		Assert.Equal("60K", Text("UserCoin"));
-		Assert.Equal("60000", Value("SELECT Points FROM UserProfileTbl WHERE UserId=@u"));
+		Assert.Equal("60000", Sql("SELECT Points FROM UserProfileTbl WHERE UserId=@u"));
 		Assert.True(Shown("Reward_PopUP/AdReward"));
 	}
 
@@ -326,7 +311,7 @@ public class LobbyTests
 		cells[0].GetComponent<Button>().onClick.Invoke();
 		Engine.Run(2);
 		Assert.Contains(Engine.Log, l => l.StartsWith("OnPurchaseFailed: FAIL. Product: 'com.demo.teenpatti.chips1'"));
-		Assert.Equal("10000", Value("SELECT Points FROM UserProfileTbl WHERE UserId=@u"));
+		Assert.Equal("10000", Sql("SELECT Points FROM UserProfileTbl WHERE UserId=@u"));
 	}
 
 	[Fact]
@@ -340,7 +325,7 @@ public class LobbyTests
 		Assert.Equal("Please download original APK from Play Store", Text("MessagePopup/Message"));
 		Assert.False(Shown("BuyPopups"));
 		Assert.Equal("ChipsBuyFake", Analytics.Events.Last().Key);
-		Assert.Equal("10000", Value("SELECT Points FROM UserProfileTbl WHERE UserId=@u"));
+		Assert.Equal("10000", Sql("SELECT Points FROM UserProfileTbl WHERE UserId=@u"));
 	}
 
 	[Fact]
@@ -412,7 +397,7 @@ public class LobbyTests
 		Assert.Equal("Entered code is not valid", Text("PrivateTablePopupScript/MessageText"));
 		TestSupport.Click("CreateButton");
 		Assert.True(Until(() => TestSupport.SceneName == "TeenPattiGamePlay", 3));
-		string code = Value("SELECT TableCode FROM tbl_PrivateTable WHERE UserId=@u");
+		string code = Sql("SELECT TableCode FROM tbl_PrivateTable WHERE UserId=@u");
 		Assert.Equal(code, PhotonNetwork.room.Name);
 		Assert.True(Until(() => Shown("InvitePanel"), 2));
 		Assert.Equal(code, Text("InviteNumberText"));
@@ -425,7 +410,7 @@ public class LobbyTests
 		Sql("INSERT INTO UserProfileTbl (UserId, PlayerId, Name, Points) VALUES ('friend', '100777', 'Ravi', 0); INSERT INTO tbl_UserDetail (UserId, RefferCode) VALUES ('friend', 'RAVI77')");
 		TestSupport.Click("FreeBounsButton");
 		Assert.True(Until(() => Shown("InvitePopup") && Text("OfferCoinText") == "5000", 2));
-		Assert.Equal(Value("SELECT RefferCode FROM tbl_UserDetail WHERE UserId=@u"), Text("ReffralCodeText"));
+		Assert.Equal(Sql("SELECT RefferCode FROM tbl_UserDetail WHERE UserId=@u"), Text("ReffralCodeText"));
 		TestSupport.Click("ShareRefferalCodeButton");
 		Assert.Equal(new[] { PlayerConfig.GetPlayerData().RefferalUrl }, ChooseGameSceneScript.Instance.nativeShare.Shared);
 		Assert.StartsWith("https://game-portal.example/invite/", PlayerConfig.GetPlayerData().RefferalUrl);

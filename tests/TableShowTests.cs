@@ -128,6 +128,7 @@ public class TableShowTests
 		TableTests.ToTable();
 		Assert.True(Engine.RunUntil(() => Table.ChatButton.gameObject.activeInHierarchy, 5));
 		TestSupport.Click("ChatButton");
+		Engine.Step();
 		TestSupport.Click("ChatMessage1");
 		Engine.Step(2);
 		Assert.Equal("Please play Blind", TestSupport.Text("ChatView0"));
@@ -139,7 +140,8 @@ public class TableShowTests
 	public void TableMenuExitLobbyLeavesTheRoomForTheLobby()
 	{
 		TableTests.ToTable();
-		Engine.Send("PopupHandler", "ShowMenuPopup", "false");
+		TestSupport.Click("MenuButton");
+		Engine.Step();
 		TestSupport.Click("ExitLobbyButton");
 		Assert.True(Engine.RunUntil(() => TestSupport.SceneName == "choose_scene", 2));
 		Assert.Null(PhotonNetwork.room);
@@ -151,7 +153,8 @@ public class TableShowTests
 	{
 		TableTests.ToTable();
 		string first = PhotonNetwork.room.Name;
-		Engine.Send("PopupHandler", "ShowMenuPopup", "false");
+		TestSupport.Click("MenuButton");
+		Engine.Step();
 		TestSupport.Click("SwitchTableButton");
 		Assert.True(Engine.RunUntil(() => PhotonNetwork.room != null && PhotonNetwork.room.Name != first && Me.Cards.Length == 3, 30));
 	}
@@ -160,7 +163,7 @@ public class TableShowTests
 	public void InfoPopupShowsTheTableRules()
 	{
 		TableTests.ToTable();
-		Engine.Send("PopupHandler", "ShowInformationPopup", "NORMAL_TABLE");
+		TestSupport.Click("InfoButton");
 		InfoPopup info = Object.FindObjectOfType<InfoPopup>();
 		Assert.Equal("Boot Amount : 100", info.BootAmountText.text);
 		Assert.Equal("Max Chaal : 12,800", info.MaxChaalText.text);

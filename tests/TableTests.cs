@@ -150,4 +150,18 @@ public class TableTests
 		Assert.True(Engine.RunUntil(() => Me.PackObject.activeSelf || Winners > 0, 30));
 		Assert.Equal(0, Winners);
 	}
+
+	[Fact]
+	public void PlayerJoiningDuringAHandWaitsAsAGuest()
+	{
+		ToTable("UPDATE tbl_UserDetail SET IsBot=0 WHERE UserId<>'bot1'");
+		var newcomer = new PhotonStandIn.ServerActor();
+		newcomer.Properties["profile"] = "{\"UserID\":\"u2\",\"UserName\":\"Ravi\",\"Score\":\"5000\"}";
+		PhotonStandIn.Server.Rooms.Single().AddActor(newcomer);
+		Engine.Step(2);
+		PlayerController guest = TableGameScript.Instance.PlayerContainer.Players.Single(p => p.NameText.text == "Ravi");
+		Assert.True(guest.gameObject.activeSelf);
+		Assert.Equal(TeenPattiGame.GUEST, guest.PlayerType);
+		Assert.Equal(2, TableGameScript.Instance.PlayerContainer.GetActivePlayers().Count);
+	}
 }

@@ -44,27 +44,15 @@ namespace AssemblyCSharp
 		/// </summary>
 		public virtual void PlayerJoin(int PlayerPos, int PhotonID)
 		{
-			PlayerContainer.AddGuestPlayer(PlayerPos, PhotonID);
-			PlayerController PlayerC = PlayerContainer.Get(PlayerPos);
-			PlayerC.PlayerType = TeenPattiGame.GUEST;
-			Controller.SetPlayerProfile(PlayerC);
-			PlayerC.Show();
+			Controller.AddGuest(PlayerPos, PhotonID);
 		}
 
 		/// <summary>
-		/// A leaver's seat empties; if it was in the hand, the seat is shown packed.
+		/// A leaver's seat empties and is hidden.
 		/// </summary>
 		public virtual void PlayerLeft(int GlobalPosition)
 		{
-			PlayerController PlayerC = PlayerContainer.Get(GlobalPosition);
-			if (PlayerC == null)
-			{
-				return;
-			}
-			PlayerContainer.Remove(GlobalPosition);
-			PlayerC.HideWaveView();
-			PlayerC.ResetPlayerImage();
-			PlayerC.Hide();
+			Controller.RemovePlayer(GlobalPosition);
 		}
 
 		void OnDestroy()

@@ -168,24 +168,24 @@ namespace AssemblyCSharp
 		protected override void AddListeners()
 		{
 			base.AddListeners();
-			this.AddObserver(this.ChaalButtonClick, MeTableController.CHAAL_CLICK);
+			this.AddObserver(this.ChaalButtonClick, TableController.CHAAL_BUTTON_CLICK);
 			this.AddObserver(this.WaveAnimEnd, PlayerController.WAVE_ANIM_END);
 			this.AddObserver(this.CardSeeEvent, PlayerController.CARD_SEE_EVENT);
-			this.AddObserver(this.PackButtonClick, MeTableController.PACK_CLICK);
-			this.AddObserver(this.ShowEvent, MeTableController.SHOW_CLICK);
-			this.AddObserver(this.HammerButtonClick, MeTableController.HAMMER_CLICK);
+			this.AddObserver(this.PackButtonClick, TableController.PACK_BUTTON_CLICK);
+			this.AddObserver(this.ShowEvent, TableController.SHOW_BUTTON_CLICK);
+			this.AddObserver(this.HammerButtonClick, TableController.HAMMER_CLICK);
 			this.AddObserver(this.ChallLimtCross, MY_TURN_CHALL_LIMIT_CROSS);
 		}
 
 		protected override void RemoveListeners()
 		{
 			base.RemoveListeners();
-			this.RemoveObserver(this.ChaalButtonClick, MeTableController.CHAAL_CLICK);
+			this.RemoveObserver(this.ChaalButtonClick, TableController.CHAAL_BUTTON_CLICK);
 			this.RemoveObserver(this.WaveAnimEnd, PlayerController.WAVE_ANIM_END);
 			this.RemoveObserver(this.CardSeeEvent, PlayerController.CARD_SEE_EVENT);
-			this.RemoveObserver(this.PackButtonClick, MeTableController.PACK_CLICK);
-			this.RemoveObserver(this.ShowEvent, MeTableController.SHOW_CLICK);
-			this.RemoveObserver(this.HammerButtonClick, MeTableController.HAMMER_CLICK);
+			this.RemoveObserver(this.PackButtonClick, TableController.PACK_BUTTON_CLICK);
+			this.RemoveObserver(this.ShowEvent, TableController.SHOW_BUTTON_CLICK);
+			this.RemoveObserver(this.HammerButtonClick, TableController.HAMMER_CLICK);
 			this.RemoveObserver(this.ChallLimtCross, MY_TURN_CHALL_LIMIT_CROSS);
 		}
 

@@ -41,7 +41,6 @@ namespace AssemblyCSharp
 		public GameObject ShowView;
 		public GameObject HammerImage;
 		public GameObject StateView;
-		public Text StateText;
 
 		public int ChaalType = (int)AssemblyCSharp.ChaalType.Blind;
 		public decimal PreviousChaal = -1;
@@ -319,20 +318,9 @@ namespace AssemblyCSharp
 			DealerImage.SetActive(IsDealer);
 		}
 
-		public void ShowState(string State)
-		{
-			StateText.text = State;
-			StateView.SetActive(true);
-		}
-
 		public void HideState()
 		{
 			StateView.SetActive(false);
-		}
-
-		public void ShowHammer()
-		{
-			HammerImage.SetActive(true);
 		}
 
 		public void HideHammer()

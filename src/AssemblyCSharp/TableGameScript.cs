@@ -20,6 +20,8 @@ namespace AssemblyCSharp
 
 		public PlayerContainer PlayerContainer;
 
+		public PopupHandler PopupHandler;
+
 		BaseGameState CurrentState;
 		bool HandStarted;
 		int BotsWanted;
@@ -39,19 +41,45 @@ namespace AssemblyCSharp
 				Put(Player.CardsPanel, Player.Card1, Player.Card2, Player.Card3, Player.JokerImage);
 				Put(Player.ChaalAmountView, Player.ChaalModeText, Player.ChaalAmountText);
 				Put(Player.WaveView, Player.WaveImage);
-				Put(Player.StateView, Player.StateText);
 				Seats[i] = Player;
 			}
 			PlayerContainer = new PlayerContainer(Seats);
 			CompleteTable(FindObjectOfType<TableController>());
+			CompletePopups(PopupHandler);
+		}
+
+		/// <summary>
+		/// Each popup's script sits on its own canvas (or object), hidden until PopupHandler shows it.
+		/// </summary>
+		static void CompletePopups(PopupHandler Popups)
+		{
+			Popups.MenuPopup = CanvasOf(Popups.MenuPopupInstance);
+			Popups.ChatPopup = CanvasOf(Popups.ChatPopupInstance);
+			Popups.MutePopup = CanvasOf(Popups.MutePopups);
+			Popups.InformationPopup = CanvasOf(Popups.InformationPopupInstance);
+			Popups.SettingPopup = CanvasOf(Popups.SettingPopupInstance);
+			Popups.AboutPopup = CanvasOf(Popups.AboutUsPopup);
+			Popups.SupportPopup = CanvasOf(Popups.SupportUsPopup);
+			Popups.BuyPopup = CanvasOf(Popups.BuyPopupScript);
+			Popups.UltimateClub = CanvasOf(Popups.UltimateClubPop);
+			Popups.MessagePopupObject = CanvasOf(Popups.MessagePopup).gameObject;
+			Popups.BotNotAvailabelPopup = CanvasOf(Popups.BotNotAvailablePopupScript).gameObject;
+		}
+
+		static Canvas CanvasOf(Component Script)
+		{
+			Canvas Popup = Script.GetComponent<Canvas>() ?? Script.gameObject.AddComponent<Canvas>();
+			Script.gameObject.SetActive(false);
+			return Popup;
 		}
 
 		/// <summary>
 		/// What the table's scene holds beyond the blank objects made for TableController's fields:
 		/// the footer and the views holding their buttons and texts, the labels' Text, the flying
-		/// pot's placeholder, and one object for each check box and each seat's chat view.
+		/// pot's placeholder, one object for each check box and each seat's chat view, and the
+		/// chat, menu and info buttons opening PopupHandler's popups.
 		/// </summary>
-		static void CompleteTable(TableController Table)
+		void CompleteTable(TableController Table)
 		{
 			Need<UnityEngine.UI.Text>(Table.GameType);
 			Need<UnityEngine.UI.Text>(Table.NextGameMessage);
@@ -77,8 +105,12 @@ namespace AssemblyCSharp
 			Put(Table.SideShowFromView, Table.SideShowFromProgress);
 			Put(Table.InvitePanel, Table.InviteNumberText, Table.InviteButton);
 			Put(Table.HammerViewButton.gameObject, Table.HammerCountText);
-			Table.ChatButton.onClick.AddListener(() => FindObjectOfType<PopupHandler>().ShowChatPopup());
+			Table.ChatButton.onClick.AddListener(() => PopupHandler.ShowChatPopup());
+			Own<UnityEngine.UI.Button>(Table, "MenuButton", true).onClick.AddListener(() => PopupHandler.ShowMenuPopup(false));
+			Own<UnityEngine.UI.Button>(Table, "InfoButton", true).onClick.AddListener(() => PopupHandler.ShowInformationPopup(GameController.Instance.TypeOfGame));
 		}
+
+
 
 		static void Put(GameObject Parent, params Component[] Children)
 		{
@@ -293,7 +325,7 @@ namespace AssemblyCSharp
 			if (string.IsNullOrEmpty(Bot.UserID))
 			{
 				BotsWanted = 0;
-				FindObjectOfType<PopupHandler>().ShowBotNotAvailablePopup();
+				PopupHandler.ShowBotNotAvailablePopup();
 				return;
 			}
 			RequestedBots.Add(Bot.UserID);
@@ -685,6 +717,7 @@ namespace AssemblyCSharp
 		{
 			LeaveState();
 			HandStarted = true;
+			PlayerContainer.GetPlayerUsingLocal((int)PlayerReference.Me).PlayerType = TeenPattiGame.GUEST;
 			TableController Table = TableController.instance;
 			SetTableLimits(Table.Game);
 			foreach (UserData User in Record.UserData)

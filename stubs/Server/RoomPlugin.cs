@@ -19,7 +19,7 @@ namespace PhotonStandIn
 	/// One table. Events carry JSON strings of the client's payload classes (ActorDetail, GameCards, PhotonUserData,
 	/// ChaalModel, GuestGameRecord/UserData); the codes are the client's CommunicationConstants.
 	/// </summary>
-	public class TablePlugin : IRoomPlugin
+	class TablePlugin : IRoomPlugin
 	{
 		const byte START_MATCHING_PLAYERS = 1, SET_GAME_PLAYERS = 2, START_GAME_PLAY = 3, PLAYER_JOINED_GAME = 4, PLAYER_LEFT_GAME = 5,
 			SHUFFLE_CARD = 6, PLAYER_TURN = 7, PLAYER_PACK = 8, PLAYER_CHAAL = 9, GAME_WINNER = 10, GUEST_GAME_RECORD = 11,
@@ -29,12 +29,12 @@ namespace PhotonStandIn
 		const int ACTIVE = 0, PACK = 1, GUEST = 2, SEATS = 5, FILL_TO = 4;
 
 		/// <summary>Seconds: a turn, the wait before a hand, the deal, the winner shown, a bot's thought, a side show's answer.</summary>
-		public static float TurnTime = 20f, WaitTime = 5f, DealTime = 2f, WinnerTime = 4f, BotTime = 1.5f, SideShowTime = 10f;
+		const float TurnTime = 20f, WaitTime = 5f, DealTime = 2f, WinnerTime = 4f, BotTime = 1.5f, SideShowTime = 10f;
 
 		class Seat
 		{
 			public ServerActor Actor;
-			public int Position, State = GUEST;
+			public int Position, State = GUEST, BlindTurns;
 			public string UserId, Name;
 			public decimal Score, Bet, Hammer;
 			public bool Seen;
@@ -48,7 +48,7 @@ namespace PhotonStandIn
 		Phase phase;
 		float at, botAt;
 		int turn = -1, dealer = -1, sideShowFrom = -1, sideShowTo = -1, hukum;
-		decimal pot, stake, boot, maxChaal = -1, maxPot = -1;
+		decimal pot, stake, boot, maxBlind = -1, maxChaal = -1, maxPot = -1;
 		string lastStatus = "", gameId = "", gameType = "";
 
 		// ---------------------------------------------------------------- room hooks
@@ -110,7 +110,7 @@ namespace PhotonStandIn
 				r.SendEvent(CHAT_MESSAGE, Json(new { UserId = seat.UserId, ChalStatus = text }), 0);
 			else if (code == TABLE_STATE_REQUEST)
 			{
-				foreach (Seat s in seats.Where(s => s != null))
+				foreach (Seat s in seats.Where(s => s != null).OrderBy(s => s.Actor == sender ? 0 : 1))
 					r.SendEvent(PLAYER_JOINED_GAME, Json(Detail(s)), 0, new[] { sender.ActorNr });
 				if (InHand)
 					r.SendEvent(GUEST_GAME_RECORD, Json(Record(false)), 0, new[] { sender.ActorNr });
@@ -174,6 +174,7 @@ namespace PhotonStandIn
 		{
 			Dictionary<string, object> table = Parse(r.Properties["TableInfo"] as string);
 			boot = Num(Str(table, "BootAmount"));
+			maxBlind = Num(Str(table, "MaxBlind"));
 			maxChaal = Num(Str(table, "MaxChaal"));
 			maxPot = Num(Str(table, "MaxPot"));
 			gameType = Str(table, "TableType");
@@ -198,6 +199,7 @@ namespace PhotonStandIn
 				s.Score -= boot;
 				s.Bet = boot;
 				s.Seen = false;
+				s.BlindTurns = 0;
 				s.Cards = deck.Take(3).ToArray();
 				deck.RemoveRange(0, 3);
 				pot += boot;
@@ -293,11 +295,11 @@ namespace PhotonStandIn
 		{
 			s.State = PACK;
 			r.SendEvent(PLAYER_PACK, Json(Detail(s)), 0);
-			AfterPack(r, s.Position);
+			AfterPack(r);
 		}
 
 		/// <summary>After a pack the table plays it (a client sends PACK_TURN), then the turn goes on.</summary>
-		void AfterPack(ServerRoom r, int position)
+		void AfterPack(ServerRoom r)
 		{
 			if (Active.Count() == 1)
 			{
@@ -328,11 +330,11 @@ namespace PhotonStandIn
 
 		// ---------------------------------------------------------------- bots
 
-		/// <summary>A bot sees now and then; seen, it packs a weak hand (high card below a queen), else it may show
+		/// <summary>A bot sees now and then, and past the table's blind turns; seen, it packs a weak hand (high card below a queen), else it may show
 		/// (two left) or ask the seat before for a side show, or it plays the smallest chaal.</summary>
 		void BotPlay(ServerRoom r, Seat s)
 		{
-			if (!s.Seen && random.Next(4) == 0)
+			if (!s.Seen && (random.Next(4) == 0 || (maxBlind > 0 && ++s.BlindTurns > maxBlind)))
 				See(r, s);
 			int previous = Previous(s.Position);
 			bool two = Active.Count() == 2;

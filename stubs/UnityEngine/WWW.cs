@@ -45,7 +45,8 @@ namespace UnityEngine
         }
 
         public string url { get; private set; }
-        public bool isDone { get { return request.IsCompleted; } }
+        /// <summary>Waits for the answer when asked, so that a run takes the same frames however fast this machine answers.</summary>
+        public bool isDone { get { request.Wait(TimeSpan.FromSeconds(30)); return true; } }
         public override bool keepWaiting { get { return !isDone; } }
         (byte[] bytes, string error) Result { get { request.Wait(TimeSpan.FromSeconds(30)); return request.IsCompleted ? request.Result : (new byte[0], "timed out"); } }
         public byte[] bytes { get { return Result.bytes; } }
