@@ -318,9 +318,9 @@ public class LobbyTests
 	public void APaidPurchaseWhoseReceiptCannotBeVerifiedShowsTheApkMessage()
 	{
 		Lobby();
-		OpenShop();
+		GameObject[] cells = OpenShop();
 		StoreStandIn.PayNextPurchase = true;
-		IAPPurchaser.Instance.BuyProduct("com.demo.teenpatti.chips2");
+		cells[1].GetComponent<Button>().onClick.Invoke();
 		Engine.Run(2);
 		Assert.Equal("Please download original APK from Play Store", Text("MessagePopup/Message"));
 		Assert.False(Shown("BuyPopups"));

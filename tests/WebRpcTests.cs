@@ -105,7 +105,9 @@ public class WebRpcTests
         SignIn();
         Observe(ChooseGameSceneScript.UpdateUserData);
         GameController.Instance.SendBuyPlane("2", string.Empty);
-        Assert.Equal("10000", Await<GetScorePojo>(ChooseGameSceneScript.UpdateUserData).Points);
+        Engine.Run(1);
+        Assert.False(posted.ContainsKey(ChooseGameSceneScript.UpdateUserData));
+        Assert.Equal("10000", PlayerConfig.GetPlayerData().Score);
         GameController.Instance.SendBuyPlane("2", "store-receipt-1");
         Assert.Equal("310000", Await<GetScorePojo>(ChooseGameSceneScript.UpdateUserData).Points);
         GameController.Instance.SendBuyPlane("2", "store-receipt-1");

@@ -140,6 +140,8 @@ namespace PhotonStandIn
 		public static Func<string, object, string> WebRpcHandler;
 		/// <summary>Makes the plugin named in RoomOptions.Plugins for a new room.</summary>
 		public static Func<string, IRoomPlugin> PluginFactory;
+		/// <summary>The server's dice (shuffles, bots' choices); Reset makes them repeatable.</summary>
+		public static System.Random Random = new System.Random();
 
 		internal static ClientState State;
 		internal static ServerRoom CurrentRoom;
@@ -154,6 +156,7 @@ namespace PhotonStandIn
 			CurrentRoom = null;
 			WebRpcHandler = null;
 			PluginFactory = null;
+			Random = new System.Random(0);
 			PhotonNetwork.OnEventCall = null;
 			PhotonNetwork.autoJoinLobby = true;
 			Hook();

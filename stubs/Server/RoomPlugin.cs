@@ -44,7 +44,7 @@ namespace PhotonStandIn
 		enum Phase { Idle, Waiting, Dealing, Turn, Next, SideShow, PackWait, Showdown, Ended }
 
 		readonly Seat[] seats = new Seat[SEATS];
-		readonly Random random = new Random();
+		readonly Random random = Server.Random;
 		Phase phase;
 		float at, botAt;
 		int turn = -1, dealer = -1, sideShowFrom = -1, sideShowTo = -1, hukum;

@@ -202,8 +202,11 @@ namespace PhotonStandIn
             {
                 // chips only for a plan the store sells and a receipt not credited before; the client checks the receipt itself first
                 string receipt = Get("Receipt");
+                // the lobby's notice before a purchase carries no receipt: refused with a body the client acts on in no branch
+                if (receipt == string.Empty)
+                    return "[" + Json(new Dictionary<string, object> { ["Status"] = "Refused" }) + "]";
                 var plan = Rows("SELECT PlanId, TotalCoins, TotalHammer FROM tbl_Plan WHERE PlanId=@p0", Get("PlanId")).FirstOrDefault();
-                bool accepted = plan != null && receipt != string.Empty && Value("SELECT COUNT(*) FROM tbl_Purchase WHERE Receipt=@p0", receipt) == "0";
+                bool accepted = plan != null && Value("SELECT COUNT(*) FROM tbl_Purchase WHERE Receipt=@p0", receipt) == "0";
                 if (accepted)
                 {
                     Exec("INSERT INTO tbl_Purchase (UserId, PlanId, Receipt, PurchasedOn) VALUES (@p0, @p1, @p2, @p3)", uid, plan["PlanId"], receipt, Now);

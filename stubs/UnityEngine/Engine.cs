@@ -40,7 +40,7 @@ namespace UnityEngine
             roots.Clear(); behaviours.Clear(); routines.Clear(); doomed.Clear(); scenes.Clear();
             Frame = null; Log.Clear(); OpenedUrls.Clear(); QuitRequested = false;
             activeIndex = pendingScene = -1; ActiveSceneHandle = ++sceneCounter; building = 0; assetMode = false;
-            Time.Reset(); Resources.Reset(); PlayerPrefs.Reset(); Application.logCallback = null;
+            Time.Reset(); Random.Reset(); Resources.Reset(); PlayerPrefs.Reset(); Application.logCallback = null;
         }
 
         public static void AddScene(string name, params Type[] rootScripts) { scenes.Add((name, rootScripts)); }

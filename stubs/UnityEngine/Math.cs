@@ -177,6 +177,7 @@ namespace UnityEngine
     public static class Random
     {
         static System.Random rng = new System.Random();
+        internal static void Reset() { rng = new System.Random(0); }
         /// <summary>Integer range: min inclusive, max exclusive (returns min when max &lt;= min).</summary>
         public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
         /// <summary>Float range: both ends inclusive.</summary>
