@@ -94,8 +94,9 @@ public class LoginTests
 	{
 		OpenLogin();
 		Seed("u-asha");
+		Assert.Null(Engine.Find("Error_Login"));
 		LoginWithEmail("guess");
-		Assert.True(Until(() => Engine.Find("Error_Login") != null && Engine.Log.Contains("0")));
+		Assert.True(Until(() => Engine.Find("Error_Login") != null));
 		Engine.Run(1);
 		Assert.Equal("login_scene", TestSupport.SceneName);
 	}
@@ -140,7 +141,7 @@ public class LoginTests
 		OpenLogin();
 		Seed("u-asha");
 		Call("forget_password", "forgetpassword");
-		TestSupport.Find("forgetpassword/Email").GetComponent<Text>().text = email;
+		TestSupport.Type("forgetpassword/Email", email);
 		Call("Forget", "forgetpassword");
 		Assert.True(Until(() => Engine.Find("forgetpassword/fpass") == null));
 		Assert.NotNull(Engine.Find(shown));

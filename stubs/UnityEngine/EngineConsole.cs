@@ -32,7 +32,14 @@ namespace UnityEngine
         public static bool Type(string path, string text)
         {
             var f = Find(path, g => g.GetComponent<InputField>() != null)?.GetComponent<InputField>();
-            if (f == null || !f.IsInteractable()) return false;
+            if (f == null)
+            {
+                // a Text that a scene shows inside an input box, as the forgotten-password form reads its Email
+                var shown = Find(path, g => g.GetComponent<Text>() != null)?.GetComponent<Text>();
+                if (shown != null) shown.text = text;
+                return shown != null;
+            }
+            if (!f.IsInteractable()) return false;
             f.text = text;
             return true;
         }
