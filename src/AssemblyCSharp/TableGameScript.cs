@@ -12,13 +12,18 @@ namespace AssemblyCSharp
 	/// <summary>
 	/// The table's game: joins a room through GameController, receives the room plugin's events
 	/// (CommunicationConstants), enters and leaves the states on TableController's object and
-	/// sends the local player's actions. It owns the five seats.
+	/// sends the local player's actions. It keeps the scene's five seats in its PlayerContainer.
 	/// </summary>
 	public class TableGameScript : IBaseGameScript, IGameEvent, IBaseScene
 	{
 		public static TableGameScript Instance;
 
 		public PlayerContainer PlayerContainer;
+
+		/// <summary>
+		/// The seats the scene holds: MyPlayer (the local player's), then Player1..Player4.
+		/// </summary>
+		public PlayerController[] Seats;
 
 		public PopupHandler PopupHandler;
 
@@ -32,105 +37,7 @@ namespace AssemblyCSharp
 		void Awake()
 		{
 			Instance = this;
-			PlayerController[] Seats = new PlayerController[5];
-			for (int i = 0; i < Seats.Length; i++)
-			{
-				GameObject Seat = new GameObject(i == 0 ? "MyPlayer" : "Player" + i);
-				PlayerController Player = i == 0 ? Seat.AddComponent<MyPlayerController>() : Seat.AddComponent<PlayerController>();
-				Seat.AddComponent<DisabledState>();
-				Put(Player.CardsPanel, Player.Card1, Player.Card2, Player.Card3, Player.JokerImage);
-				Put(Player.ChaalAmountView, Player.ChaalModeText, Player.ChaalAmountText);
-				Put(Player.WaveView, Player.WaveImage);
-				Seats[i] = Player;
-			}
 			PlayerContainer = new PlayerContainer(Seats);
-			CompleteTable(FindObjectOfType<TableController>());
-			CompletePopups(PopupHandler);
-		}
-
-		/// <summary>
-		/// Each popup's script sits on its own canvas (or object), hidden until PopupHandler shows it.
-		/// </summary>
-		static void CompletePopups(PopupHandler Popups)
-		{
-			Popups.MenuPopup = CanvasOf(Popups.MenuPopupInstance);
-			Popups.ChatPopup = CanvasOf(Popups.ChatPopupInstance);
-			Popups.MutePopup = CanvasOf(Popups.MutePopups);
-			Popups.InformationPopup = CanvasOf(Popups.InformationPopupInstance);
-			Popups.SettingPopup = CanvasOf(Popups.SettingPopupInstance);
-			Popups.AboutPopup = CanvasOf(Popups.AboutUsPopup);
-			Popups.SupportPopup = CanvasOf(Popups.SupportUsPopup);
-			Popups.BuyPopup = CanvasOf(Popups.BuyPopupScript);
-			Popups.UltimateClub = CanvasOf(Popups.UltimateClubPop);
-			Popups.MessagePopupObject = CanvasOf(Popups.MessagePopup).gameObject;
-			Popups.BotNotAvailabelPopup = CanvasOf(Popups.BotNotAvailablePopupScript).gameObject;
-		}
-
-		static Canvas CanvasOf(Component Script)
-		{
-			Canvas Popup = Script.GetComponent<Canvas>() ?? Script.gameObject.AddComponent<Canvas>();
-			Script.gameObject.SetActive(false);
-			return Popup;
-		}
-
-		/// <summary>
-		/// What the table's scene holds beyond the blank objects made for TableController's fields:
-		/// the footer and the views holding their buttons and texts, the labels' Text, the flying
-		/// pot's placeholder, one object for each check box and each seat's chat view, and the
-		/// chat, menu and info buttons opening PopupHandler's popups.
-		/// </summary>
-		void CompleteTable(TableController Table)
-		{
-			Need<UnityEngine.UI.Text>(Table.GameType);
-			Need<UnityEngine.UI.Text>(Table.NextGameMessage);
-			Need<PotPanelPlaceholder>(Table.AnimPotPanel);
-			if (Table.ImageCheckPack == Table.ImageCheckChaal)
-				Table.ImageCheckPack = Own<ImageCheck>(Table, "ImageCheckPack", true);
-			if (Table.ImageCheckShow == Table.ImageCheckChaal)
-				Table.ImageCheckShow = Own<ImageCheck>(Table, "ImageCheckShow", true);
-			if (Table.ChatView1 == Table.ChatView0)
-			{
-				Table.ChatView1 = Own<ChatView>(Table, "ChatView1", false);
-				Table.ChatView2 = Own<ChatView>(Table, "ChatView2", false);
-				Table.ChatView3 = Own<ChatView>(Table, "ChatView3", false);
-				Table.ChatView4 = Own<ChatView>(Table, "ChatView4", false);
-			}
-			Put(Table.FooterView, Table.ChatButton, Table.PackButton, Table.GameLimitView.transform, Table.ChaalButton, Table.ChaalAmountView.transform, Table.ShowButton);
-			Put(Table.ChaalButton.gameObject, Table.ChaalButtonText, Table.ImageCheckChaal);
-			Put(Table.PackButton.gameObject, Table.ImageCheckPack);
-			Put(Table.ShowButton.gameObject, Table.ShowButtonText, Table.ImageCheckShow);
-			Put(Table.ChaalAmountView, Table.PlusAmountButton, Table.MinusAmountButton, Table.ChaalAmountText);
-			Put(Table.GameLimitView, Table.MaxBlindText, Table.MaxChaalText, Table.BootAmountText, Table.MaxPotText);
-			Put(Table.SideShowToView, Table.SideAccept, Table.SideShowReject, Table.SideShowToProgress);
-			Put(Table.SideShowFromView, Table.SideShowFromProgress);
-			Put(Table.InvitePanel, Table.InviteNumberText, Table.InviteButton);
-			Put(Table.HammerViewButton.gameObject, Table.HammerCountText);
-			Table.ChatButton.onClick.AddListener(() => PopupHandler.ShowChatPopup());
-			Own<UnityEngine.UI.Button>(Table, "MenuButton", true).onClick.AddListener(() => PopupHandler.ShowMenuPopup(false));
-			Own<UnityEngine.UI.Button>(Table, "InfoButton", true).onClick.AddListener(() => PopupHandler.ShowInformationPopup(GameController.Instance.TypeOfGame));
-		}
-
-
-
-		static void Put(GameObject Parent, params Component[] Children)
-		{
-			foreach (Component Child in Children)
-				Child.transform.SetParent(Parent.transform);
-		}
-
-		static void Need<T>(GameObject Object) where T : Component
-		{
-			if (Object.GetComponent<T>() == null)
-				Object.AddComponent<T>();
-		}
-
-		static T Own<T>(Component Owner, string Name, bool Active) where T : Component
-		{
-			GameObject Object = new GameObject(Name);
-			Object.transform.SetParent(Owner.transform);
-			Object.AddComponent<UnityEngine.UI.Image>();
-			Object.SetActive(Active);
-			return Object.AddComponent<T>();
 		}
 
 		void OnEnable()

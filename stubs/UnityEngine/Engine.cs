@@ -302,6 +302,7 @@ namespace UnityEngine
         static void Fill(Component c)
         {
             if (!IsProjectType(c.GetType()) || c.gameObject.isAsset && !assetMode) return;
+            var own = new List<Component>();
             foreach (FieldInfo f in Fields(c.GetType()))
             {
                 Type t = f.FieldType;
@@ -312,7 +313,7 @@ namespace UnityEngine
                 else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(t));
                 else if (t == typeof(Sprite)) f.SetValue(c, Sprite.Blank(f.Name));
                 else if (t == typeof(GameObject)) f.SetValue(c, Child(c, f.Name, null));
-                else if (typeof(Component).IsAssignableFrom(t)) f.SetValue(c, ComponentFor(c, f.Name, t));
+                else if (typeof(Component).IsAssignableFrom(t)) f.SetValue(c, ComponentFor(c, f.Name, t, own));
             }
         }
 
@@ -326,13 +327,16 @@ namespace UnityEngine
             return g;
         }
 
-        static object ComponentFor(Component owner, string name, Type t)
+        // A script's field of one of the project's types reuses the one in the scene (a root script, a singleton, or the
+        // blank made for another script's field, as one popup is wired to each script that shows it), but not a blank made
+        // for another of its own fields: a script's fields of one type (check boxes, chat views) are each their own object.
+        static object ComponentFor(Component owner, string name, Type t, List<Component> own)
         {
             if (typeof(Transform).IsAssignableFrom(t)) return Child(owner, name, null).transform;
             if (IsProjectType(t) && !owner.gameObject.isAsset)
             {
                 Component found = Hierarchy().Where(g => g.scene == owner.gameObject.scene && !g.isAsset)
-                    .SelectMany(g => g.components).FirstOrDefault(k => t.IsInstanceOfType(k));
+                    .SelectMany(g => g.components).FirstOrDefault(k => t.IsInstanceOfType(k) && !own.Contains(k));
                 if (found != null) return found;
             }
             if (t.IsAbstract) return null;
@@ -341,6 +345,7 @@ namespace UnityEngine
             foreach (Type extra in OwnFetches(t)) if (child.GetComponent(extra) == null) AddComponent(child, extra, false);
             Component made = AddComponent(child, t, true);
             if (child.GetComponent<UI.Image>() is UI.Image image) image.sprite = Sprite.Blank(name);
+            own.Add(made);
             return made;
         }
 

@@ -1,0 +1,87 @@
+// What the table scene (TeenPattiGamePlay) file would hold beyond blank objects: the five seats (MyPlayer, Player1..4)
+// with their cards, chaal and wave views, given to TableGameScript; the footer and the views holding their buttons and
+// texts, the labels' Text, the flying pot's placeholder, the check boxes on their buttons; each popup script on its own
+// canvas, hidden until PopupHandler shows it; and the chat, menu and info buttons opening PopupHandler's popups. Listed
+// first, its Awake runs before the table's own scripts wake.
+using AssemblyCSharp;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Player
+{
+    public class TableScene : MonoBehaviour
+    {
+        void Awake()
+        {
+            TableGameScript Game = FindObjectOfType<TableGameScript>();
+            Game.Seats = new PlayerController[5];
+            for (int i = 0; i < Game.Seats.Length; i++)
+            {
+                GameObject g = new GameObject(i == 0 ? "MyPlayer" : "Player" + i);
+                PlayerController Seat = i == 0 ? g.AddComponent<MyPlayerController>() : g.AddComponent<PlayerController>();
+                g.AddComponent<DisabledState>();
+                Put(Seat.CardsPanel, Seat.Card1, Seat.Card2, Seat.Card3, Seat.JokerImage);
+                Put(Seat.ChaalAmountView, Seat.ChaalModeText, Seat.ChaalAmountText);
+                Put(Seat.WaveView, Seat.WaveImage);
+                Game.Seats[i] = Seat;
+            }
+
+            TableController Table = FindObjectOfType<TableController>();
+            PopupHandler Popups = FindObjectOfType<PopupHandler>();
+            Need<Text>(Table.GameType);
+            Need<Text>(Table.NextGameMessage);
+            Need<PotPanelPlaceholder>(Table.AnimPotPanel);
+            Put(Table.FooterView, Table.ChatButton, Table.PackButton, Table.GameLimitView.transform, Table.ChaalButton, Table.ChaalAmountView.transform, Table.ShowButton);
+            Put(Table.ChaalButton.gameObject, Table.ChaalButtonText, Table.ImageCheckChaal);
+            Put(Table.PackButton.gameObject, Table.ImageCheckPack);
+            Put(Table.ShowButton.gameObject, Table.ShowButtonText, Table.ImageCheckShow);
+            Put(Table.ChaalAmountView, Table.PlusAmountButton, Table.MinusAmountButton, Table.ChaalAmountText);
+            Put(Table.GameLimitView, Table.MaxBlindText, Table.MaxChaalText, Table.BootAmountText, Table.MaxPotText);
+            Put(Table.SideShowToView, Table.SideAccept, Table.SideShowReject, Table.SideShowToProgress);
+            Put(Table.SideShowFromView, Table.SideShowFromProgress);
+            Put(Table.InvitePanel, Table.InviteNumberText, Table.InviteButton);
+            Put(Table.HammerViewButton.gameObject, Table.HammerCountText);
+            Table.ChatButton.onClick.AddListener(() => Popups.ShowChatPopup());
+            Button(Table.transform, "MenuButton").onClick.AddListener(() => Popups.ShowMenuPopup(false));
+            Button(Table.transform, "InfoButton").onClick.AddListener(() => Popups.ShowInformationPopup(GameController.Instance.TypeOfGame));
+
+            Popups.MenuPopup = CanvasOf(Popups.MenuPopupInstance);
+            Popups.ChatPopup = CanvasOf(Popups.ChatPopupInstance);
+            Popups.MutePopup = CanvasOf(Popups.MutePopups);
+            Popups.InformationPopup = CanvasOf(Popups.InformationPopupInstance);
+            Popups.SettingPopup = CanvasOf(Popups.SettingPopupInstance);
+            Popups.AboutPopup = CanvasOf(Popups.AboutUsPopup);
+            Popups.SupportPopup = CanvasOf(Popups.SupportUsPopup);
+            Popups.BuyPopup = CanvasOf(Popups.BuyPopupScript);
+            Popups.UltimateClub = CanvasOf(Popups.UltimateClubPop);
+            Popups.MessagePopupObject = CanvasOf(Popups.MessagePopup).gameObject;
+            Popups.BotNotAvailabelPopup = CanvasOf(Popups.BotNotAvailablePopupScript).gameObject;
+        }
+
+        // The popup's script sits on its own canvas, hidden until PopupHandler shows it.
+        static Canvas CanvasOf(Component Script)
+        {
+            Canvas Popup = Script.GetComponent<Canvas>() ?? Script.gameObject.AddComponent<Canvas>();
+            Script.gameObject.SetActive(false);
+            return Popup;
+        }
+
+        static void Put(GameObject Parent, params Component[] Children)
+        {
+            foreach (Component Child in Children) Child.transform.SetParent(Parent.transform);
+        }
+
+        static void Need<T>(GameObject g) where T : Component
+        {
+            if (g.GetComponent<T>() == null) g.AddComponent<T>();
+        }
+
+        static Button Button(Transform Parent, string Name)
+        {
+            var g = new GameObject(Name);
+            g.transform.SetParent(Parent);
+            g.AddComponent<Image>();
+            return g.AddComponent<Button>();
+        }
+    }
+}
