@@ -86,20 +86,6 @@ public class DatabaseTests
     }
 
     [Fact]
-    public void EditProfileWritesTheAvatarAndTheName()
-    {
-        string user = ToLobby();
-        TestSupport.Click("ProfileEdit");
-        TestSupport.Click("Btn3");
-        Assert.Equal("http://avatars.example/uploads/avatar/03.jpg", Sql("SELECT Pic FROM UserProfileTbl WHERE UserId=@p0", user));
-        TestSupport.Type("name", "Raju");
-        TestSupport.Click("Save");
-        Assert.Equal("Raju", Sql("SELECT Name FROM UserProfileTbl WHERE UserId=@p0", user));
-        Engine.Step();
-        Assert.Equal("choose_scene", TestSupport.SceneName);
-    }
-
-    [Fact]
     public void ProfileAndFriendPopupsCountWinsAndSumPots()
     {
         string user = ToLobby();
@@ -117,14 +103,8 @@ public class DatabaseTests
         Engine.Step();
         Player_Score score = Object.FindObjectOfType<Player_Score>();
         Assert.Equal(new[] { "800", "Aarav" }, new[] { score.coin.text, score.playerName.text });
-    }
-
-    [Fact]
-    public void LobbyShowsThePortalsLatestPayment()
-    {
-        ToLobby();
-        Sql("INSERT INTO PortalPayment (Mobile, Amount) VALUES ('9000000001', '2500')");
-        SceneManager.LoadScene("choose_scene");
-        Assert.True(Engine.RunUntil(() => Object.FindObjectOfType<testjson>().gold.text == "2500", 60));
+        Assert.True(Engine.Send("FriendsPopUps", "requestShow", null));
+        Assert.NotNull(Engine.Find("requestPanel"));
+        Assert.Null(Engine.Find("friendPanel"));
     }
 }

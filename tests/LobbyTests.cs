@@ -197,6 +197,7 @@ public class LobbyTests
 		Assert.Equal("http://avatars.example/uploads/avatar/02.jpg", Sql("SELECT Pic FROM UserProfileTbl WHERE UserId=@u"));
 		TestSupport.Type("Edits/name", "Asha");
 		TestSupport.Click("Save");
+		Assert.Equal("Asha", Sql("SELECT Name FROM UserProfileTbl WHERE UserId=@u"));
 		Engine.Step(2);
 		Assert.False(Shown("Edits"));
 		Assert.True(Until(() => Text("UserName") == "Asha", 5));
@@ -216,28 +217,6 @@ public class LobbyTests
 		Assert.True(Until(() => PlayerConfig.GetPlayerData().ProfilePicUrl.EndsWith("03.jpg"), 3));
 		Assert.Equal(PlayerConfig.GetPlayerData().ProfilePicUrl, Sql("SELECT Pic FROM UserProfileTbl WHERE UserId=@u"));
 		Assert.False(Shown("AvtarPopupScript"));
-	}
-
-	[Fact]
-	public void ProfileAndFriendPopupsShowWinsPotsAndLevel()
-	{
-		Lobby();
-		Sql("INSERT INTO tbl_GameMaster (GameId, UserId, WinnerUserId, PotValue, GameType) VALUES ('1', @u, @u, 1500, 'NORMAL_TABLE'), ('2', @u, @u, 300, 'normal_table11')");
-		TestSupport.Click("Profile");
-		Engine.Run(1);
-		Assert.Equal("Guest100001", Text("Profiles/usertext"));
-		Assert.Equal("100001", Text("Profiles/playerID"));
-		Assert.Equal("2", Text("Profiles/totalWin"));
-		Assert.Equal("1", Text("Profiles/totalVariation"));
-		Assert.Equal("Silver", Text("Profiles/currentStatus"));
-		TestSupport.Click("Profiles/btnClose");
-		TestSupport.Click("Friend");
-		Engine.Run(1);
-		Assert.Equal("300", Text("FriendsPopUps/coin"));
-		Assert.Equal("Guest100001", Text("FriendsPopUps/playerName"));
-		Send("FriendsPopUps", "requestShow");
-		Assert.True(Shown("requestPanel"));
-		Assert.False(Shown("friendPanel"));
 	}
 
 	[Fact]
