@@ -1,8 +1,8 @@
 // What the table scene (TeenPattiGamePlay) file would hold beyond blank objects: the five seats (MyPlayer, Player1..4)
 // with their cards, chaal and wave views, given to TableGameScript; the footer and the views holding their buttons and
 // texts, the labels' Text, the flying pot's placeholder, the check boxes on their buttons; each popup script on its own
-// canvas, hidden until PopupHandler shows it; and the chat, menu and info buttons opening PopupHandler's popups. Listed
-// first, its Awake runs before the table's own scripts wake.
+// canvas, hidden until PopupHandler shows it; and the chat, menu, info, mute and Ultimate buttons and the seats opening
+// PopupHandler's popups. Listed first, its Awake runs before the table's own scripts wake.
 using AssemblyCSharp;
 using UnityEngine;
 using UnityEngine.UI;
@@ -45,22 +45,29 @@ namespace Player
             Button(Table.transform, "MenuButton").onClick.AddListener(() => Popups.ShowMenuPopup(false));
             Button(Table.transform, "InfoButton").onClick.AddListener(() => Popups.ShowInformationPopup(GameController.Instance.TypeOfGame));
 
-            Popups.MenuPopup = CanvasOf(Popups.MenuPopupInstance);
-            Popups.ChatPopup = CanvasOf(Popups.ChatPopupInstance);
-            Popups.MutePopup = CanvasOf(Popups.MutePopups);
-            Popups.InformationPopup = CanvasOf(Popups.InformationPopupInstance);
-            Popups.SettingPopup = CanvasOf(Popups.SettingPopupInstance);
-            Popups.AboutPopup = CanvasOf(Popups.AboutUsPopup);
-            Popups.SupportPopup = CanvasOf(Popups.SupportUsPopup);
-            Popups.BuyPopup = CanvasOf(Popups.BuyPopupScript);
-            Popups.UltimateClub = CanvasOf(Popups.UltimateClubPop);
-            Popups.MessagePopupObject = CanvasOf(Popups.MessagePopup).gameObject;
-            Popups.BotNotAvailabelPopup = CanvasOf(Popups.BotNotAvailablePopupScript).gameObject;
+            Popups.MenuPopup = CanvasOf(Popups.MenuPopup, Popups.MenuPopupInstance);
+            Popups.ChatPopup = CanvasOf(Popups.ChatPopup, Popups.ChatPopupInstance);
+            Popups.MutePopup = CanvasOf(Popups.MutePopup, Popups.MutePopups);
+            Popups.InformationPopup = CanvasOf(Popups.InformationPopup, Popups.InformationPopupInstance);
+            Popups.SettingPopup = CanvasOf(Popups.SettingPopup, Popups.SettingPopupInstance);
+            Popups.AboutPopup = CanvasOf(Popups.AboutPopup, Popups.AboutUsPopup);
+            Popups.SupportPopup = CanvasOf(Popups.SupportPopup, Popups.SupportUsPopup);
+            Popups.BuyPopup = CanvasOf(Popups.BuyPopup, Popups.BuyPopupScript);
+            Popups.UltimateClub = CanvasOf(Popups.UltimateClub, Popups.UltimateClubPop);
+            Popups.MessagePopupObject = CanvasOf(Popups.MessagePopupObject.transform, Popups.MessagePopup).gameObject;
+            Popups.BotNotAvailabelPopup = CanvasOf(Popups.BotNotAvailabelPopup.transform, Popups.BotNotAvailablePopupScript).gameObject;
+            foreach (Canvas Hidden in new[] { Popups.profile, Popups.myProfile, Popups.invite }) Hidden.gameObject.SetActive(false);
+            Popups.Winner.SetActive(false);
+            Button(Table.transform, "MuteChatButton").onClick.AddListener(Popups.ShowMuteChatPopup);
+            Button(Table.transform, "UltimateButton").onClick.AddListener(Popups.ShowUltimate);
+            Game.Seats[0].gameObject.AddComponent<Button>().onClick.AddListener(Popups.ShowMyProfile);
+            for (int i = 1; i < Game.Seats.Length; i++) Game.Seats[i].gameObject.AddComponent<Button>().onClick.AddListener(Popups.ShowProfilePopup);
         }
 
-        // The popup's script sits on its own canvas, hidden until PopupHandler shows it.
-        static Canvas CanvasOf(Component Script)
+        // The popup's script sits on its own canvas, hidden until PopupHandler shows it, in place of the blank made for the canvas field.
+        static Canvas CanvasOf(Component Blank, Component Script)
         {
+            Destroy(Blank.gameObject);
             Canvas Popup = Script.GetComponent<Canvas>() ?? Script.gameObject.AddComponent<Canvas>();
             Script.gameObject.SetActive(false);
             return Popup;
