@@ -1506,7 +1506,7 @@ public class ChooseGameSceneScript : BaseScene
     {
         CreatePrivateTable PrivateTable = (CreatePrivateTable)args;
         GameController.Instance.SetGameType(GameType.NORMAL_TABLE);
-        PhotonManager.Instance.CreateAndJoinGame(GameController.Instance.GameVariationType, GameType.NORMAL_TABLE.ToString(), PrivateTable.TableCode, GameType.NORMAL_TABLE.ToString());
+        PhotonManager.Instance.CreateAndJoinGame(GameController.Instance.GameVariationType, "PrivateTable", PrivateTable.TableCode, GameType.NORMAL_TABLE.ToString());
     }
     public void EnterCodeData(object sender, object args)
     {

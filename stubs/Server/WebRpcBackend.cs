@@ -71,9 +71,9 @@ namespace PhotonStandIn
                         string video = Setting("VideoBonusCoins");
                         Credit(uid, video, "0");
                         return One(name, Bonus(video, "0"));
-                    case "RedeemOffer": return One(name, RedeemGift("MinWonPot = 0"));
+                    case "RedeemOffer": return One(name, RedeemGift(false));
                     case "getstageplan":
-                        return One(name, RedeemGift("MinWonPot > 0 AND MinWonPot <= (SELECT IFNULL(SUM(PotValue), 0) FROM tbl_GameMaster WHERE WinnerUserId=@p0)"));
+                        return One(name, RedeemGift(true));
                     case "GetAvatarImage": return Items(name, Rows("SELECT Image FROM tbl_Avatar ORDER BY Id"));
                     case "updateprofilepic":
                         Exec("UPDATE UserProfileTbl SET Pic=@p0 WHERE UserId=@p1", Get("Image"), uid);
@@ -181,7 +181,7 @@ namespace PhotonStandIn
 
             string UserData()
             {
-                var gift = RedeemGift("MinWonPot = 0");
+                var gift = RedeemGift(false);
                 return Json(new Dictionary<string, object> { ["Method"] = "getuserdatanew", ["Score"] = new[] { Score(uid) }, ["bonustime"] = new[] { Bonus("0", "0") },
                     ["invitedate"] = new[] { Invite() }, ["redeemoffer"] = (string)gift["OfferCoins"] == "0" ? new object[0] : new[] { gift },
                     ["AvatarImage"] = Rows("SELECT Image FROM tbl_Avatar ORDER BY Id") });
@@ -202,9 +202,9 @@ namespace PhotonStandIn
             {
                 // chips only for a plan the store sells and a receipt not credited before; the client checks the receipt itself first
                 string receipt = Get("Receipt");
-                // the lobby's notice before a purchase carries no receipt: refused with a body the client acts on in no branch
+                // the lobby's notice before a purchase carries no receipt: refused, with no answer
                 if (receipt == string.Empty)
-                    return "[" + Json(new Dictionary<string, object> { ["Status"] = "Refused" }) + "]";
+                    return null;
                 var plan = Rows("SELECT PlanId, TotalCoins, TotalHammer FROM tbl_Plan WHERE PlanId=@p0", Get("PlanId")).FirstOrDefault();
                 bool accepted = plan != null && Value("SELECT COUNT(*) FROM tbl_Purchase WHERE Receipt=@p0", receipt) == "0";
                 if (accepted)
@@ -220,7 +220,7 @@ namespace PhotonStandIn
             string CreateTable()
             {
                 string code;
-                do code = Random.Shared.Next(100000, 1000000).ToString(Inv);
+                do code = Server.Random.Next(100000, 1000000).ToString(Inv);
                 while (Value("SELECT COUNT(*) FROM tbl_PrivateTable WHERE TableCode=@p0", code) != "0");
                 Exec("INSERT INTO tbl_PrivateTable (TableCode, UserId, CreatedOn) VALUES (@p0, @p1, @p2)", code, uid, Now);
                 return One("createtable", new Dictionary<string, object> { ["TableCode"] = code, ["Exists"] = "true" });
@@ -257,10 +257,12 @@ namespace PhotonStandIn
                 return new Dictionary<string, object> { ["Status"] = status, ["OfferCoins"] = coins, ["OfferHammer"] = hammer, ["TotalCoins"] = s["Points"], ["TotalHammer"] = s["Hammer"] };
             }
 
-            Dictionary<string, object> RedeemGift(string filter)
+            // a plain gift (no pot to win first), or a stage gift whose pot threshold the player's won pots reach
+            Dictionary<string, object> RedeemGift(bool stage)
             {
-                var gift = Rows("SELECT OfferId, OfferMessage, OfferCoins, OfferHammer FROM tbl_Offer WHERE " + filter +
-                    " AND OfferId NOT IN (SELECT OfferId FROM tbl_OfferRedeemed WHERE UserId=@p0) ORDER BY OfferId LIMIT 1", uid).FirstOrDefault();
+                var gift = Rows("SELECT OfferId, OfferMessage, OfferCoins, OfferHammer FROM tbl_Offer WHERE (@p1 = 0 AND MinWonPot = 0 OR @p1 = 1 AND MinWonPot > 0 AND " +
+                    "MinWonPot <= (SELECT IFNULL(SUM(PotValue), 0) FROM tbl_GameMaster WHERE WinnerUserId=@p0)) " +
+                    "AND OfferId NOT IN (SELECT OfferId FROM tbl_OfferRedeemed WHERE UserId=@p0) ORDER BY OfferId LIMIT 1", uid, stage ? 1 : 0).FirstOrDefault();
                 if (gift != null)
                 {
                     Exec("INSERT INTO tbl_OfferRedeemed (OfferId, UserId) VALUES (@p0, @p1)", gift["OfferId"], uid);
