@@ -83,8 +83,6 @@ namespace Player
             for (int i = 0; i < Pics.Length; i++) Button(Edit.transform, "Btn" + (i + 1), Pics[i]);
             Button(Edit.transform, "Save", Edit.Save);
             Button(Edit.transform, "Avtar", Pop.ShowAvtarPopup);
-            Typed(Pop.PrivateTablePopupScript.EnterCodeText);
-            Typed(Pop.EnterCodepopupScript.EnterCodeText);
             Button(Quit.transform, "Quit", Quit.Quit);
             Button(Quit.transform, "Cancel", Quit.Cancel);
         }
@@ -96,12 +94,6 @@ namespace Player
             Destroy(Blank);
             Script.gameObject.SetActive(false);
             return Script.gameObject;
-        }
-
-        // A code typed into the field shows in its text, which the popup reads.
-        static void Typed(Text Shown)
-        {
-            Shown.gameObject.AddComponent<InputField>().onValueChanged.AddListener(v => Shown.text = v);
         }
 
         static void Lock(GameObject Mark, Button Table)
