@@ -1359,7 +1359,7 @@ public class ChooseGameSceneScript : BaseScene
     {
         SoundManager.instance.StartAudioClickSound();
         ChoosePopScripts.ShowInboxPopup();
-        PhotonManager.Instance.WebRPC("notificationlist", new System.Collections.Generic.Dictionary<string, string> { { "UserId", PlayerConfig.GetPlayerData().UserID } });
+        GameController.Instance.GetNotificationList();
 
         String VersionName = UnityEngine.Application.version;
         String OsType = String.Empty; ;

@@ -1,9 +1,9 @@
+// Stand-in for the ad network handler: there is no ad network here, so no ad is ever shown and no reward is given.
 using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Stand-in for the ad network handler: there is no ad network here, so no ad is ever shown and no reward is given.
-/// It records what was asked ("VideoAd", "RewardAd") in Requested.
+/// Records what was asked ("VideoAd", "RewardAd") in Requested.
 /// </summary>
 public class galnoren_ad_handler : MonoBehaviour
 {

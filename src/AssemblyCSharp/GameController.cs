@@ -172,6 +172,11 @@ namespace AssemblyCSharp
             Send("invitedata");
         }
 
+        public void GetNotificationList()
+        {
+            Send("notificationlist");
+        }
+
         public void SendReferalCode(string Code)
         {
             Send("redeemreferral", "RefferCode", Code);
