@@ -7,6 +7,7 @@ using AssemblyCSharp;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using static Player.SceneWiring;
 
 namespace Player
 {
@@ -20,27 +21,27 @@ namespace Player
             Prefabs.gameObject.SetActive(false);
             ChooseGameSceneScript Lobby = FindObjectOfType<ChooseGameSceneScript>();
             ChoosePopScript Pop = FindObjectOfType<ChoosePopScript>();
-            Pop.SettingPopup = On(Pop.SettingPopup, Pop.PopSetting);
-            Pop.BuyPopup = On(Pop.BuyPopup, Pop.BuyPopups);
-            Pop.UltimatePopup = On(Pop.UltimatePopup, Pop.UltimatePopUps);
-            Pop.Profile = On(Pop.Profile, Pop.Profiles);
-            Pop.Edit = On(Pop.Edit, Pop.Edits);
-            Pop.Friend = On(Pop.Friend, Pop.Friends);
-            Pop.AboutPopup = On(Pop.AboutPopup, Pop.AboutUsPopup);
-            Pop.SupportPopup = On(Pop.SupportPopup, Pop.SupportUsPopup);
-            Pop.PrivateTablePopup = On(Pop.PrivateTablePopup, Pop.PrivateTablePopupScript);
-            Pop.MessagePopupObject = On(Pop.MessagePopupObject, Pop.MessagePopup).gameObject;
-            Pop.EnterCodePopup = On(Pop.EnterCodePopup, Pop.EnterCodepopupScript);
-            Pop.InboxPopups = On(Pop.InboxPopups, Pop.InboxPopupScript);
-            Pop.InvitePopups = On(Pop.InvitePopups, Pop.InvitePopup).gameObject;
-            Pop.ComingSoonPopup = On(Pop.ComingSoonPopup, Pop.CommingSoonScript).gameObject;
-            Pop.BonusPoupPopup = On(Pop.BonusPoupPopup, Pop.BonusPopupScript).gameObject;
-            Pop.NotBotPopup = On(Pop.NotBotPopup, Pop.BotNotAvailablePopupScript).gameObject;
-            Pop.GiftPopup = On(Pop.GiftPopup, Pop.GiftPopupScript).gameObject;
-            Pop.VipCloubPopup = On(Pop.VipCloubPopup, Pop.Vipclubscript);
-            Pop.RangePopup = On(Pop.RangePopup, Pop.RangePopupScript);
-            Pop.AvtarPopup = On(Pop.AvtarPopup, Pop.AvtarPopupScript);
-            Pop.BankPopup = On(Pop.BankPopup, Pop.BankPopupScript);
+            Pop.SettingPopup = CanvasOf(Pop.SettingPopup, Pop.PopSetting);
+            Pop.BuyPopup = CanvasOf(Pop.BuyPopup, Pop.BuyPopups);
+            Pop.UltimatePopup = CanvasOf(Pop.UltimatePopup, Pop.UltimatePopUps);
+            Pop.Profile = CanvasOf(Pop.Profile, Pop.Profiles);
+            Pop.Edit = CanvasOf(Pop.Edit, Pop.Edits);
+            Pop.Friend = CanvasOf(Pop.Friend, Pop.Friends);
+            Pop.AboutPopup = CanvasOf(Pop.AboutPopup, Pop.AboutUsPopup);
+            Pop.SupportPopup = CanvasOf(Pop.SupportPopup, Pop.SupportUsPopup);
+            Pop.PrivateTablePopup = CanvasOf(Pop.PrivateTablePopup, Pop.PrivateTablePopupScript);
+            Pop.MessagePopupObject = InPlaceOf(Pop.MessagePopupObject, Pop.MessagePopup);
+            Pop.EnterCodePopup = CanvasOf(Pop.EnterCodePopup, Pop.EnterCodepopupScript);
+            Pop.InboxPopups = CanvasOf(Pop.InboxPopups, Pop.InboxPopupScript);
+            Pop.InvitePopups = InPlaceOf(Pop.InvitePopups, Pop.InvitePopup);
+            Pop.ComingSoonPopup = InPlaceOf(Pop.ComingSoonPopup, Pop.CommingSoonScript);
+            Pop.BonusPoupPopup = InPlaceOf(Pop.BonusPoupPopup, Pop.BonusPopupScript);
+            Pop.NotBotPopup = InPlaceOf(Pop.NotBotPopup, Pop.BotNotAvailablePopupScript);
+            Pop.GiftPopup = InPlaceOf(Pop.GiftPopup, Pop.GiftPopupScript);
+            Pop.VipCloubPopup = CanvasOf(Pop.VipCloubPopup, Pop.Vipclubscript);
+            Pop.RangePopup = CanvasOf(Pop.RangePopup, Pop.RangePopupScript);
+            Pop.AvtarPopup = CanvasOf(Pop.AvtarPopup, Pop.AvtarPopupScript);
+            Pop.BankPopup = CanvasOf(Pop.BankPopup, Pop.BankPopupScript);
             Pop.VipBuyScript.gameObject.SetActive(false);
             Pop.CoinLimitPopup.AddComponent<CoinBigPopupScript>();
             QuitGame Quit = Pop.Qiut.gameObject.AddComponent<QuitGame>();
@@ -73,7 +74,7 @@ namespace Player
             Boot.ButtonBootVariation = new Button[Types.Length];
             for (int i = 0; i < Types.Length; i++)
             {
-                Boot.ButtonBootVariation[i] = Button(Boot.transform, Types.GetValue(i).ToString(), null);
+                Boot.ButtonBootVariation[i] = Button(Boot.transform, Types.GetValue(i).ToString());
                 Boot.ButtonBootVariation[i].gameObject.AddComponent<BootVariationButton>().variationType = (VariationType)Types.GetValue(i);
             }
 
@@ -87,40 +88,17 @@ namespace Player
             Button(Quit.transform, "Cancel", Quit.Cancel);
         }
 
-        // The shown object becomes the script's own object, hidden until a Show method activates it.
-        static Canvas On(Canvas Blank, Component Script) { return On(Blank.gameObject, Script).AddComponent<Canvas>(); }
-        static GameObject On(GameObject Blank, Component Script)
-        {
-            Destroy(Blank);
-            Script.gameObject.SetActive(false);
-            return Script.gameObject;
-        }
-
         static void Lock(GameObject Mark, Button Table)
         {
             Mark.SetActive(false);
             Mark.transform.SetParent(Table.transform);
         }
 
-        static GameObject Make(string Name, Transform Parent)
-        {
-            GameObject g = new GameObject(Name);
-            g.transform.SetParent(Parent);
-            return g;
-        }
-
-        static Button Button(Transform Parent, string Name, UnityAction Click)
-        {
-            Button b = Make(Name, Parent).AddComponent<Button>();
-            if (Click != null) b.onClick.AddListener(Click);
-            return b;
-        }
-
         // A list's cell prefab in place of the blank one: a button with the cell's script, out of sight under a hidden holder.
         GameObject Cell(GameObject Blank, Type Script)
         {
             Destroy(Blank);
-            GameObject g = Button(Prefabs, Script.Name, null).gameObject;
+            GameObject g = Button(Prefabs, Script.Name).gameObject;
             g.AddComponent(Script);
             return g;
         }

@@ -6,6 +6,7 @@
 using AssemblyCSharp;
 using UnityEngine;
 using UnityEngine.UI;
+using static Player.SceneWiring;
 
 namespace Player
 {
@@ -42,8 +43,8 @@ namespace Player
             Put(Table.InvitePanel, Table.InviteNumberText, Table.InviteButton);
             Put(Table.HammerViewButton.gameObject, Table.HammerCountText);
             Table.ChatButton.onClick.AddListener(() => Popups.ShowChatPopup());
-            Button(Table.transform, "MenuButton").onClick.AddListener(() => Popups.ShowMenuPopup(false));
-            Button(Table.transform, "InfoButton").onClick.AddListener(() => Popups.ShowInformationPopup(GameController.Instance.TypeOfGame));
+            Button(Table.transform, "MenuButton", () => Popups.ShowMenuPopup(false));
+            Button(Table.transform, "InfoButton", () => Popups.ShowInformationPopup(GameController.Instance.TypeOfGame));
 
             Popups.MenuPopup = CanvasOf(Popups.MenuPopup, Popups.MenuPopupInstance);
             Popups.ChatPopup = CanvasOf(Popups.ChatPopup, Popups.ChatPopupInstance);
@@ -54,41 +55,19 @@ namespace Player
             Popups.SupportPopup = CanvasOf(Popups.SupportPopup, Popups.SupportUsPopup);
             Popups.BuyPopup = CanvasOf(Popups.BuyPopup, Popups.BuyPopupScript);
             Popups.UltimateClub = CanvasOf(Popups.UltimateClub, Popups.UltimateClubPop);
-            Popups.MessagePopupObject = CanvasOf(Popups.MessagePopupObject.transform, Popups.MessagePopup).gameObject;
-            Popups.BotNotAvailabelPopup = CanvasOf(Popups.BotNotAvailabelPopup.transform, Popups.BotNotAvailablePopupScript).gameObject;
+            Popups.MessagePopupObject = InPlaceOf(Popups.MessagePopupObject, Popups.MessagePopup);
+            Popups.BotNotAvailabelPopup = InPlaceOf(Popups.BotNotAvailabelPopup, Popups.BotNotAvailablePopupScript);
             foreach (Canvas Hidden in new[] { Popups.profile, Popups.myProfile, Popups.invite }) Hidden.gameObject.SetActive(false);
             Popups.Winner.SetActive(false);
-            Button(Table.transform, "MuteChatButton").onClick.AddListener(Popups.ShowMuteChatPopup);
-            Button(Table.transform, "UltimateButton").onClick.AddListener(Popups.ShowUltimate);
+            Button(Table.transform, "MuteChatButton", Popups.ShowMuteChatPopup);
+            Button(Table.transform, "UltimateButton", Popups.ShowUltimate);
             Game.Seats[0].gameObject.AddComponent<Button>().onClick.AddListener(Popups.ShowMyProfile);
             for (int i = 1; i < Game.Seats.Length; i++) Game.Seats[i].gameObject.AddComponent<Button>().onClick.AddListener(Popups.ShowProfilePopup);
-        }
-
-        // The popup's script sits on its own canvas, hidden until PopupHandler shows it, in place of the blank made for the canvas field.
-        static Canvas CanvasOf(Component Blank, Component Script)
-        {
-            Destroy(Blank.gameObject);
-            Canvas Popup = Script.GetComponent<Canvas>() ?? Script.gameObject.AddComponent<Canvas>();
-            Script.gameObject.SetActive(false);
-            return Popup;
-        }
-
-        static void Put(GameObject Parent, params Component[] Children)
-        {
-            foreach (Component Child in Children) Child.transform.SetParent(Parent.transform);
         }
 
         static void Need<T>(GameObject g) where T : Component
         {
             if (g.GetComponent<T>() == null) g.AddComponent<T>();
-        }
-
-        static Button Button(Transform Parent, string Name)
-        {
-            var g = new GameObject(Name);
-            g.transform.SetParent(Parent);
-            g.AddComponent<Image>();
-            return g.AddComponent<Button>();
         }
     }
 }

@@ -1,0 +1,44 @@
+// What the scene wiring files (Player/*Scene.cs) share: making objects and buttons, putting children under their
+// parent, and putting a popup's script in place of the blank object the engine made for the popup's field.
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+namespace Player
+{
+    static class SceneWiring
+    {
+        public static GameObject Make(string Name, Transform Parent)
+        {
+            GameObject g = new GameObject(Name);
+            g.transform.SetParent(Parent);
+            return g;
+        }
+
+        public static Button Button(Transform Parent, string Name, UnityAction Click = null)
+        {
+            Button b = Make(Name, Parent).AddComponent<Button>();
+            if (Click != null) b.onClick.AddListener(Click);
+            return b;
+        }
+
+        public static void Put(GameObject Parent, params Component[] Children)
+        {
+            foreach (Component Child in Children) Child.transform.SetParent(Parent.transform);
+        }
+
+        // The shown object becomes the script's own object, hidden until a Show method activates it.
+        public static GameObject InPlaceOf(GameObject Blank, Component Script)
+        {
+            Object.Destroy(Blank);
+            Script.gameObject.SetActive(false);
+            return Script.gameObject;
+        }
+
+        public static Canvas CanvasOf(Component Blank, Component Script)
+        {
+            GameObject Popup = InPlaceOf(Blank.gameObject, Script);
+            return Popup.GetComponent<Canvas>() ?? Popup.AddComponent<Canvas>();
+        }
+    }
+}
