@@ -70,6 +70,7 @@ namespace AssemblyCSharp
 			}
 			else {
 				this.TableController.HideHammerView();
+				this.TableController.HideShowButton();
 			}
 
 			if (this.PlayerContainer.GetActivePlayers().Count == 2)

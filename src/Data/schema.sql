@@ -35,7 +35,9 @@ INSERT INTO tbl_TableGameBootOption (TableType, BootAmount, MaxBlind, MaxChaal, 
     ('JOKER_TABLE', 100, 4, 12800, 150000),
     ('MUFLIS_TABLE', 100, 4, 12800, 150000),
     ('AK47_TABLE', 100, 4, 12800, 150000),
-    ('HUKUM', 100, 4, 12800, 150000);
+    ('HUKUM', 100, 4, 12800, 150000),
+    ('OPEN_TABLE', 100, 4, -1, -1),
+    ('TOURNAMENT', 100, 4, 12800, 150000);
 
 -- One row per hand played: the winner and the pot (profile popups count wins and sum pots).
 CREATE TABLE tbl_GameMaster (
@@ -81,8 +83,7 @@ CREATE TABLE tbl_UserDetail (
     IsBot INTEGER NOT NULL DEFAULT 0,
     RefferCode TEXT UNIQUE COLLATE NOCASE,
     ReferredBy TEXT,
-    NextBonusOn TEXT,
-    DeviceToken TEXT
+    NextBonusOn TEXT
 );
 
 -- Amounts and texts the backend hands out.
@@ -91,7 +92,7 @@ INSERT INTO tbl_WebSetting (Name, Value) VALUES
     ('SignupPoints', '10000'), ('SignupHammer', '5'), ('FacebookPoint', '50000'),
     ('CurrentVersion', '1.0'), ('MaxCoinLength', '15'), ('TableCoin', '12'), ('CoinLength', '15'),
     ('InviteeCoins', '5000'), ('InviteeHammer', '2'), ('InvitorCoins', '10000'),
-    ('BonusCoins', '1000'), ('BonusHammer', '1'), ('BonusHours', '4'), ('VideoBonusCoins', '500'),
+    ('BonusCoins', '1000'), ('BonusHammer', '1'), ('BonusHours', '4'),
     ('RefferalUrl', 'https://game-portal.example/invite/'),
     ('LogoutMsg', 'You are already playing at a table. Leave that table to log in here.');
 
@@ -112,21 +113,19 @@ CREATE TABLE tbl_Purchase (Id INTEGER PRIMARY KEY AUTOINCREMENT, UserId TEXT, Pl
 -- Private tables by their code.
 CREATE TABLE tbl_PrivateTable (TableCode TEXT PRIMARY KEY, UserId TEXT, CreatedOn TEXT);
 
--- Inbox messages for every player (reading one credits its offer once) and gifts (MinWonPot 0: a plain
--- gift; above 0: a stage gift once the player's pots won add up to it).
+-- Inbox messages for every player (reading one credits its offer once) and daily gifts (each once a day,
+-- offered with the lobby's user data).
 CREATE TABLE tbl_Notification (Id INTEGER PRIMARY KEY AUTOINCREMENT, Msg TEXT, OfferCoins NUMERIC NOT NULL DEFAULT 0, OfferHammer NUMERIC NOT NULL DEFAULT 0);
 CREATE TABLE tbl_NotificationRead (NotificationId INTEGER, UserId TEXT, PRIMARY KEY (NotificationId, UserId));
 INSERT INTO tbl_Notification (Msg, OfferCoins, OfferHammer) VALUES ('Welcome to the table! Here are some chips.', 2000, 1);
-CREATE TABLE tbl_Offer (OfferId INTEGER PRIMARY KEY, OfferMessage TEXT, OfferCoins NUMERIC, OfferHammer NUMERIC, MinWonPot NUMERIC NOT NULL DEFAULT 0);
-CREATE TABLE tbl_OfferRedeemed (OfferId INTEGER, UserId TEXT, PRIMARY KEY (OfferId, UserId));
-INSERT INTO tbl_Offer VALUES (1, 'Silver stage reached: a gift for you!', 5000, 1, 1000), (2, 'Gold stage reached: a gift for you!', 10000, 2, 2000);
+CREATE TABLE tbl_Offer (OfferId INTEGER PRIMARY KEY, OfferMessage TEXT, OfferCoins NUMERIC, OfferHammer NUMERIC);
+CREATE TABLE tbl_OfferRedeemed (OfferId INTEGER, UserId TEXT, RedeemedOn TEXT, PRIMARY KEY (OfferId, UserId, RedeemedOn));
+INSERT INTO tbl_Offer VALUES (1, 'Your daily gift: come back tomorrow for another!', 2000, 0);
 
--- Avatars to choose from and the chat's ready messages.
+-- Avatars to choose from.
 CREATE TABLE tbl_Avatar (Id INTEGER PRIMARY KEY, Image TEXT);
 INSERT INTO tbl_Avatar (Image) VALUES ('http://avatars.example/uploads/avatar/01.jpg'), ('http://avatars.example/uploads/avatar/02.jpg'),
     ('http://avatars.example/uploads/avatar/03.jpg'), ('http://avatars.example/uploads/avatar/04.jpg');
-CREATE TABLE tbl_ChatMessage (Id INTEGER PRIMARY KEY, Message TEXT);
-INSERT INTO tbl_ChatMessage (Message) VALUES ('Please play Blind'), ('Please play Fast'), ('That''s how you win it'), ('I Love Unique TeenPatti');
 
 -- Hands started (StartGame gives the game id; gamewinnernew writes tbl_GameMaster).
 CREATE TABLE tbl_Game (GameId INTEGER PRIMARY KEY AUTOINCREMENT, RoomName TEXT, GameType TEXT, BootAmount NUMERIC, StartedOn TEXT);

@@ -73,7 +73,7 @@ namespace StandIn
                 {
                     case "/gamelogin": body = GameLogin(db, Field(form, "emailPost"), Field(form, "passwordPost")); break;
                     case "/weblogin.php": body = WebLogin(db, Field(form, "emailPost")); break;
-                    case "/game-forget-password.php": body = ForgetPassword(db, Field(form, "EmailPost")); break;
+                    case "/game-forget-password.php": body = ForgetPassword(db, Field(form, "EmailPost"), Field(form, "mobilePost")); break;
                     case "/payment/getpayment.php": body = LatestPayment(db); break;
                     default: status = 404; body = "Not Found"; break;
                 }
@@ -106,11 +106,11 @@ namespace StandIn
             return reader.Read() && !reader.IsDBNull(0) && reader.GetString(0) != "" ? reader.GetString(0) : "0";
         }
 
-        // "1": a known account (the reset goes to its e-mail); "0": unknown e-mail.
-        static string ForgetPassword(SqliteConnection db, string email)
+        // "1": a known account with this number (the reset goes to its e-mail); "0": an unknown e-mail or another number.
+        static string ForgetPassword(SqliteConnection db, string email, string mobile)
         {
-            using var reader = Query(db, "SELECT 1 FROM PortalUser WHERE Email = @Email", email);
-            return reader.Read() ? "1" : "0";
+            using var reader = Query(db, "SELECT Mobile FROM PortalUser WHERE Email = @Email", email);
+            return reader.Read() && !reader.IsDBNull(0) && reader.GetString(0) == mobile ? "1" : "0";
         }
 
         static string LatestPayment(SqliteConnection db)

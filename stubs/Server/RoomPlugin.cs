@@ -81,6 +81,9 @@ namespace PhotonStandIn
 			if (seat == null)
 				return;
 			bool playing = seat.State == ACTIVE && InHand;
+			// a leaver's chips are saved; its bets stay in the pot for the winner
+			if (seat.State != GUEST && InHand)
+				Rpc("UpdatePoints", "UserId", seat.UserId, "Points", seat.Score.ToString());
 			seat.State = PACK;
 			r.SendEvent(PLAYER_LEFT_GAME, Json(Detail(seat)), 0);
 			seats[seat.Position] = null;
@@ -325,7 +328,6 @@ namespace PhotonStandIn
 			phase = Phase.Ended;
 			at = r.Now + WinnerTime;
 			pot = 0;
-			r.SetProperties(new Hashtable { { "PotValue", "0" } });
 		}
 
 		// ---------------------------------------------------------------- bots

@@ -6,6 +6,7 @@ using System.Globalization;
 using System.Linq;
 using Microsoft.Data.Sqlite;
 using Newtonsoft.Json;
+using UnityEngine.Purchasing.Security;
 
 namespace PhotonStandIn
 {
@@ -65,23 +66,10 @@ namespace PhotonStandIn
                         return Items(name, Rows("SELECT Id, Msg FROM tbl_Notification WHERE Id NOT IN (SELECT NotificationId FROM tbl_NotificationRead WHERE UserId=@p0) ORDER BY Id", uid));
                     case "readnotification": return ReadNotification();
                     case "invitedata": return One(name, Invite());
-                    case "getbonustime": return One(name, Bonus("0", "0"));
                     case "redeembonus": return RedeemBonus();
-                    case "redeemvideobonus":
-                        string video = Setting("VideoBonusCoins");
-                        Credit(uid, video, "0");
-                        return One(name, Bonus(video, "0"));
-                    case "RedeemOffer": return One(name, RedeemGift(false));
-                    case "getstageplan":
-                        return One(name, RedeemGift(true));
-                    case "GetAvatarImage": return Items(name, Rows("SELECT Image FROM tbl_Avatar ORDER BY Id"));
                     case "updateprofilepic":
                         Exec("UPDATE UserProfileTbl SET Pic=@p0 WHERE UserId=@p1", Get("Image"), uid);
                         return One(name, new Dictionary<string, object> { ["Image"] = Value("SELECT Pic FROM UserProfileTbl WHERE UserId=@p0", uid) });
-                    case "updatedevicetoken":
-                        int n = Exec("UPDATE tbl_UserDetail SET DeviceToken=@p0 WHERE UserId=@p1", Get("DeviceToken"), uid);
-                        return One(name, new Dictionary<string, object> { ["Status"] = n == 0 ? "Unknown User" : "Updated" });
-                    case "GetChatMessage": return Items(name, Rows("SELECT Message FROM tbl_ChatMessage ORDER BY Id"));
                     case "getGameTableRules":
                         return Items(name, Rows("SELECT BootAmount AS BootAmt, MaxBlind, MaxChaal, MaxPot FROM tbl_TableGameBootOption WHERE (@p0='' OR TableType=@p0) AND (@p1='' OR BootAmount=@p1) ORDER BY Id", Get("TableType"), Get("BootAmount"))
                             .Select(r => { r["MaxPot"] = (int)Num((string)r["MaxPot"]); return r; }).ToList());
@@ -89,16 +77,6 @@ namespace PhotonStandIn
                     case "StartGame":
                         Exec("INSERT INTO tbl_Game (RoomName, GameType, BootAmount, StartedOn) VALUES (@p0, @p1, @p2, @p3)", Get("RoomName"), Get("GameType"), Num(Get("BootAmount")), Now);
                         return One(name, new Dictionary<string, object> { ["GameId"] = Value("SELECT last_insert_rowid()") });
-                    case "GameChalnew":
-                        // the chaal is taken from the player's chips when they cover it; the client sends an invalid one back to the login
-                        long chaal = Num(Get("Amount"));
-                        bool valid = Exec("UPDATE UserProfileTbl SET Points=Points-@p0 WHERE UserId=@p1 AND Points>=@p0", chaal, uid) == 1;
-                        var chal = Score(uid);
-                        chal["ValidChal"] = valid ? "valid" : "invalid";
-                        return One("gamechalnew", chal);
-                    case "GameHammer":
-                        Exec("UPDATE tbl_UserDetail SET Hammer=Hammer-1 WHERE UserId=@p0 AND Hammer>0", uid);
-                        return One(name, Score(uid));
                     case "UpdateHammer":
                         Exec("UPDATE tbl_UserDetail SET Hammer=@p0 WHERE UserId=@p1", Num(Get("Hammer")), uid);
                         return One(name, Score(uid));
@@ -132,8 +110,9 @@ namespace PhotonStandIn
                     NewProfile(id, type == "Login" && sqlId == string.Empty, email);
                 }
                 var user = Profile(id);
-                // a user with a table's boot chosen in Clienttable is at a table (the lobby and the table's exit clear it)
-                user["AlreadyPlaying"] = known && Value("SELECT COUNT(*) FROM Clienttable WHERE UserId=@p0", id) != "0";
+                // a user seated in a live room of the game server is at a table
+                user["AlreadyPlaying"] = known && Server.Rooms.Any(r => r.Actors.Any(a => !a.IsBot && a.Properties["profile"] is string profile
+                    && (string)Newtonsoft.Json.Linq.JObject.Parse(profile)["UserID"] == id));
                 if ((bool)user["AlreadyPlaying"])
                     user["LogoutMsg"] = Setting("LogoutMsg");
                 return One("CreateProfile", user);
@@ -181,8 +160,9 @@ namespace PhotonStandIn
 
             string UserData()
             {
-                var gift = RedeemGift(false);
-                return Json(new Dictionary<string, object> { ["Method"] = "getuserdatanew", ["Score"] = new[] { Score(uid) }, ["bonustime"] = new[] { Bonus("0", "0") },
+                var score = Score(uid);
+                var gift = RedeemGift();
+                return Json(new Dictionary<string, object> { ["Method"] = "getuserdatanew", ["Score"] = new[] { score }, ["bonustime"] = new[] { Bonus("0", "0") },
                     ["invitedate"] = new[] { Invite() }, ["redeemoffer"] = (string)gift["OfferCoins"] == "0" ? new object[0] : new[] { gift },
                     ["AvatarImage"] = Rows("SELECT Image FROM tbl_Avatar ORDER BY Id") });
             }
@@ -200,13 +180,13 @@ namespace PhotonStandIn
 
             string PlanPurchase()
             {
-                // chips only for a plan the store sells and a receipt not credited before; the client checks the receipt itself first
+                // chips only for a plan the store sells and a receipt verified and not credited before; the client checks the receipt itself first
                 string receipt = Get("Receipt");
                 // the lobby's notice before a purchase carries no receipt: refused, with no answer
                 if (receipt == string.Empty)
                     return null;
                 var plan = Rows("SELECT PlanId, TotalCoins, TotalHammer FROM tbl_Plan WHERE PlanId=@p0", Get("PlanId")).FirstOrDefault();
-                bool accepted = plan != null && Value("SELECT COUNT(*) FROM tbl_Purchase WHERE Receipt=@p0", receipt) == "0";
+                bool accepted = plan != null && Verified(receipt) && Value("SELECT COUNT(*) FROM tbl_Purchase WHERE Receipt=@p0", receipt) == "0";
                 if (accepted)
                 {
                     Exec("INSERT INTO tbl_Purchase (UserId, PlanId, Receipt, PurchasedOn) VALUES (@p0, @p1, @p2, @p3)", uid, plan["PlanId"], receipt, Now);
@@ -215,6 +195,13 @@ namespace PhotonStandIn
                 var score = Score(uid);
                 score["Status"] = accepted ? "Purchased" : "Refused";
                 return One("planpurchase", score);
+            }
+
+            // the backend holds no store key, as the client's validator holds none: a receipt it cannot verify is refused
+            static bool Verified(string receipt)
+            {
+                try { return new CrossPlatformValidator(new byte[0], new byte[0], null).Validate(receipt).Length > 0; }
+                catch (IAPSecurityException) { return false; }
             }
 
             string CreateTable()
@@ -257,15 +244,15 @@ namespace PhotonStandIn
                 return new Dictionary<string, object> { ["Status"] = status, ["OfferCoins"] = coins, ["OfferHammer"] = hammer, ["TotalCoins"] = s["Points"], ["TotalHammer"] = s["Hammer"] };
             }
 
-            // a plain gift (no pot to win first), or a stage gift whose pot threshold the player's won pots reach
-            Dictionary<string, object> RedeemGift(bool stage)
+            // a daily gift the player has not had today
+            Dictionary<string, object> RedeemGift()
             {
-                var gift = Rows("SELECT OfferId, OfferMessage, OfferCoins, OfferHammer FROM tbl_Offer WHERE (@p1 = 0 AND MinWonPot = 0 OR @p1 = 1 AND MinWonPot > 0 AND " +
-                    "MinWonPot <= (SELECT IFNULL(SUM(PotValue), 0) FROM tbl_GameMaster WHERE WinnerUserId=@p0)) " +
-                    "AND OfferId NOT IN (SELECT OfferId FROM tbl_OfferRedeemed WHERE UserId=@p0) ORDER BY OfferId LIMIT 1", uid, stage ? 1 : 0).FirstOrDefault();
+                string today = DateTime.Now.ToString("yyyy-MM-dd", Inv);
+                var gift = Rows("SELECT OfferId, OfferMessage, OfferCoins, OfferHammer FROM tbl_Offer " +
+                    "WHERE OfferId NOT IN (SELECT OfferId FROM tbl_OfferRedeemed WHERE UserId=@p0 AND RedeemedOn=@p1) ORDER BY OfferId LIMIT 1", uid, today).FirstOrDefault();
                 if (gift != null)
                 {
-                    Exec("INSERT INTO tbl_OfferRedeemed (OfferId, UserId) VALUES (@p0, @p1)", gift["OfferId"], uid);
+                    Exec("INSERT INTO tbl_OfferRedeemed (OfferId, UserId, RedeemedOn) VALUES (@p0, @p1, @p2)", gift["OfferId"], uid, today);
                     Credit(uid, (string)gift["OfferCoins"], (string)gift["OfferHammer"]);
                 }
                 var o = Offer(null, gift == null ? "0" : (string)gift["OfferCoins"], gift == null ? "0" : (string)gift["OfferHammer"]);
@@ -305,9 +292,11 @@ namespace PhotonStandIn
 
             string GetBot()
             {
-                // the first bot not already seated (Exclude: the seated bots' ids, comma separated)
+                // the first bot not already seated (Exclude: the seated bots' ids, comma separated) that can cover the boot of the caller's table
                 var seated = new HashSet<string>(Get("Exclude").Split(','));
-                var bot = Rows("SELECT u.UserId AS UserID, Name AS UserName, Points, Hammer, Pic AS ProfilePicUrl FROM UserProfileTbl u JOIN tbl_UserDetail d ON d.UserId=u.UserId WHERE IsBot=1 ORDER BY u.UserId")
+                string table = Server.CurrentRoom?.Properties["TableInfo"] as string;
+                long boot = table == null ? 0 : Num((string)Newtonsoft.Json.Linq.JObject.Parse(table)["BootAmount"]);
+                var bot = Rows("SELECT u.UserId AS UserID, Name AS UserName, Points, Hammer, Pic AS ProfilePicUrl FROM UserProfileTbl u JOIN tbl_UserDetail d ON d.UserId=u.UserId WHERE IsBot=1 AND Points>=@p0 ORDER BY u.UserId", boot)
                     .FirstOrDefault(b => !seated.Contains((string)b["UserID"]));
                 return One("GetBot", bot ?? new Dictionary<string, object>());
             }
