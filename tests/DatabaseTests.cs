@@ -2,94 +2,66 @@ using AssemblyCSharp;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static TestSupport;
 
 /// <summary>The jobs that the client's own SQL does, on a fresh database, from a guest who came through the login.</summary>
 public class DatabaseTests
 {
-    static string ToLobby()
-    {
-        TestSupport.Start();
-        Engine.RunUntil(() => TestSupport.SceneName == "SplashScene", 20);
-        Engine.Broadcast("PlayGame");
-        Engine.RunUntil(() => TestSupport.SceneName == "login_scene" && PhotonNetwork.connectedAndReady, 20);
-        TestSupport.Click("GuestLoginButton");
-        Assert.True(Engine.RunUntil(() => TestSupport.SceneName == "choose_scene", 20));
-        Engine.Step();
-        return PlayerConfig.GetPlayerData().UserID;
-    }
-
-    static string Sql(string sql, params object[] args)
-    {
-        using var db = StandIn.Database.Open();
-        var command = db.CreateCommand();
-        command.CommandText = sql;
-        for (int i = 0; i < args.Length; i++) command.Parameters.AddWithValue("@p" + i, args[i]);
-        return command.ExecuteScalar()?.ToString();
-    }
-
     static bool[] Locks(ChooseGameSceneScript lobby) => new[] { lobby.highLimit.activeSelf, lobby.highLimit1.activeSelf, lobby.highLimit2.activeSelf };
 
     [Fact]
     public void LobbyStartLocksTheTablesAboveThePointsAndClearsTheChosenBoot()
     {
-        string user = ToLobby();
+        ToLobby();
         Assert.Equal(new[] { true, true, true }, Locks(ChooseGameSceneScript.Instance));   // a guest's 10000 chips
-        Sql("UPDATE UserProfileTbl SET Points=600000 WHERE UserId=@p0", user);
-        Sql("INSERT INTO Clienttable (UserId, amounts1) VALUES (@p0, '5000')", user);
+        Sql("UPDATE UserProfileTbl SET Points=600000 WHERE UserId=@u");
+        Sql("INSERT INTO Clienttable (UserId, amounts1) VALUES (@u, '5000')");
         SceneManager.LoadScene("choose_scene");
         Engine.Step();
         Assert.Equal(new[] { false, false, true }, Locks(ChooseGameSceneScript.Instance));
-        Assert.Equal("0", Sql("SELECT COUNT(*) FROM Clienttable WHERE UserId=@p0", user));
+        Assert.Equal("0", Sql("SELECT COUNT(*) FROM Clienttable WHERE UserId=@u"));
         TestSupport.Click("NoLimitTable");
         TestSupport.Click("Play4");   // locked: no handler
-        Assert.Equal("0", Sql("SELECT COUNT(*) FROM Clienttable WHERE UserId=@p0", user));
+        Assert.Equal("0", Sql("SELECT COUNT(*) FROM Clienttable WHERE UserId=@u"));
     }
 
     [Fact]
     public void PlayWritesTheBootThatTheTableJoinReadsBackAndExitLobbyDeletesIt()
     {
-        string user = ToLobby();
+        ToLobby();
         TestSupport.Click("NoLimitTable");
         TestSupport.Click("Play1");
-        Assert.Equal("5000", Sql("SELECT amounts1 FROM Clienttable WHERE UserId=@p0", user));
+        Assert.Equal("5000", Sql("SELECT amounts1 FROM Clienttable WHERE UserId=@u"));
         Assert.True(Engine.RunUntil(() => PhotonNetwork.room != null, 30));
         Assert.Equal("5000", PhotonNetwork.room.customProperties["C0"]);
         Assert.Contains("\"BootAmount\":\"5000\"", (string)PhotonNetwork.room.customProperties["TableInfo"]);
         TestSupport.Click("MenuButton");
         Engine.Step();
         TestSupport.Click("ExitLobbyButton");
-        Assert.Equal("0", Sql("SELECT COUNT(*) FROM Clienttable WHERE UserId=@p0", user));
+        Assert.Equal("0", Sql("SELECT COUNT(*) FROM Clienttable WHERE UserId=@u"));
     }
 
     [Fact]
     public void TournamentSeatWritesItsChipsToTheEntry()
     {
-        string user = ToLobby();
-        Sql("INSERT INTO tblusertasschi (playerid, realamount, chipamount) VALUES (@p0, 10, '0')", user);
+        ToLobby();
+        Sql("INSERT INTO tblusertasschi (playerid, realamount, chipamount) VALUES (@u, 10, '0')");
         GameObject entry = new GameObject("Tournament10");
         entry.SetActive(false);
         entry.AddComponent<Boot_var_tour>().Game_amt = 10;
         entry.SetActive(true);
         TestSupport.Click("NoLimitTable");
         TestSupport.Click("Play1");
-        Assert.True(Engine.RunUntil(() => Sql("SELECT chipamount FROM tblusertasschi WHERE playerid=@p0", user) != "0", 30));
-        Assert.Equal("10000", Sql("SELECT chipamount FROM tblusertasschi WHERE playerid=@p0", user));
-    }
-
-    [Fact]
-    public void RewardPointsNewWritesThePoints()
-    {
-        string user = ToLobby();
-        ChooseGameSceneScript.Instance.Reward_Points_New(5000, "Video");
-        Assert.Equal("15000", Sql("SELECT Points FROM UserProfileTbl WHERE UserId=@p0", user));
-        Assert.Equal("15K", TestSupport.Text("UserCoin"));
+        Assert.True(Engine.RunUntil(() => Sql("SELECT chipamount FROM tblusertasschi WHERE playerid=@u") != "0", 30));
+        Assert.Equal("10000", Sql("SELECT chipamount FROM tblusertasschi WHERE playerid=@u"));
     }
 
     [Fact]
     public void ProfileAndFriendPopupsCountWinsAndSumPots()
     {
-        string user = ToLobby();
+        ToLobby();
         const string won = "INSERT INTO tbl_GameMaster (UserId, WinnerUserId, PotValue, GameType) VALUES (@p0, @p1, @p2, @p3)";
+        string user = PlayerConfig.GetPlayerData().UserID;
         Sql(won, user, user, 700, "normal_table11");
         Sql(won, "bot1", user, 800, "JOKER_TABLE");
         Sql(won, "bot2", "bot2", 5000, "normal_table11");

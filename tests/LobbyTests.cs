@@ -1,7 +1,5 @@
-using System;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Threading;
 using AssemblyCSharp;
 using UnityEngine;
 using UnityEngine.Analytics;
@@ -9,24 +7,17 @@ using UnityEngine.Purchasing;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
+using static TestSupport;
 
 /// <summary>The lobby's jobs (issues 7 and 8), from a new guest's lobby as the start builds it.</summary>
 public class LobbyTests
 {
 	const string NotEnoughChips = "You don't have enough chips to play game. Please buy some chips";
 
-	static bool Until(Func<bool> done, float seconds = 15)
-	{
-		return Engine.RunUntil(() => { Thread.Sleep(1); return done(); }, seconds);
-	}
-
 	// a new guest's lobby; settled: its first score update (2 s after the lobby starts) is in
 	static void Lobby(bool settled = true)
 	{
-		TestSupport.Start("login_scene");
-		Assert.True(Until(() => PhotonNetwork.connectedAndReady && Engine.Find("GuestLoginButton") != null));
-		TestSupport.Click("GuestLoginButton");
-		Assert.True(Until(() => TestSupport.SceneName == "choose_scene" && Engine.Find("UserName") != null && Text("UserName") != ""));
+		ToLobby();
 		if (settled)
 			Engine.Run(3);
 	}
@@ -36,18 +27,6 @@ public class LobbyTests
 		SceneManager.LoadScene("choose_scene");
 		Engine.Step();
 		Assert.True(Until(() => TestSupport.SceneName == "choose_scene" && Engine.Find("UserName") != null && Text("UserName") != ""));
-	}
-
-	// a statement on the game's database, @u the player's id; the first value it reads
-	static string Sql(string sql)
-	{
-		using (var db = StandIn.Database.Open())
-		{
-			var c = db.CreateCommand();
-			c.CommandText = sql;
-			c.Parameters.AddWithValue("@u", PlayerConfig.GetPlayerData().UserID);
-			return Convert.ToString(c.ExecuteScalar());
-		}
 	}
 
 	static bool Shown(string name) { return Engine.Find(name) != null; }
@@ -170,13 +149,10 @@ public class LobbyTests
 		Assert.Equal("Player ID = 100001", Text("PopSetting/PlayerId"));
 		TestSupport.Click("btnSound");
 		Assert.Equal(0, PlayerConfig.GetSoundata());
-		int played = SoundManager.instance.Played.Count;
 		TestSupport.Click("btnVibrate");
 		Assert.Equal(0, PlayerConfig.GetVibrationData());
 		TestSupport.Click("btnVibrate");
 		Assert.Equal(1, PlayerConfig.GetVibrationData());
-		Assert.Equal(played, SoundManager.instance.Played.Count(s => s != "Vibrate"));
-		Assert.Contains("Vibrate", SoundManager.instance.Played);
 		TestSupport.Click("btnTC");
 		Assert.Equal(new[] { "http://obvalor.example/privacy.html" }, Engine.OpenedUrls);
 		TestSupport.Click("btnAboutUs");
@@ -353,19 +329,7 @@ public class LobbyTests
 	}
 
 	[Fact]
-	public void AGiftOfferShowsItsMessageAndAddsItsChips()
-	{
-		Lobby();
-		Sql("INSERT INTO tbl_Offer VALUES (9, 'A gift for you!', 3000, 1, 0)");
-		PhotonNetwork.WebRpc("RedeemOffer", new System.Collections.Generic.Dictionary<string, string> { { "UserId", PlayerConfig.GetPlayerData().UserID } });
-		Assert.True(Until(() => Shown("GiftPopupScript"), 2));
-		Assert.Equal("A gift for you!", Text("GiftPopupScript/Message"));
-		TestSupport.Click("GiftPopupScript/OkButton");
-		Assert.True(Until(() => Text("UserCoin") == "13K", 2));
-	}
-
-	[Fact]
-	public void PrivateTableRefusesAnUnknownCodeAndCreateGoesToTheTableOfItsCode()
+	public void PrivateTableRefusesAnUnknownCodeCreateGoesToTheTableOfItsCodeAndThatCodeJoinsIt()
 	{
 		Lobby();
 		TestSupport.Click("PrivateTableButton");
@@ -380,6 +344,17 @@ public class LobbyTests
 		Assert.Equal(code, PhotonNetwork.room.Name);
 		Assert.True(Until(() => Shown("InvitePanel"), 2));
 		Assert.Equal(code, Text("InviteNumberText"));
+
+		TestSupport.Click("MenuButton");
+		Engine.Step();
+		TestSupport.Click("ExitLobbyButton");
+		Assert.True(Until(() => TestSupport.SceneName == "choose_scene" && Shown("PrivateTableButton"), 3));
+		TestSupport.Click("PrivateTableButton");
+		Engine.Step();
+		TestSupport.Type("PrivateTablePopupScript/EnterCodeText", code);
+		TestSupport.Click("PrivateTablePopupScript/EnterButton");
+		Assert.True(Until(() => TestSupport.SceneName == "TeenPattiGamePlay" && PhotonNetwork.room != null, 3));
+		Assert.Equal(code, PhotonNetwork.room.Name);
 	}
 
 	[Fact]

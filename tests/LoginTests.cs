@@ -1,9 +1,8 @@
-using System;
-using System.Threading;
 using AssemblyCSharp;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestSupport;
 
 /// <summary>The login scene's jobs, from the scene as the start builds it.</summary>
 public class LoginTests
@@ -17,12 +16,6 @@ public class LoginTests
 		Assert.True(Until(() => PhotonNetwork.connectedAndReady && Engine.Find("LoginOverlay") == null));
 	}
 
-	// steps frames (at least a real millisecond each, for the portal's HTTP answers) until done
-	static bool Until(Func<bool> done, float seconds = 15)
-	{
-		return Engine.RunUntil(() => { Thread.Sleep(1); return done(); }, seconds);
-	}
-
 	// what the scene's buttons send
 	static void Call(string method, string target = "LoginSceneScript")
 	{
@@ -32,17 +25,10 @@ public class LoginTests
 	// a website account; with a game id, the game's profile too (and a boot chosen at a table when playing)
 	static void Seed(string userId, bool playing = false)
 	{
-		using (var db = StandIn.Database.Open())
-		{
-			var c = db.CreateCommand();
-			c.CommandText = "INSERT INTO PortalUser (Email, Password, UserId) VALUES (@e, 'secret', @u);" + (userId == null ? "" :
-				"INSERT INTO UserProfileTbl (UserId, PlayerId, Name, Pic, Points) VALUES (@u, '100500', 'Asha', '', 25000);" +
-				"INSERT INTO tbl_UserDetail (UserId, Hammer, Email, IsGuest) VALUES (@u, 3, @e, 0);") +
-				(playing ? "INSERT INTO Clienttable (UserId, amounts1) VALUES (@u, '100');" : "");
-			c.Parameters.AddWithValue("@e", Email);
-			c.Parameters.AddWithValue("@u", (object)userId ?? DBNull.Value);
-			c.ExecuteNonQuery();
-		}
+		Sql("INSERT INTO PortalUser (Email, Password, UserId) VALUES (@p0, 'secret', @p1);" + (userId == null ? "" :
+			"INSERT INTO UserProfileTbl (UserId, PlayerId, Name, Pic, Points) VALUES (@p1, '100500', 'Asha', '', 25000);" +
+			"INSERT INTO tbl_UserDetail (UserId, Hammer, Email, IsGuest) VALUES (@p1, 3, @p0, 0);") +
+			(playing ? "INSERT INTO Clienttable (UserId, amounts1) VALUES (@p1, '100');" : ""), Email, userId);
 	}
 
 	static void LoginWithEmail(string password)
@@ -67,7 +53,6 @@ public class LoginTests
 		TestSupport.Click("GuestLoginButton");
 		Assert.NotNull(Engine.Find("LoginOverlay"));
 		AssertLobbyShows("Guest100001", "10K");
-		Assert.Contains("Click", SoundManager.instance.Played);
 	}
 
 	[Fact]

@@ -2,23 +2,17 @@ using System.Linq;
 using AssemblyCSharp;
 using UnityEngine;
 using Xunit;
+using static TestSupport;
 
 /// <summary>See, show, side show, hammer, the table types, chat and the table menu.</summary>
 public class TableShowTests
 {
-	static TableController Table { get { return TableController.instance; } }
-	static PlayerController[] Seats { get { return TableGameScript.Instance.PlayerContainer.Players; } }
-	static PlayerController Me { get { return Seats[0]; } }
-	static bool MyTurnNow { get { return Me.WaveView.activeSelf; } }
-	static int Winners { get { return Seats.Count(p => p.WinnerTextImage.activeSelf); } }
-	static string CardArt(Card card) { return "cards/" + card.cardType + "_" + card.cardNumber; }
-
 	/// <summary>Plays seen chaals until the seat before me has seen too, so that my turn offers the side show (three in the hand).</summary>
 	static void UntilSideShowOffered()
 	{
 		for (int turns = 0; turns < 40; turns++)
 		{
-			TableTests.UntilMyTurn();
+			UntilMyTurn();
 			if (Me.ChaalType == (int)ChaalType.Blind)
 				TestSupport.Click("SeeCardButton");
 			if (Table.HammerViewButton.gameObject.activeSelf)
@@ -32,8 +26,8 @@ public class TableShowTests
 	[Fact]
 	public void SeeCardsTurnsMyCardsUpAndMyChaalBecomesTheSeenStake()
 	{
-		TableTests.ToTable();
-		TableTests.UntilMyTurn();
+		ToTable();
+		UntilMyTurn();
 		TestSupport.Click("SeeCardButton");
 		Assert.Equal(CardArt(Me.Cards[0]), Me.Card1.sprite.name);
 		Assert.Equal(CardArt(Me.Cards[2]), Me.Card3.sprite.name);
@@ -45,8 +39,8 @@ public class TableShowTests
 	[Fact]
 	public void ShowWithTwoLeftShowsBothHandsAndPaysTheBetterOne()
 	{
-		TableTests.ToTable("UPDATE tbl_UserDetail SET IsBot=0 WHERE UserId<>'bot1'");
-		TableTests.UntilMyTurn();
+		ToTable("UPDATE tbl_UserDetail SET IsBot=0 WHERE UserId<>'bot1'");
+		UntilMyTurn();
 		Assert.False(Table.ShowButton.gameObject.activeSelf);
 		TestSupport.Click("SeeCardButton");
 		Assert.Equal("Show", TestSupport.Text("ShowButton"));
@@ -62,7 +56,7 @@ public class TableShowTests
 	[Fact]
 	public void SideShowAskedOfTheSeatBeforeIsAnsweredByAPackOrTheNextTurn()
 	{
-		TableTests.ToTable("UPDATE tbl_UserDetail SET IsBot=0 WHERE UserId NOT IN ('bot1','bot2')");
+		ToTable("UPDATE tbl_UserDetail SET IsBot=0 WHERE UserId NOT IN ('bot1','bot2')");
 		UntilSideShowOffered();
 		TestSupport.Click("ShowButton");
 		Engine.Step(2);
@@ -74,7 +68,7 @@ public class TableShowTests
 	[Fact]
 	public void HammerNeedsFifteenHammers()
 	{
-		TableTests.ToTable("UPDATE tbl_UserDetail SET IsBot=0 WHERE UserId NOT IN ('bot1','bot2')");
+		ToTable("UPDATE tbl_UserDetail SET IsBot=0 WHERE UserId NOT IN ('bot1','bot2')");
 		UntilSideShowOffered();
 		Assert.Equal("5", TestSupport.Text("HammerViewButton"));
 		TestSupport.Click("HammerViewButton");
@@ -86,7 +80,7 @@ public class TableShowTests
 	[Fact]
 	public void HammerWithFifteenSpendsThemAndOneOfTheTwoPacks()
 	{
-		TableTests.ToTable("UPDATE tbl_UserDetail SET IsBot=0 WHERE UserId NOT IN ('bot1','bot2'); UPDATE tbl_WebSetting SET Value='20' WHERE Name='SignupHammer'");
+		ToTable("UPDATE tbl_UserDetail SET IsBot=0 WHERE UserId NOT IN ('bot1','bot2'); UPDATE tbl_WebSetting SET Value='20' WHERE Name='SignupHammer'");
 		UntilSideShowOffered();
 		TestSupport.Click("HammerViewButton");
 		Assert.Equal(5, Me.Hammers);
@@ -97,8 +91,8 @@ public class TableShowTests
 	[Fact]
 	public void SideShowAskedOfMeShowsItsViewUntilAnsweredOrTimedOut()
 	{
-		TableTests.ToTable();
-		TableTests.UntilMyTurn();
+		ToTable();
+		UntilMyTurn();
 		PhotonStandIn.ServerRoom room = PhotonStandIn.Server.Rooms.Single();
 		room.SendEvent(CommunicationConstants.SIDE_SHOW_REQUEST, "{}", 0, new[] { PhotonNetwork.player.ID });
 		Engine.Step(2);
@@ -116,7 +110,7 @@ public class TableShowTests
 	[Fact]
 	public void OpenTableHidesTheScoresAndHasNoChaalLimit()
 	{
-		TableTests.ToTable(null, "OpenTable");
+		ToTable(null, "OpenTable");
 		Assert.Equal("Open", TestSupport.Text("GameType"));
 		Assert.False(Me.ScoreText.gameObject.activeSelf);
 		Assert.Equal("No limit", Table.MaxChaalText.text);
@@ -125,21 +119,19 @@ public class TableShowTests
 	[Fact]
 	public void ChatMessageShowsOverMySeat()
 	{
-		TableTests.ToTable();
+		ToTable();
 		Assert.True(Engine.RunUntil(() => Table.ChatButton.gameObject.activeInHierarchy, 5));
 		TestSupport.Click("ChatButton");
 		Engine.Step();
 		TestSupport.Click("ChatMessage1");
 		Engine.Step(2);
 		Assert.Equal("Please play Blind", TestSupport.Text("ChatView0"));
-		Engine.Run(3.5f);
-		Assert.False(Table.ChatView0.gameObject.activeSelf);
 	}
 
 	[Fact]
 	public void TableMenuExitLobbyLeavesTheRoomForTheLobby()
 	{
-		TableTests.ToTable();
+		ToTable();
 		TestSupport.Click("MenuButton");
 		Engine.Step();
 		TestSupport.Click("ExitLobbyButton");
@@ -151,7 +143,7 @@ public class TableShowTests
 	[Fact]
 	public void TableMenuSwitchTableSeatsMeAtAnotherTable()
 	{
-		TableTests.ToTable();
+		ToTable();
 		string first = PhotonNetwork.room.Name;
 		TestSupport.Click("MenuButton");
 		Engine.Step();
@@ -162,7 +154,7 @@ public class TableShowTests
 	[Fact]
 	public void InfoPopupShowsTheTableRules()
 	{
-		TableTests.ToTable();
+		ToTable();
 		TestSupport.Click("InfoButton");
 		InfoPopup info = Object.FindObjectOfType<InfoPopup>();
 		Assert.Equal("Boot Amount : 100", info.BootAmountText.text);

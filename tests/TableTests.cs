@@ -2,47 +2,17 @@ using System.Linq;
 using AssemblyCSharp;
 using UnityEngine;
 using Xunit;
+using static TestSupport;
 
 /// <summary>A hand against the bots: from the lobby's TeenPatti button through the turns to the winner and the next hand.</summary>
 public class TableTests
 {
-	static TableController Table { get { return TableController.instance; } }
-	static PlayerController Me { get { return TableGameScript.Instance.PlayerContainer.GetPlayerUsingLocal(0); } }
-	static bool MyTurnNow { get { return Me.WaveView.activeSelf; } }
-
-	/// <summary>A new guest from the login to the lobby, then the TeenPatti button (or another); returns once the cards are
-	/// dealt. The SQL, if any, first changes the game's data.</summary>
-	public static void ToTable(string sql = null, string button = "TeenPattiButton")
-	{
-		TestSupport.Start("SplashScene");
-		using (var db = StandIn.Database.Open())
-		{
-			var command = db.CreateCommand();
-			command.CommandText = sql ?? "SELECT 1";
-			command.ExecuteNonQuery();
-		}
-		Engine.Send("Main_Scene_Manager", "PlayGame", null);
-		Engine.Run(1);
-		TestSupport.Click("GuestLoginButton");
-		Assert.True(Engine.RunUntil(() => TestSupport.SceneName == "choose_scene", 10));
-		Engine.Run(1);
-		TestSupport.Click(button);
-		Assert.True(Engine.RunUntil(() => TestSupport.SceneName == "TeenPattiGamePlay" && Me.Cards.Length == 3, 30));
-	}
-
-	public static void UntilMyTurn()
-	{
-		Assert.True(Engine.RunUntil(() => MyTurnNow, 60));
-	}
-
-	static int Winners { get { return TableGameScript.Instance.PlayerContainer.Players.Count(p => p.WinnerTextImage.activeSelf); } }
-
 	[Fact]
 	public void TeenPattiSeatsMeWithBotsDealsAndTakesTheBoots()
 	{
 		ToTable();
 		Engine.Run(0.5f);
-		PlayerController[] seated = TableGameScript.Instance.PlayerContainer.Players.Where(p => p.gameObject.activeSelf).ToArray();
+		PlayerController[] seated = Seats.Where(p => p.gameObject.activeSelf).ToArray();
 		Assert.Equal(4, seated.Length);
 		Assert.Equal(PlayerConfig.GetPlayerData().UserName, Me.NameText.text);
 		Assert.All(seated.Skip(1), p => Assert.Contains(p.NameText.text, new[] { "Aarav", "Diya", "Kabir", "Meera" }));
@@ -114,15 +84,9 @@ public class TableTests
 		UntilMyTurn();
 		TestSupport.Click("PackButton");
 		Assert.True(Engine.RunUntil(() => Winners == 1, 300));
-		PlayerController winner = TableGameScript.Instance.PlayerContainer.Players.Single(p => p.WinnerTextImage.activeSelf);
-		using (var db = StandIn.Database.Open())
-		{
-			var command = db.CreateCommand();
-			command.CommandText = "SELECT WinnerUserId || ' ' || PotValue FROM tbl_GameMaster";
-			Assert.Equal(winner.PlayerData.UserID + " " + (long)Table.Game.GetChipsOnTable(), command.ExecuteScalar());
-			command.CommandText = "SELECT Points FROM UserProfileTbl WHERE UserId='" + Me.PlayerData.UserID + "'";
-			Assert.Equal(9900L, command.ExecuteScalar());
-		}
+		PlayerController winner = Seats.Single(p => p.WinnerTextImage.activeSelf);
+		Assert.Equal(winner.PlayerData.UserID + " " + (long)Table.Game.GetChipsOnTable(), Sql("SELECT WinnerUserId || ' ' || PotValue FROM tbl_GameMaster"));
+		Assert.Equal("9900", Sql("SELECT Points FROM UserProfileTbl WHERE UserId=@u"));
 		Assert.Equal("9900", PlayerConfig.GetPlayerData().Score);
 		Assert.True(Engine.RunUntil(() => Table.NextGameMessage.activeSelf, 6));
 		Assert.Equal("Next game start shortly, Please wait...", TestSupport.Text("NextGameMessage"));
@@ -159,7 +123,7 @@ public class TableTests
 		newcomer.Properties["profile"] = "{\"UserID\":\"u2\",\"UserName\":\"Ravi\",\"Score\":\"5000\"}";
 		PhotonStandIn.Server.Rooms.Single().AddActor(newcomer);
 		Engine.Step(2);
-		PlayerController guest = TableGameScript.Instance.PlayerContainer.Players.Single(p => p.NameText.text == "Ravi");
+		PlayerController guest = Seats.Single(p => p.NameText.text == "Ravi");
 		Assert.True(guest.gameObject.activeSelf);
 		Assert.Equal(TeenPattiGame.GUEST, guest.PlayerType);
 		Assert.Equal(2, TableGameScript.Instance.PlayerContainer.GetActivePlayers().Count);

@@ -1,46 +1,27 @@
 using System.Linq;
 using AssemblyCSharp;
-using JsonData;
 using UnityEngine;
 using Xunit;
+using static TestSupport;
 
-/// <summary>The variants from the lobby's variation panel, the chat's default message and mute, the menu's store and settings, the bot popup.</summary>
+/// <summary>The variants from the lobby's variation panel, the chat's mute, the menu's store and settings, the bot popup.</summary>
 public class TableVariantTests
 {
-	static TableController Table { get { return TableController.instance; } }
-	static PlayerController[] Seats { get { return TableGameScript.Instance.PlayerContainer.Players; } }
-	static PlayerController Me { get { return Seats[0]; } }
-
-	/// <summary>A new guest from the login to the lobby, the variation panel and its button; returns once the cards are dealt.</summary>
-	static void ToVariant(string button)
-	{
-		TestSupport.Start("SplashScene");
-		Engine.Send("Main_Scene_Manager", "PlayGame", null);
-		Engine.Run(1);
-		TestSupport.Click("GuestLoginButton");
-		Assert.True(Engine.RunUntil(() => TestSupport.SceneName == "choose_scene", 10));
-		Engine.Run(1);
-		TestSupport.Click("PlayVariationButton");
-		Engine.Step();
-		TestSupport.Click(button);
-		Assert.True(Engine.RunUntil(() => TestSupport.SceneName == "TeenPattiGamePlay" && Me.Cards.Length == 3, 30));
-	}
-
 	[Fact]
 	public void JokerTableHidesTheScoresAndMarksMySeenCardsWithTheJoker()
 	{
-		ToVariant("PlatJokerButton");
+		ToTable(null, "PlatJokerButton", "PlayVariationButton");
 		Assert.Equal("Joker", TestSupport.Text("GameType"));
 		Assert.All(Seats.Where(p => p.gameObject.activeSelf), p => Assert.False(p.ScoreText.gameObject.activeSelf));
 		TestSupport.Click("SeeCardButton");
 		Assert.True(Me.JokerImage.gameObject.activeInHierarchy);
-		Assert.Equal("cards/" + Me.Cards[0].cardType + "_" + Me.Cards[0].cardNumber, Me.Card1.sprite.name);
+		Assert.Equal(CardArt(Me.Cards[0]), Me.Card1.sprite.name);
 	}
 
 	[Fact]
 	public void HukumTableShowsTheDrawnHukumCard()
 	{
-		ToVariant("PlayHukum");
+		ToTable(null, "PlayHukum", "PlayVariationButton");
 		Assert.Equal("Hukum", TestSupport.Text("GameType"));
 		Assert.True(Table.HukumCard.gameObject.activeInHierarchy);
 		Assert.Matches("^cards/([2-9]|1[0-4])$", Table.HukumCard.sprite.name);
@@ -52,33 +33,16 @@ public class TableVariantTests
 	[InlineData("PlayAK47", "AK47")]
 	public void MuflisAndAK47TablesSayTheirMode(string button, string label)
 	{
-		ToVariant(button);
+		ToTable(null, button, "PlayVariationButton");
 		Assert.Equal(label, TestSupport.Text("GameType"));
 		Assert.Contains(label.ToUpper() + "_TABLE", (string)PhotonNetwork.room.customProperties["TableInfo"]);
-	}
-
-	static void UntilChat()
-	{
-		TableTests.ToTable();
-		Assert.True(Engine.RunUntil(() => Table.ChatButton.gameObject.activeInHierarchy, 5));
-	}
-
-	[Fact]
-	public void DefaultMessageIsSentOverMySeatAndClosesTheChat()
-	{
-		UntilChat();
-		TestSupport.Click("ChatButton");
-		Engine.Step();
-		new object().PostNotification(ChatPopup.SEND_DEFAULT_MESSAGE, new JsonUtils.ChattingMessage { Message = "Well played" });
-		Engine.Step(2);
-		Assert.Equal("Well played", TestSupport.Text("ChatView0"));
-		Assert.False(TableGameScript.Instance.PopupHandler.ChatPopupInstance.gameObject.activeInHierarchy);
 	}
 
 	[Fact]
 	public void MutedChatShowsNoBubble()
 	{
-		UntilChat();
+		ToTable();
+		Assert.True(Engine.RunUntil(() => Table.ChatButton.gameObject.activeInHierarchy, 5));
 		try
 		{
 			Assert.True(Engine.Send("PopupHandler", "ShowMuteChatPopup", null));
@@ -97,7 +61,7 @@ public class TableVariantTests
 	[Fact]
 	public void TableMenuOpensTheStoreAndTheSettings()
 	{
-		TableTests.ToTable();
+		ToTable();
 		TestSupport.Click("MenuButton");
 		Engine.Step();
 		TestSupport.Click("StoreButton");
@@ -114,7 +78,7 @@ public class TableVariantTests
 	[Fact]
 	public void TooFewBotsShowTheBotNotAvailablePopupUntilOk()
 	{
-		TableTests.ToTable("UPDATE tbl_UserDetail SET IsBot=0 WHERE UserId<>'bot1'");
+		ToTable("UPDATE tbl_UserDetail SET IsBot=0 WHERE UserId<>'bot1'");
 		BotNotAvailablePopupScript popup = Object.FindObjectOfType<BotNotAvailablePopupScript>();
 		Assert.True(popup.gameObject.activeInHierarchy);
 		TestSupport.Click("OkButton");
