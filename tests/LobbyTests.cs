@@ -266,7 +266,7 @@ public class LobbyTests
 		cells[0].GetComponent<Button>().onClick.Invoke();
 		Engine.Run(2);
 		Assert.Contains(Engine.Log, l => l.StartsWith("OnPurchaseFailed: FAIL. Product: 'com.demo.teenpatti.chips1'"));
-		Assert.Equal("10000", Sql("SELECT Points FROM UserProfileTbl WHERE UserId=@u"));
+		Assert.Equal("12000", Sql("SELECT Points FROM UserProfileTbl WHERE UserId=@u"));
 	}
 
 	[Fact]
@@ -280,18 +280,33 @@ public class LobbyTests
 		Assert.Equal("Please download original APK from Play Store", Text("MessagePopup/Message"));
 		Assert.False(Shown("BuyPopups"));
 		Assert.Equal("ChipsBuyFake", Analytics.Events.Last().Key);
-		Assert.Equal("10000", Sql("SELECT Points FROM UserProfileTbl WHERE UserId=@u"));
+		Assert.Equal("12000", Sql("SELECT Points FROM UserProfileTbl WHERE UserId=@u"));
 	}
 
 	[Fact]
-	public void APendingPurchaseIsVerifiedByTheServerAtLobbyStart()
+	public void APendingPurchaseReSentAtLobbyStartCreditsNothingWithoutAVerifiedReceipt()
 	{
 		Lobby();
-		PlayerConfig.SaveIAPData(new JsonData.JsonUtils.IAPDataPojo { PlanId = "2", ReceptDetail = "{\"Store\":\"GooglePlay\",\"TransactionID\":\"t1\"}" });
+		PlayerConfig.SaveIAPData(new JsonData.JsonUtils.IAPDataPojo { PlanId = "3", ReceptDetail = "{\"Store\":\"GooglePlay\",\"TransactionID\":\"t1\"}" });
 		Reload();
-		Assert.True(Until(() => Text("UserCoin") == "3.1L", 5));
-		Assert.Equal("15", Text("UserHamer"));
-		Assert.True(string.IsNullOrEmpty(PlayerConfig.GetIAPData().PlanId));
+		Assert.True(Until(() => string.IsNullOrEmpty(PlayerConfig.GetIAPData().PlanId), 5));
+		Engine.Run(1);
+		Assert.Equal("12000", Sql("SELECT Points FROM UserProfileTbl WHERE UserId=@u"));
+		Assert.Equal("0", Sql("SELECT COUNT(*) FROM tbl_Purchase"));
+	}
+
+	[Fact]
+	public void TheDailyGiftIsOfferedOnTheScoreBeforeItAndOnceADay()
+	{
+		Lobby();
+		Assert.Equal("Your daily gift: come back tomorrow for another!", Text("GiftPopupScript/Message"));
+		Assert.Equal("10K", Text("UserCoin"));
+		TestSupport.Click("GiftPopupScript/OkButton");
+		Assert.True(Until(() => Text("UserCoin") == "12K", 2));
+		Reload();
+		Engine.Run(3);
+		Assert.False(Shown("GiftPopupScript"));
+		Assert.Equal("12000", Sql("SELECT Points FROM UserProfileTbl WHERE UserId=@u"));
 	}
 
 	[Fact]

@@ -22,13 +22,13 @@ public class LoginTests
 		Assert.True(Engine.Send(target, method, null));
 	}
 
-	// a website account; with a game id, the game's profile too (and a boot chosen at a table when playing)
-	static void Seed(string userId, bool playing = false)
+	// a website account with its number; with a game id, the game's profile too (and a boot once chosen at a table)
+	static void Seed(string userId)
 	{
-		Sql("INSERT INTO PortalUser (Email, Password, UserId) VALUES (@p0, 'secret', @p1);" + (userId == null ? "" :
+		Sql("INSERT INTO PortalUser (Email, Password, Mobile, UserId) VALUES (@p0, 'secret', '98765', @p1);" + (userId == null ? "" :
 			"INSERT INTO UserProfileTbl (UserId, PlayerId, Name, Pic, Points) VALUES (@p1, '100500', 'Asha', '', 25000);" +
-			"INSERT INTO tbl_UserDetail (UserId, Hammer, Email, IsGuest) VALUES (@p1, 3, @p0, 0);") +
-			(playing ? "INSERT INTO Clienttable (UserId, amounts1) VALUES (@p1, '100');" : ""), Email, userId);
+			"INSERT INTO tbl_UserDetail (UserId, Hammer, Email, IsGuest) VALUES (@p1, 3, @p0, 0);" +
+			"INSERT INTO Clienttable (UserId, amounts1) VALUES (@p1, '100');"), Email, userId);
 	}
 
 	static void LoginWithEmail(string password)
@@ -107,26 +107,34 @@ public class LoginTests
 	}
 
 	[Fact]
-	public void UserAlreadyAtATableGetsTheLogoutMessage()
+	public void UserSeatedAtATableGetsTheLogoutMessageUntilItLeaves()
 	{
 		OpenLogin();
-		Seed("u-asha", playing: true);
+		Seed("u-asha");
+		var device = new PhotonStandIn.ServerActor();
+		device.Properties["profile"] = "{\"UserID\":\"u-asha\"}";
+		PhotonStandIn.ServerRoom room = PhotonStandIn.Server.CreateRoom("elsewhere", new RoomOptions(), null);
+		room.AddActor(device);
 		LoginWithEmail("secret");
 		Assert.True(Until(() => TestSupport.Text("MessageText") != ""));
 		Assert.Equal("You are already playing at a table. Leave that table to log in here.", TestSupport.Text("MessageText"));
 		Assert.Equal("login_scene", TestSupport.SceneName);
 		Assert.Null(Engine.Find("LoginOverlay"));
+		room.RemoveActor(device);
+		LoginWithEmail("secret");
+		AssertLobbyShows("Asha", "25K");
 	}
 
 	[Theory]
-	[InlineData(Email, "forgetpassword/login_back")]
-	[InlineData("nobody@mail.example", "forgetpassword/fpassError")]
-	public void ForgotPasswordKnownGoesBackToLoginUnknownShowsTheError(string email, string shown)
+	[InlineData("98765", "forgetpassword/login_back")]
+	[InlineData("11111", "forgetpassword/fpassError")]
+	public void ForgotPasswordWithTheAccountsNumberGoesBackToLoginAnotherShowsTheError(string number, string shown)
 	{
 		OpenLogin();
 		Seed("u-asha");
 		Call("forget_password", "forgetpassword");
-		TestSupport.Type("forgetpassword/Email", email);
+		TestSupport.Type("forgetpassword/Email", Email);
+		TestSupport.Type("forgetpassword/Nmber", number);
 		Call("Forget", "forgetpassword");
 		Assert.True(Until(() => Engine.Find("forgetpassword/fpass") == null));
 		Assert.NotNull(Engine.Find(shown));

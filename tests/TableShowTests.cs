@@ -13,6 +13,7 @@ public class TableShowTests
 		for (int turns = 0; turns < 40; turns++)
 		{
 			UntilMyTurn();
+			Assert.Equal(Table.HammerViewButton.gameObject.activeSelf, Table.ShowButton.gameObject.activeSelf && Table.ShowButtonText.text == "Side Show");
 			if (Me.ChaalType == (int)ChaalType.Blind)
 				TestSupport.Click("SeeCardButton");
 			if (Table.HammerViewButton.gameObject.activeSelf)
@@ -114,6 +115,8 @@ public class TableShowTests
 		Assert.Equal("Open", TestSupport.Text("GameType"));
 		Assert.False(Me.ScoreText.gameObject.activeSelf);
 		Assert.Equal("No limit", Table.MaxChaalText.text);
+		TestSupport.Click("InfoButton");
+		Assert.Equal("Boot Amount : 100", Object.FindObjectOfType<InfoPopup>().BootAmountText.text);
 	}
 
 	[Fact]
@@ -136,6 +139,8 @@ public class TableShowTests
 		Engine.Step();
 		TestSupport.Click("ExitLobbyButton");
 		Assert.True(Engine.RunUntil(() => TestSupport.SceneName == "choose_scene", 2));
+		Assert.Equal("9900", Sql("SELECT Points FROM UserProfileTbl WHERE UserId=@u"));
+		Assert.True(Until(() => TestSupport.Text("UserCoin") == "9.9K", 3));
 		Assert.Null(PhotonNetwork.room);
 		Assert.DoesNotContain(Engine.Log, l => l.Contains("Exception"));
 	}

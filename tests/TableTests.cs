@@ -39,9 +39,9 @@ public class TableTests
 	}
 
 	[Fact]
-	public void ChaalPutsMyChipsInThePotAndTheBotsPlayOn()
+	public void ChaalPutsMyChipsInThePotTheBotPlaysOnAndThePotStaysShownAtTheWinner()
 	{
-		ToTable();
+		ToTable("UPDATE tbl_UserDetail SET IsBot=0 WHERE UserId<>'bot1'");
 		UntilMyTurn();
 		decimal pot = Table.Game.GetChipsOnTable();
 		TestSupport.Click("ChaalButton");
@@ -50,7 +50,12 @@ public class TableTests
 		Assert.Equal(pot + 100, Table.Game.GetChipsOnTable());
 		Assert.Equal(CommonUtils.getCoinsInWord(pot + 100), Table.TableChips.text);
 		Assert.Equal("9.8K", Me.ScoreText.text);
-		Assert.True(Engine.RunUntil(() => Table.Game.GetChipsOnTable() > pot + 100 || Winners > 0, 10));
+		UntilMyTurn();
+		Assert.True(Table.Game.GetChipsOnTable() > pot + 100);
+		TestSupport.Click("PackButton");
+		Assert.True(Engine.RunUntil(() => Winners == 1, 3));
+		Engine.Run(1);
+		Assert.Equal(CommonUtils.getCoinsInWord(Table.Game.GetChipsOnTable()), Table.TableChips.text);
 	}
 
 	[Fact]

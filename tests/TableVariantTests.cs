@@ -78,7 +78,7 @@ public class TableVariantTests
 	[Fact]
 	public void TooFewBotsShowTheBotNotAvailablePopupUntilOk()
 	{
-		ToTable("UPDATE tbl_UserDetail SET IsBot=0 WHERE UserId<>'bot1'");
+		ToTable("UPDATE UserProfileTbl SET Points=50 WHERE UserId<>'bot1'");
 		BotNotAvailablePopupScript popup = Object.FindObjectOfType<BotNotAvailablePopupScript>();
 		Assert.True(popup.gameObject.activeInHierarchy);
 		TestSupport.Click("OkButton");
