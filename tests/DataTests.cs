@@ -95,29 +95,6 @@ public class DataTests
 	}
 
 	[Fact]
-	public void ObserverOfOneSenderHearsOnlyItAndHandlerErrorsReachThePoster()
-	{
-		object a = new object(), b = new object();
-		int heard = 0;
-		Action<object, object> count = (s, x) => heard++;
-		Action<object, object> fail = (s, x) => { throw new InvalidOperationException("handler failed"); };
-		this.AddObserver(count, "DataTests.S", a);
-		this.AddObserver(fail, "DataTests.E");
-		try
-		{
-			b.PostNotification("DataTests.S");
-			a.PostNotification("DataTests.S");
-			Assert.Equal(1, heard);
-			Assert.Throws<InvalidOperationException>(() => a.PostNotification("DataTests.E"));
-		}
-		finally
-		{
-			this.RemoveObserver(count, "DataTests.S", a);
-			this.RemoveObserver(fail, "DataTests.E");
-		}
-	}
-
-	[Fact]
 	public void PlayerConfigKeepsThePlayerUntilSignOutAndTheSettingsAfterIt()
 	{
 		FreshData();

@@ -132,8 +132,6 @@ public class TableShowTests
 		TestSupport.Click("ChatMessage1");
 		Engine.Step(2);
 		Assert.Equal("Please play Blind", TestSupport.Text("ChatView0"));
-		Engine.Run(3.5f);
-		Assert.False(Table.ChatView0.gameObject.activeSelf);
 	}
 
 	[Fact]

@@ -1,17 +1,14 @@
-using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
 namespace AssemblyCSharp
 {
 	/// <summary>
-	/// A chat bubble over a seat: shows a message for a few seconds. Muted chat shows nothing.
+	/// A chat bubble over a seat: shows a message until the table hides it. Muted chat shows nothing.
 	/// </summary>
 	public class ChatView : MonoBehaviour
 	{
 		public Text MessageText;
-
-		Coroutine HideCoroutine;
 
 		public void Show(string Message)
 		{
@@ -21,17 +18,6 @@ namespace AssemblyCSharp
 			}
 			MessageText.text = Message;
 			gameObject.SetActive(true);
-			if (HideCoroutine != null)
-			{
-				StopCoroutine(HideCoroutine);
-			}
-			HideCoroutine = StartCoroutine(HideLater());
-		}
-
-		IEnumerator HideLater()
-		{
-			yield return new WaitForSeconds(3f);
-			Hide();
 		}
 
 		public void Hide()

@@ -39,7 +39,7 @@ namespace AssemblyCSharp
 		/// <summary>Downloads the picture at Url into Image (a coroutine for Owner to run).</summary>
 		public static IEnumerator SetImageFromURL(MonoBehaviour Owner, string Url, Image Image)
 		{
-			return GameUtils.downloadAndSetImage(Url ?? string.Empty, Image);
+			return GameUtils.downloadAndSetImage(Url, Image);
 		}
 	}
 }

@@ -98,7 +98,7 @@ namespace AssemblyCSharp
             Dictionary<string, string> Data = new Dictionary<string, string>();
             Data["UserId"] = UserId;
             for (int i = 0; i + 1 < KeyValues.Length; i += 2)
-                Data[KeyValues[i]] = KeyValues[i + 1] ?? string.Empty;
+                Data[KeyValues[i]] = KeyValues[i + 1];
             PhotonManager.Instance.WebRPC(RPCName, Data);
         }
 
@@ -110,26 +110,26 @@ namespace AssemblyCSharp
         {
             Tour_game_handler Tour = Tour_game_handler.instance;
             PhotonManager.Instance.registerUser(new Dictionary<string, string> {
-                { "InsertType", Tour.InsertType ?? string.Empty },
+                { "InsertType", Tour.InsertType },
                 { "UserId", UserId },
-                { "Email", Tour.tempEmail ?? string.Empty } });
+                { "Email", Tour.tempEmail } });
         }
 
         /// <summary>CreateProfile for a user the portal knows: its id there and e-mail.</summary>
         public void Login_User(string SqlId, string Email)
         {
             PhotonManager.Instance.registerUser(new Dictionary<string, string> {
-                { "InsertType", Tour_game_handler.instance.InsertType ?? string.Empty },
-                { "SqlId", SqlId ?? string.Empty },
-                { "Email", Email ?? string.Empty } });
+                { "InsertType", Tour_game_handler.instance.InsertType },
+                { "SqlId", SqlId },
+                { "Email", Email } });
         }
 
         public void FacebookLogin(string FacebookId, string UserName, string Email, string ProfilePic)
         {
             PhotonManager.Instance.registerUser(new Dictionary<string, string> {
-                { "InsertType", "Facebook" }, { "FacebookId", FacebookId ?? string.Empty },
-                { "UserName", UserName ?? string.Empty }, { "Email", Email ?? string.Empty },
-                { "ProfilePic", ProfilePic ?? string.Empty } });
+                { "InsertType", "Facebook" }, { "FacebookId", FacebookId },
+                { "UserName", UserName }, { "Email", Email },
+                { "ProfilePic", ProfilePic } });
         }
 
         public void GetCommonData()

@@ -66,13 +66,9 @@ namespace AssemblyCSharp
 		{
 			PlayerData = Data;
 			NameText.text = Data.UserName;
-			SetScore(Convert.ToDecimal(string.IsNullOrEmpty(Data.Score) ? "0" : Data.Score));
-			long HammerCount;
-			Hammers = long.TryParse(Data.Hammer, out HammerCount) ? HammerCount : 0;
-			if (!string.IsNullOrEmpty(Data.ProfilePicUrl) && gameObject.activeInHierarchy)
-			{
-				StartCoroutine(CommonUtils.SetImageFromURL(this, Data.ProfilePicUrl, PlayerImage));
-			}
+			SetScore(Convert.ToDecimal(Data.Score));
+			Hammers = Convert.ToInt64(Data.Hammer);
+			StartCoroutine(CommonUtils.SetImageFromURL(this, Data.ProfilePicUrl, PlayerImage));
 		}
 
 		public decimal GetScore()

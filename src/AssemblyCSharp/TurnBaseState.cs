@@ -38,11 +38,8 @@ namespace AssemblyCSharp
 				WaveCoroutine = null;
 			}
 			PlayerController CurrentPlayer = PlayerContainer.Get(PlayerPosition);
-			if (CurrentPlayer != null)
-			{
-				CurrentPlayer.HideWaveView();
-				CurrentPlayer.ResetBackgroundImage();
-			}
+			CurrentPlayer.HideWaveView();
+			CurrentPlayer.ResetBackgroundImage();
 		}
 
 		/// <summary>

@@ -25,7 +25,10 @@ namespace JsonData
 			public string RefferalUrl;
 			public bool AlreadyPlaying;
 			public string LogoutMsg;
-			public static UserPojo CreateFromJSON(string json) => JsonUtility.FromJson<UserPojo>(json);
+			public static UserPojo CreateFromJSON(string json)
+			{
+				return JsonUtility.FromJson<UserPojo>(json);
+			}
 		}
 
 		[Serializable]
@@ -38,14 +41,20 @@ namespace JsonData
 			public string TableCoin;
 			public string CoinLength;
 			public string ValidChal;
-			public static GetScorePojo CreateFromJSON(string json) => JsonUtility.FromJson<GetScorePojo>(json);
+			public static GetScorePojo CreateFromJSON(string json)
+			{
+				return JsonUtility.FromJson<GetScorePojo>(json);
+			}
 		}
 
 		[Serializable]
 		public class StartGamePojo
 		{
 			public string GameId;
-			public static StartGamePojo CreateFromJSON(string json) => JsonUtility.FromJson<StartGamePojo>(json);
+			public static StartGamePojo CreateFromJSON(string json)
+			{
+				return JsonUtility.FromJson<StartGamePojo>(json);
+			}
 		}
 
 		[Serializable]
@@ -56,7 +65,10 @@ namespace JsonData
 			public string Points;
 			public string Hammer;
 			public string ProfilePicUrl;
-			public static BotPojo CreateFromJSON(string json) => JsonUtility.FromJson<BotPojo>(json);
+			public static BotPojo CreateFromJSON(string json)
+			{
+				return JsonUtility.FromJson<BotPojo>(json);
+			}
 		}
 
 		[Serializable]
@@ -89,7 +101,10 @@ namespace JsonData
 		{
 			public GetBuyPlan[] NormalPlan;
 			public VipClubPojo[] VipPlan;
-			public static PlanPurchagePojo CreateFromJSON(string json) => JsonUtility.FromJson<PlanPurchagePojo>(json);
+			public static PlanPurchagePojo CreateFromJSON(string json)
+			{
+				return JsonUtility.FromJson<PlanPurchagePojo>(json);
+			}
 		}
 
 		[Serializable]
@@ -104,7 +119,10 @@ namespace JsonData
 		{
 			public string TableCode;
 			public string Exists;
-			public static CreatePrivateTable CreateFromJSON(string json) => JsonUtility.FromJson<CreatePrivateTable>(json);
+			public static CreatePrivateTable CreateFromJSON(string json)
+			{
+				return JsonUtility.FromJson<CreatePrivateTable>(json);
+			}
 		}
 
 		[Serializable]
@@ -115,7 +133,10 @@ namespace JsonData
 			public string OfferHammer;
 			public string TotalCoins;
 			public string TotalHammer;
-			public static RefrralCodeData CreateFromJSON(string json) => JsonUtility.FromJson<RefrralCodeData>(json);
+			public static RefrralCodeData CreateFromJSON(string json)
+			{
+				return JsonUtility.FromJson<RefrralCodeData>(json);
+			}
 		}
 
 		[Serializable]
@@ -132,7 +153,10 @@ namespace JsonData
 			public string InviteeCoins;
 			public string InviteeHammer;
 			public string InvitorCoins;
-			public static InviteData CreateFromJSON(string json) => JsonUtility.FromJson<InviteData>(json);
+			public static InviteData CreateFromJSON(string json)
+			{
+				return JsonUtility.FromJson<InviteData>(json);
+			}
 		}
 
 		[Serializable]
@@ -144,7 +168,10 @@ namespace JsonData
 			public string BonusHammer;
 			public string TotalCoins;
 			public string TotalHammer;
-			public static BonusData CreateFromJSON(string json) => JsonUtility.FromJson<BonusData>(json);
+			public static BonusData CreateFromJSON(string json)
+			{
+				return JsonUtility.FromJson<BonusData>(json);
+			}
 		}
 
 		[Serializable]
@@ -153,7 +180,10 @@ namespace JsonData
 			public string FacebookPoint;
 			public string MaxCoinLength;
 			public string CurrentVersion;
-			public static SignUpBenefit CreateFromJSON(string json) => JsonUtility.FromJson<SignUpBenefit>(json);
+			public static SignUpBenefit CreateFromJSON(string json)
+			{
+				return JsonUtility.FromJson<SignUpBenefit>(json);
+			}
 		}
 
 		[Serializable]
@@ -165,8 +195,10 @@ namespace JsonData
 		[Serializable]
 		public class ChattingMessagemain
 		{
-			public ChattingMessage[] Items;
-			public static ChattingMessagemain CreateFromJSON(string json) => JsonUtility.FromJson<ChattingMessagemain>(json);
+			public static ChattingMessagemain CreateFromJSON(string json)
+			{
+				return JsonUtility.FromJson<ChattingMessagemain>(json);
+			}
 		}
 
 		/// <summary>One table's limits as getGameTableRules answers them (the fields of AssemblyCSharp.TableRules).</summary>
@@ -183,13 +215,19 @@ namespace JsonData
 		public class TablePotInfo
 		{
 			public PotInfo[] Items;
-			public static TablePotInfo CreateFromJSON(string json) => JsonUtility.FromJson<TablePotInfo>(json);
+			public static TablePotInfo CreateFromJSON(string json)
+			{
+				return JsonUtility.FromJson<TablePotInfo>(json);
+			}
 		}
 
 		[Serializable]
 		public class UpdateDeviceToken
 		{
-			public static UpdateDeviceToken CreateFromJSON(string json) => JsonUtility.FromJson<UpdateDeviceToken>(json);
+			public static UpdateDeviceToken CreateFromJSON(string json)
+			{
+				return JsonUtility.FromJson<UpdateDeviceToken>(json);
+			}
 		}
 
 		[Serializable]
@@ -200,21 +238,29 @@ namespace JsonData
 			public string OfferHammer;
 			public string TotalCoins;
 			public string TotalHammer;
-			public static GiftPojo CreateFromJSON(string json) => JsonUtility.FromJson<GiftPojo>(json);
+			public static GiftPojo CreateFromJSON(string json)
+			{
+				return JsonUtility.FromJson<GiftPojo>(json);
+			}
 		}
 
 		[Serializable]
 		public class AvtarPojo
 		{
 			public string Image;
-			public static AvtarPojo CreateFromJSON(string json) => JsonUtility.FromJson<AvtarPojo>(json);
+			public static AvtarPojo CreateFromJSON(string json)
+			{
+				return JsonUtility.FromJson<AvtarPojo>(json);
+			}
 		}
 
 		[Serializable]
 		public class AvtarData
 		{
-			public AvtarPojo[] Items;
-			public static AvtarData CreateFromJSON(string json) => JsonUtility.FromJson<AvtarData>(json);
+			public static AvtarData CreateFromJSON(string json)
+			{
+				return JsonUtility.FromJson<AvtarData>(json);
+			}
 		}
 
 		/// <summary>A table type's rules in defaultuserdata (InfoPopup reads them by index).</summary>
@@ -232,7 +278,10 @@ namespace JsonData
 		{
 			public SignUpBenefit[] signupbenefit;
 			public TableRulePojo[] tablerules;
-			public static CommonUserDataPojo CreateFromJSON(string json) => JsonUtility.FromJson<CommonUserDataPojo>(json);
+			public static CommonUserDataPojo CreateFromJSON(string json)
+			{
+				return JsonUtility.FromJson<CommonUserDataPojo>(json);
+			}
 		}
 
 		[Serializable]
@@ -243,7 +292,10 @@ namespace JsonData
 			public InviteData[] invitedate;
 			public GiftPojo[] redeemoffer;
 			public AvtarPojo[] AvatarImage;
-			public static CommonUserData CreateFromJSON(string json) => JsonUtility.FromJson<CommonUserData>(json);
+			public static CommonUserData CreateFromJSON(string json)
+			{
+				return JsonUtility.FromJson<CommonUserData>(json);
+			}
 		}
 
 		[Serializable]

@@ -5,7 +5,7 @@ using PhotonStandIn;
 
 public enum LobbyType { Default, SqlLobby }
 public enum MatchmakingMode { FillRoom }
-public enum ReceiverGroup { Others, All, MasterClient }
+public enum ReceiverGroup { Others = 0, MasterClient = 2 }
 public enum DisconnectCause { }
 public struct PhotonMessageInfo { }
 

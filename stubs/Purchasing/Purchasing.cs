@@ -9,7 +9,7 @@ using System.Linq;
 namespace UnityEngine.Purchasing
 {
 	public enum ProductType { Consumable }
-	public enum PurchaseProcessingResult { Complete, Pending }
+	public enum PurchaseProcessingResult { Complete }
 	public enum PurchaseFailureReason { PaymentDeclined }
 	public enum InitializationFailureReason { NoProductsAvailable }
 

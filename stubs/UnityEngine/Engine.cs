@@ -172,7 +172,7 @@ namespace UnityEngine
             foreach (Component c in g.components.ToList())
                 if (c is MonoBehaviour b && b.awoken && !b.destroyed)
                 {
-                    StopCoroutine(b, null, null);
+                    StopCoroutine(b, null);
                     if (b.enabledFlag) Invoke(b, "OnDisable");
                 }
             foreach (Transform t in g.transform.children.ToList()) if (t.gameObject.active) Deactivate(t.gameObject);
@@ -205,7 +205,7 @@ namespace UnityEngine
             if (c.destroyed) return;
             if (c is MonoBehaviour b)
             {
-                StopCoroutine(b, null, null);
+                StopCoroutine(b, null);
                 if (b.awoken && b.enabledFlag && active) Invoke(b, "OnDisable");
                 if (b.awoken) Invoke(b, "OnDestroy");
                 behaviours.Remove(b);
@@ -428,7 +428,7 @@ namespace UnityEngine
         // ---- coroutines ----
         sealed class Routine
         {
-            public MonoBehaviour owner; public Coroutine handle; public IEnumerator root;
+            public MonoBehaviour owner; public Coroutine handle;
             public readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
             public object wait; public float until; public int steppedFrame;
         }
@@ -441,16 +441,16 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + b.name + "' is inactive!");
                 return null;
             }
-            var r = new Routine { owner = b, handle = new Coroutine(), root = e };
+            var r = new Routine { owner = b, handle = new Coroutine() };
             r.stack.Push(e);
             routines.Add(r);
             Advance(r);
             return r.handle;
         }
 
-        internal static void StopCoroutine(MonoBehaviour b, Coroutine c, IEnumerator e)
+        internal static void StopCoroutine(MonoBehaviour b, Coroutine c)
         {
-            foreach (Routine r in routines.Where(r => r.owner == b && (c == null && e == null || r.handle == c || r.root == e)).ToList()) Finish(r);
+            foreach (Routine r in routines.Where(r => r.owner == b && (c == null || r.handle == c)).ToList()) Finish(r);
         }
         static void Finish(Routine r) { routines.Remove(r); r.handle.done = true; }
 

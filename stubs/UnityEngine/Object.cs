@@ -14,7 +14,6 @@ namespace UnityEngine
         readonly int id = ++nextId;
 
         public virtual string name { get { return objName; } set { objName = value; } }
-        public int GetInstanceID() { return id; }
         public override string ToString() { return name + " (" + GetType().Name + ")"; }
         public override bool Equals(object other) { return other is Object o ? this == o : other == null && destroyed; }
         public override int GetHashCode() { return id; }
@@ -58,12 +57,7 @@ namespace UnityEngine
         internal bool isAsset;
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, true) { }
-        public GameObject(string name, params Type[] components) : this(name, true)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
         internal GameObject(string name, bool register)
         {
             this.name = name;
@@ -123,11 +117,7 @@ namespace UnityEngine
         public Transform transform { get { return gameObjectRef.transform; } }
         public override string name { get { return gameObjectRef.name; } set { gameObjectRef.name = value; } }
         public string tag { get { return gameObjectRef.tag; } set { gameObjectRef.tag = value; } }
-        public Component GetComponent(Type type) { return gameObjectRef.GetComponent(type); }
         public T GetComponent<T>() { return gameObjectRef.GetComponent<T>(); }
-        public T[] GetComponents<T>() { return gameObjectRef.GetComponents<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return gameObjectRef.GetComponentsInChildren<T>(includeInactive); }
-        public void SendMessage(string methodName, object value = null) { gameObjectRef.SendMessage(methodName, value); }
     }
 
     public class Behaviour : Component
@@ -154,8 +144,7 @@ namespace UnityEngine
         internal bool awoken, started;
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-        public void StopCoroutine(Coroutine routine) { Engine.StopCoroutine(this, routine, null); }
-        public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutine(this, null, routine); }
+        public void StopCoroutine(Coroutine routine) { Engine.StopCoroutine(this, routine); }
         public void Invoke(string methodName, float time) { StartCoroutine(Engine.Delayed(this, methodName, time)); }
         public static void print(object message) { Debug.Log(message); }
     }
@@ -170,7 +159,6 @@ namespace UnityEngine
 
         public Transform parent { get { return parentRef; } set { SetParent(value); } }
         public Transform root { get { Transform t = this; while (t.parentRef != null) t = t.parentRef; return t; } }
-        public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
         internal IEnumerable<Transform> Walk()
         {
@@ -192,15 +180,6 @@ namespace UnityEngine
             bool now = gameObject.activeInHierarchy;
             if (!was && now) Engine.Activate(gameObject);
             else if (was && !now) Engine.Deactivate(gameObject);
-        }
-
-        /// <summary>The child at the path ("a/b") under this transform, or null.</summary>
-        public Transform Find(string path)
-        {
-            Transform t = this;
-            foreach (string part in path.Split('/'))
-                if ((t = t.children.FirstOrDefault(c => c.name == part)) == null) return null;
-            return t;
         }
         public int GetSiblingIndex() { return parentRef == null ? 0 : parentRef.children.IndexOf(this); }
         public void SetSiblingIndex(int index)
@@ -224,7 +203,6 @@ namespace UnityEngine
         }
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
         public Vector3 lossyScale { get { return parentRef == null ? localScale : Vector3.Scale(parentRef.lossyScale, localScale); } }
-        public Vector3 forward { get { return rotation * Vector3.forward; } }
 
         public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
         public Vector3 InverseTransformPoint(Vector3 p)

@@ -8,9 +8,9 @@ using Newtonsoft.Json.Linq;
 
 namespace UnityEngine
 {
-    public enum LogType { Error, Assert, Warning, Log, Exception }
-    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
-    public enum ScreenOrientation { Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5 }
+    public enum LogType { Error = 0, Log = 3, Exception = 4 }
+    public enum RuntimePlatform { OSXPlayer = 1, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+    public enum ScreenOrientation { LandscapeLeft = 3 }
     public enum KeyCode { Escape = 27 }
     public sealed class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
