@@ -1,48 +1,49 @@
-using System.Collections.Generic;
 using UnityEngine;
 using AssemblyCSharp;
 
 /// <summary>
 /// The game's sounds and vibration, honouring the settings SettingsPopup saves (1 on, else off).
-/// There is no audio device or vibrator here: Played records each sound played and each vibration ("Vibrate").
+/// The scene gives it its clips; it plays them through the AudioSource on its object.
 /// </summary>
 public class SoundManager : MonoBehaviour
 {
-    static SoundManager Instance;
-    public List<string> Played = new List<string>();
+    public static SoundManager instance;
+    public AudioClip ClickSound;
+    public AudioClip TimeUpSound;
+    public AudioClip SideShowAcDcSound;
+    public AudioClip ChipCollectSound;
+    public AudioClip TurnCoinSound;
+    public AudioClip MyPackSound;
+    public AudioClip SimpleShowSound;
+    public AudioClip HammerSound;
+    AudioSource Source;
 
-    public static SoundManager instance
+    void Awake()
     {
-        get
-        {
-            if (Instance == null)
-            {
-                Instance = new GameObject("SoundManager").AddComponent<SoundManager>();
-                DontDestroyOnLoad(Instance.gameObject);
-            }
-            return Instance;
-        }
+        instance = this;
+        Source = GetComponent<AudioSource>();
+        DontDestroyOnLoad(gameObject);
     }
 
-    void Play(string Clip)
+    void Play(AudioClip Clip)
     {
         if (PlayerConfig.GetSoundata() == 1)
-            Played.Add(Clip);
+            Source.PlayOneShot(Clip);
     }
 
-    public void StartAudioClickSound() { Play("Click"); }
-    public void playButtonClick() { Play("Click"); }
-    public void StartAudioTimeUpSound() { Play("TimeUp"); }
-    public void StartAudioSideShowAcDcSound() { Play("SideShowAcDc"); }
-    public void StartAudioChipCollectSound() { Play("ChipCollect"); }
-    public void StartAudioTurnCoinSound() { Play("TurnCoin"); }
-    public void StartAudioMyPackSound() { Play("MyPack"); }
-    public void StartAudioSimpleShowSound() { Play("SimpleShow"); }
-    public void StartAudioHammerSound() { Play("Hammer"); }
+    public void StartAudioClickSound() { Play(ClickSound); }
+    public void playButtonClick() { Play(ClickSound); }
+    public void StartAudioTimeUpSound() { Play(TimeUpSound); }
+    public void StartAudioSideShowAcDcSound() { Play(SideShowAcDcSound); }
+    public void StartAudioChipCollectSound() { Play(ChipCollectSound); }
+    public void StartAudioTurnCoinSound() { Play(TurnCoinSound); }
+    public void StartAudioMyPackSound() { Play(MyPackSound); }
+    public void StartAudioSimpleShowSound() { Play(SimpleShowSound); }
+    public void StartAudioHammerSound() { Play(HammerSound); }
 
     public void vibrate()
     {
         if (PlayerConfig.GetVibrationData() == 1)
-            Played.Add("Vibrate");
+            Handheld.Vibrate();
     }
 }

@@ -6,23 +6,16 @@ using UnityEngine;
 /// </summary>
 public class Tour_game_handler : MonoBehaviour
 {
-    static Tour_game_handler Instance;
+    public static Tour_game_handler instance;
     public string InsertType;
     public string tempEmail;
     public string GameType_name;
     public int Game_amount;
     public string GameRoomName;
 
-    public static Tour_game_handler instance
+    void Awake()
     {
-        get
-        {
-            if (Instance == null)
-            {
-                Instance = new GameObject("Tour_game_handler").AddComponent<Tour_game_handler>();
-                DontDestroyOnLoad(Instance.gameObject);
-            }
-            return Instance;
-        }
+        instance = this;
+        DontDestroyOnLoad(gameObject);
     }
 }

@@ -7,20 +7,13 @@ using UnityEngine;
 /// </summary>
 public class galnoren_ad_handler : MonoBehaviour
 {
-    static galnoren_ad_handler Instance;
+    public static galnoren_ad_handler instance;
     public List<string> Requested = new List<string>();
 
-    public static galnoren_ad_handler instance
+    void Awake()
     {
-        get
-        {
-            if (Instance == null)
-            {
-                Instance = new GameObject("galnoren_ad_handler").AddComponent<galnoren_ad_handler>();
-                DontDestroyOnLoad(Instance.gameObject);
-            }
-            return Instance;
-        }
+        instance = this;
+        DontDestroyOnLoad(gameObject);
     }
 
     public void ShowVideoAd()

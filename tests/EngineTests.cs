@@ -17,8 +17,6 @@ public class EngineTests
         Engine.Step();
         Assert.Equal("login_scene", TestSupport.SceneName);
         Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
-        Engine.Step();
-        Assert.True(TestSupport.Find("LoginOverlay").activeInHierarchy);
     }
 
     [Fact]

@@ -1,35 +1,32 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
+using Hashtable = ExitGames.Client.Photon.Hashtable;
 
 namespace AssemblyCSharp
 {
     /// <summary>
-    /// The app's controller: a DontDestroyOnLoad singleton that creates itself (and PhotonManager) on first use,
-    /// receives PhotonManager's callbacks, hands them on to the attached scene and sends the WebRPCs.
-    /// The table's join lives in GameController.Table.cs.
+    /// The app's controller, kept across scenes: receives PhotonManager's callbacks, hands them on to the attached
+    /// scene, joins the table's room (a room of the chosen game type, its lobby, and boot, found at random or created,
+    /// with the player's profile as the "profile" player property) and sends the WebRPCs.
     /// </summary>
-    public partial class GameController : MonoBehaviour, IGameController, IPhotonCallbacks
+    public class GameController : MonoBehaviour, IGameController, IPhotonCallbacks
     {
-        static GameController instance;
+        public static GameController Instance;
         IBaseScene Scene;
         public VariationType GameVariationType;
         public GameType TypeOfGame { get; private set; }
 
-        public static GameController Instance
+        void Awake()
         {
-            get
-            {
-                if (instance == null)
-                {
-                    if (PhotonManager.Instance == null)
-                        new GameObject("PhotonManager").AddComponent<PhotonManager>();
-                    instance = new GameObject("GameController").AddComponent<GameController>();
-                    DontDestroyOnLoad(instance.gameObject);
-                    PhotonManager.Instance.Attach(instance);
-                    instance.ConnectToServer();
-                }
-                return instance;
-            }
+            Instance = this;
+            DontDestroyOnLoad(gameObject);
+        }
+
+        void Start()
+        {
+            PhotonManager.Instance.Attach(this);
+            ConnectToServer();
         }
 
         // the attached scene, or null once it was destroyed by a scene load
@@ -58,6 +55,15 @@ namespace AssemblyCSharp
             TypeOfGame = Type;
         }
 
+        public void JoinGame(GameType Type)
+        {
+            TypeOfGame = Type;
+            Hashtable Props = new Hashtable();
+            Props["profile"] = JsonUtility.ToJson(PlayerConfig.GetPlayerData());
+            PhotonNetwork.player.SetCustomProperties(Props);
+            PhotonManager.Instance.JoinRandomGame(GameVariationType, Type.ToString());
+        }
+
         #region IPhotonCallbacks
         public void ServerConnected()
         {
@@ -80,6 +86,51 @@ namespace AssemblyCSharp
             PlayerConfig.SavePlayerData(PlayerData);
             if (CurrentScene != null)
                 CurrentScene.LoginSuccessfully();
+        }
+
+        public void RoomJoined()
+        {
+            if (CurrentScene != null)
+                CurrentScene.RoomJoinSuccess();
+        }
+
+        public void RoomCreated()
+        {
+            VLog.d("GameController", "RoomCreated");
+        }
+
+        /// <summary>
+        /// No room of this type and boot is open: a new one is made.
+        /// </summary>
+        public void RandomRoomJoinFailed()
+        {
+            PhotonManager.Instance.CreateAndJoinGame(GameVariationType, TypeOfGame.ToString(), Guid.NewGuid().ToString("N"), TypeOfGame.ToString());
+        }
+
+        public void RoomJoinFailed()
+        {
+            if (CurrentScene != null)
+                CurrentScene.RoomJoinFailure();
+        }
+
+        public void PlayerConnected(PhotonPlayer Player)
+        {
+            VLog.d("GameController", "PlayerConnected", Player.ToString());
+        }
+
+        public void PlayerDisconnected(PhotonPlayer Player)
+        {
+            VLog.d("GameController", "PlayerDisconnected", Player.ToString());
+        }
+
+        public void PlayerPropertiesChanged(PhotonPlayer Player, Hashtable Properties)
+        {
+            if (Properties.ContainsKey("profile") && TableGameScript.Instance != null)
+                TableGameScript.Instance.PlayerProfileChanged(Player);
+        }
+
+        public void RoomPropertiesChanged(Hashtable Properties)
+        {
         }
         #endregion
 
@@ -195,6 +246,24 @@ namespace AssemblyCSharp
         public void UpdateUserImage(string Image)
         {
             Send("updateprofilepic", "Image", Image);
+        }
+
+        /// <summary>
+        /// A bot's profile for the table, none of the seated ones (ids comma separated): answered
+        /// with PhotonManager.BOT_DATA_RECEIVED.
+        /// </summary>
+        public void GetBot(string SeatedBots)
+        {
+            Send("GetBot", "Exclude", SeatedBots);
+        }
+
+        /// <summary>
+        /// The limits of the table's type and boot for the info popup: answered with
+        /// PhotonManager.INFO_DATA_RECEIVED.
+        /// </summary>
+        public void GetGameTableRules(string TableType, string BootAmount)
+        {
+            Send("getGameTableRules", "TableType", TableType, "BootAmount", BootAmount);
         }
         #endregion
     }

@@ -312,6 +312,7 @@ namespace UnityEngine
                 else if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
                 else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(t));
                 else if (t == typeof(Sprite)) f.SetValue(c, Sprite.Blank(f.Name));
+                else if (t == typeof(AudioClip)) f.SetValue(c, new AudioClip { name = f.Name });
                 else if (t == typeof(GameObject)) f.SetValue(c, Child(c, f.Name, null));
                 else if (typeof(Component).IsAssignableFrom(t)) f.SetValue(c, ComponentFor(c, f.Name, t, own));
             }
