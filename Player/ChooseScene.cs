@@ -1,6 +1,7 @@
 // What the lobby scene (choose_scene) file would hold beyond blank objects: each popup script sits on the object that
 // its ChoosePopScript field shows, the overlay and the popups start hidden, the table buttons sit in their panels, the
-// lists have their cell prefabs, and the buttons the scene wires to handlers by name. Listed first, its Awake runs
+// lists have their cell prefabs, and the buttons the scene wires to handlers by name. The tournament entries (Boot_var_tour)
+// start hidden; each one's button shows it with the boot variation panel to pick the table. Listed first, its Awake runs
 // before the lobby's own scripts wake.
 using System;
 using AssemblyCSharp;
@@ -13,11 +14,9 @@ namespace Player
 {
     public class ChooseScene : MonoBehaviour
     {
-        Transform Prefabs;
-
         void Awake()
         {
-            Prefabs = Make("Prefabs", transform).transform;
+            Transform Prefabs = Make("Prefabs", transform).transform;
             Prefabs.gameObject.SetActive(false);
             ChooseGameSceneScript Lobby = FindObjectOfType<ChooseGameSceneScript>();
             ChoosePopScript Pop = FindObjectOfType<ChoosePopScript>();
@@ -49,12 +48,12 @@ namespace Player
             Pop.gameObject.SetActive(false);
 
             BuyListScript Buy = Pop.BuyPopups.gameObject.AddComponent<BuyListScript>();
-            Buy.CellPrefab = Cell(Buy.CellPrefab, typeof(VipBuyItemScript));
+            Buy.CellPrefab = Cell(Prefabs, Buy.CellPrefab, typeof(VipBuyItemScript));
             VipListScript Vip = Pop.Vipclubscript.gameObject.AddComponent<VipListScript>();
-            Vip.CellPrefab = Cell(Vip.CellPrefab, typeof(BuyItemScript));
+            Vip.CellPrefab = Cell(Prefabs, Vip.CellPrefab, typeof(BuyItemScript));
             AvtarListScript Avatars = Pop.AvtarPopupScript.gameObject.AddComponent<AvtarListScript>();
-            Avatars.CellPrefab = Cell(Avatars.CellPrefab, typeof(AvtarImageScript));
-            Pop.InboxPopupScript.CellPrefab = Cell(Pop.InboxPopupScript.CellPrefab, typeof(NotificationListItemScript));
+            Avatars.CellPrefab = Cell(Prefabs, Avatars.CellPrefab, typeof(AvtarImageScript));
+            Pop.InboxPopupScript.CellPrefab = Cell(Prefabs, Pop.InboxPopupScript.CellPrefab, typeof(NotificationListItemScript));
             Pop.Profiles.gameObject.AddComponent<RawImage>();
             Pop.Profiles.gameObject.AddComponent<Player_Picture>();
             Pop.Profiles.gameObject.AddComponent<levelplayer>();
@@ -77,8 +76,25 @@ namespace Player
                 Boot.ButtonBootVariation[i] = Button(Boot.transform, Types.GetValue(i).ToString());
                 Boot.ButtonBootVariation[i].gameObject.AddComponent<BootVariationButton>().variationType = (VariationType)Types.GetValue(i);
             }
+            Boot.gameObject.SetActive(false);
+            foreach (int Amount in new[] { 5, 10, 20, 50 })
+            {
+                GameObject Entry = Make("TournamentEntry" + Amount, Lobby.transform);
+                Entry.SetActive(false);
+                Entry.AddComponent<Boot_var_tour>().Game_amt = Amount;
+                Button(Lobby.transform, "Tournament" + Amount, () => { Entry.SetActive(true); Boot.gameObject.SetActive(true); });
+            }
 
             Lobby.PrivateTableButton.onClick.AddListener(Lobby.ShowPrivateTablePopup);
+            Lobby.FreeChipButton.onClick.AddListener(Lobby.View_Ad_and_Earn);
+            FriendPopUp Friends = Pop.Friends;
+            Button(Friends.transform, "FriendTab", Friends.friendShow);
+            Button(Friends.transform, "RequestTab", Friends.requestShow);
+            Button(Friends.transform, "InviteTab", Friends.inviteShow);
+            Button(Friends.transform, "GiftTab", Friends.giftShow);
+            Button(Friends.transform, "SearchTab", Friends.searchShow);
+            Button(Friends.requestPanel.transform, "ReceivedTab", Friends.receivedShow);
+            Button(Friends.requestPanel.transform, "SentTab", Friends.sentShow);
             EditProfile Edit = Pop.Edits;
             UnityAction[] Pics = { Edit.Btn1, Edit.Btn2, Edit.Btn3, Edit.Btn4 };
             for (int i = 0; i < Pics.Length; i++) Button(Edit.transform, "Btn" + (i + 1), Pics[i]);
@@ -92,15 +108,6 @@ namespace Player
         {
             Mark.SetActive(false);
             Mark.transform.SetParent(Table.transform);
-        }
-
-        // A list's cell prefab in place of the blank one: a button with the cell's script, out of sight under a hidden holder.
-        GameObject Cell(GameObject Blank, Type Script)
-        {
-            Destroy(Blank);
-            GameObject g = Button(Prefabs, Script.Name).gameObject;
-            g.AddComponent(Script);
-            return g;
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Player
     /// <summary>The headless player: loads the first scene, then reads console commands; frames run for the real time that passes.</summary>
     public static class Program
     {
-        const string Help = "commands: show | click NAME | type NAME TEXT | call OBJECT METHOD [ARG] | wait SECONDS | quit   (NAME may be a path a/b)";
+        const string Help = "commands: show | click NAME | type NAME TEXT | key KEY | call OBJECT METHOD [ARG] | wait SECONDS | quit   (NAME may be a path a/b, NAME#2 the second of several)";
 
         public static int Main(string[] args)
         {
@@ -47,6 +47,8 @@ namespace Player
                 case "click" when w.Length > 1:
                     Say(Engine.Click(Rest(line, 1)), "no active, interactable button named " + Rest(line, 1)); break;
                 case "type" when w.Length > 2: Say(Engine.Type(w[1], w[2]), "no active input field named " + w[1]); break;
+                case "key" when w.Length > 1 && Enum.TryParse(w[1], out KeyCode key):
+                    Engine.Press(key); Say(true, null); break;
                 case "call" when w.Length > 2:
                     string[] c = line.Split(new[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
                     Say(Engine.Send(c[1], c[2], c.Length > 3 ? c[3] : null), "no active object " + c[1] + " with a script that has " + c[2]); break;

@@ -1,5 +1,6 @@
 // What the scene wiring files (Player/*Scene.cs) share: making objects and buttons, putting children under their
-// parent, and putting a popup's script in place of the blank object the engine made for the popup's field.
+// parent, putting a popup's script in place of the blank object the engine made for the popup's field, and a list's
+// cell prefab.
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
@@ -39,6 +40,15 @@ namespace Player
         {
             GameObject Popup = InPlaceOf(Blank.gameObject, Script);
             return Popup.GetComponent<Canvas>() ?? Popup.AddComponent<Canvas>();
+        }
+
+        // A list's cell prefab in place of the blank one: a button with the cell's script, out of sight under a hidden holder.
+        public static GameObject Cell(Transform Prefabs, GameObject Blank, System.Type Script)
+        {
+            Object.Destroy(Blank);
+            GameObject g = Button(Prefabs, Script.Name).gameObject;
+            g.AddComponent(Script);
+            return g;
         }
     }
 }

@@ -14,7 +14,7 @@ namespace Player
             Engine.AddScene("login_scene", typeof(LoginScene), typeof(LoginSceneScript), typeof(LoginOverlay), typeof(forgetpassword), typeof(LoginDataUsing_web));
             Engine.AddScene("choose_scene", typeof(ChooseScene), typeof(ChooseGameSceneScript), typeof(ChoosePopScript), typeof(IAPPurchaser), typeof(testjson), typeof(BootVariationHandler));
             Engine.AddScene("SplashScene", typeof(SplashScene), typeof(Main_Scene_Manager));
-            Engine.AddScene("TeenPattiGamePlay", typeof(TableScene), typeof(TableController), typeof(PopupHandler), typeof(TableGameScript));
+            Engine.AddScene("TeenPattiGamePlay", typeof(TableScene), typeof(TableController), typeof(PopupHandler), typeof(TableGameScript), typeof(IAPPurchaser));
         }
     }
 }

@@ -1,8 +1,9 @@
 // What the table scene (TeenPattiGamePlay) file would hold beyond blank objects: the five seats (MyPlayer, Player1..4)
 // with their cards, chaal and wave views, given to TableGameScript; the footer and the views holding their buttons and
 // texts, the labels' Text, the flying pot's placeholder, the check boxes on their buttons; each popup script on its own
-// canvas, hidden until PopupHandler shows it; and the chat, menu, info, mute and Ultimate buttons and the seats opening
-// PopupHandler's popups. Listed first, its Awake runs before the table's own scripts wake.
+// canvas, hidden until PopupHandler shows it, the shop with its plan cells and the store, the seats' profile popups; and
+// the chat, menu, info, mute and Ultimate buttons and the seats opening PopupHandler's popups. A packed seat greys its
+// own cards, background and dealer mark. Listed first, its Awake runs before the table's own scripts wake.
 using AssemblyCSharp;
 using UnityEngine;
 using UnityEngine.UI;
@@ -19,8 +20,15 @@ namespace Player
             for (int i = 0; i < Game.Seats.Length; i++)
             {
                 GameObject g = new GameObject(i == 0 ? "MyPlayer" : "Player" + i);
+                g.SetActive(false);
                 PlayerController Seat = i == 0 ? g.AddComponent<MyPlayerController>() : g.AddComponent<PlayerController>();
-                g.AddComponent<DisabledState>();
+                DisabledState Grey = g.AddComponent<DisabledState>();
+                Grey.Card1 = Own(Grey.Card1, Seat.Card1);
+                Grey.Card2 = Own(Grey.Card2, Seat.Card2);
+                Grey.Card3 = Own(Grey.Card3, Seat.Card3);
+                Grey.BackgroundImage = Own(Grey.BackgroundImage, Seat.BackgroundImage);
+                Grey.DealerImage = Own(Grey.DealerImage, Need<Image>(Seat.DealerImage));
+                g.SetActive(true);
                 Put(Seat.CardsPanel, Seat.Card1, Seat.Card2, Seat.Card3, Seat.JokerImage);
                 Put(Seat.ChaalAmountView, Seat.ChaalModeText, Seat.ChaalAmountText);
                 Put(Seat.WaveView, Seat.WaveImage);
@@ -54,10 +62,16 @@ namespace Player
             Popups.AboutPopup = CanvasOf(Popups.AboutPopup, Popups.AboutUsPopup);
             Popups.SupportPopup = CanvasOf(Popups.SupportPopup, Popups.SupportUsPopup);
             Popups.BuyPopup = CanvasOf(Popups.BuyPopup, Popups.BuyPopupScript);
+            Transform Prefabs = Make("Prefabs", transform).transform;
+            Prefabs.gameObject.SetActive(false);
+            BuyListScript Buy = Popups.BuyPopupScript.gameObject.AddComponent<BuyListScript>();
+            Buy.CellPrefab = Cell(Prefabs, Buy.CellPrefab, typeof(VipBuyItemScript));
             Popups.UltimateClub = CanvasOf(Popups.UltimateClub, Popups.UltimateClubPop);
             Popups.MessagePopupObject = InPlaceOf(Popups.MessagePopupObject, Popups.MessagePopup);
             Popups.BotNotAvailabelPopup = InPlaceOf(Popups.BotNotAvailabelPopup, Popups.BotNotAvailablePopupScript);
             foreach (Canvas Hidden in new[] { Popups.profile, Popups.myProfile, Popups.invite }) Hidden.gameObject.SetActive(false);
+            Popups.profile.gameObject.AddComponent<ProfilePopUp>();
+            Popups.myProfile.gameObject.AddComponent<ProfilePopUp>();
             Popups.Winner.SetActive(false);
             Button(Table.transform, "MuteChatButton", Popups.ShowMuteChatPopup);
             Button(Table.transform, "UltimateButton", Popups.ShowUltimate);
@@ -65,9 +79,15 @@ namespace Player
             for (int i = 1; i < Game.Seats.Length; i++) Game.Seats[i].gameObject.AddComponent<Button>().onClick.AddListener(Popups.ShowProfilePopup);
         }
 
-        static void Need<T>(GameObject g) where T : Component
+        static T Need<T>(GameObject g) where T : Component
         {
-            if (g.GetComponent<T>() == null) g.AddComponent<T>();
+            return g.GetComponent<T>() ?? g.AddComponent<T>();
+        }
+
+        static Image Own(Image Blank, Image Seat)
+        {
+            Destroy(Blank.gameObject);
+            return Seat;
         }
     }
 }

@@ -38,7 +38,7 @@ namespace UnityEngine
             for (int round = 0; round < 10 && roots.Count > 0; round++) foreach (GameObject g in roots.ToList()) DestroyNow(g);
             foreach (GameObject g in roots) g.destroyed = true;
             roots.Clear(); behaviours.Clear(); routines.Clear(); doomed.Clear(); scenes.Clear();
-            Frame = null; Log.Clear(); OpenedUrls.Clear(); QuitRequested = false;
+            Frame = null; Log.Clear(); OpenedUrls.Clear(); QuitRequested = false; pressedKey = null;
             activeIndex = pendingScene = -1; ActiveSceneHandle = ++sceneCounter; building = 0; assetMode = false;
             Time.Reset(); Random.Reset(); Resources.Reset(); PlayerPrefs.Reset(); Application.logCallback = null;
         }

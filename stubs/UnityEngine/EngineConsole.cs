@@ -1,18 +1,21 @@
-// Stands in for a person's hands and eyes on the Unity player: find, click, type, send a message, describe the screen.
+// Stands in for a person's hands and eyes on the Unity player: find, click, type, press a key, send a message, describe the screen.
 using System;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using UnityEngine.UI;
 
 namespace UnityEngine
 {
     public static partial class Engine
     {
-        /// <summary>The first active object (hierarchy order) named NAME, or whose path ends in "a/b".</summary>
+        /// <summary>The first active object (hierarchy order) named NAME, or whose path ends in "a/b"; NAME#n the n-th of several.</summary>
         public static GameObject Find(string path, Func<GameObject, bool> having = null)
         {
-            string[] parts = path.Split('/');
-            return Hierarchy().FirstOrDefault(g => g.activeInHierarchy && PathEnds(g.transform, parts) && (having == null || having(g)));
+            Match nth = Regex.Match(path, "^(.+)#([0-9]+)$");
+            string[] parts = (nth.Success ? nth.Groups[1].Value : path).Split('/');
+            return Hierarchy().Where(g => g.activeInHierarchy && PathEnds(g.transform, parts) && (having == null || having(g)))
+                .Skip(nth.Success ? int.Parse(nth.Groups[2].Value) - 1 : 0).FirstOrDefault();
         }
         static bool PathEnds(Transform t, string[] parts)
         {
@@ -26,6 +29,15 @@ namespace UnityEngine
         {
             var b = Find(path, g => g.GetComponent<Button>() != null)?.GetComponent<Button>();
             return b != null && b.Press();
+        }
+
+        internal static KeyCode? pressedKey;
+        internal static int pressedFrame;
+        /// <summary>Presses the key for the next frame: Input.GetKeyDown answers true during it.</summary>
+        public static void Press(KeyCode key)
+        {
+            pressedKey = key;
+            pressedFrame = Time.frameCount + 1;
         }
 
         /// <summary>Types the text into the InputField on the active object; false when there is none.</summary>

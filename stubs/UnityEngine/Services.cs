@@ -43,12 +43,18 @@ namespace UnityEngine
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
         internal static LogCallback logCallback;
-        /// <summary>The headless player runs on Linux.</summary>
-        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+        /// <summary>The platform the game is built for: Android (Play Store, the back key).</summary>
+        public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
         public static string version { get { return "1.0"; } }
         public static string identifier { get { return "com.example.teenpatti"; } }
         public static void Quit() { Engine.QuitRequested = true; }
-        public static void OpenURL(string url) { Engine.OpenedUrls.Add(url); }
+        /// <summary>No browser: the address goes to the log and the console.</summary>
+        public static void OpenURL(string url)
+        {
+            Engine.OpenedUrls.Add(url);
+            Debug.Log("OpenURL " + url);
+            Console.WriteLine("OpenURL " + url);
+        }
         public static void RegisterLogCallback(LogCallback handler) { logCallback = handler; }
         public static void LoadLevel(string name) { SceneManagement.SceneManager.LoadScene(name); }
     }
@@ -59,10 +65,10 @@ namespace UnityEngine
         public static int sleepTimeout = SleepTimeout.SystemSetting;
     }
 
-    /// <summary>No keyboard or touch reaches the headless player: the console clicks buttons instead.</summary>
+    /// <summary>No keyboard or touch reaches the headless player: the console clicks buttons and presses keys (Engine.Press).</summary>
     public static class Input
     {
-        public static bool GetKeyDown(KeyCode key) { return false; }
+        public static bool GetKeyDown(KeyCode key) { return Engine.pressedKey == key && Engine.pressedFrame == Time.frameCount; }
     }
 
     public static class PlayerPrefs
