@@ -46,12 +46,10 @@ public class DatabaseTests
     {
         ToLobby();
         Sql("INSERT INTO tblusertasschi (playerid, realamount, chipamount) VALUES (@u, 10, '0')");
-        GameObject entry = new GameObject("Tournament10");
-        entry.SetActive(false);
-        entry.AddComponent<Boot_var_tour>().Game_amt = 10;
-        entry.SetActive(true);
-        TestSupport.Click("NoLimitTable");
-        TestSupport.Click("Play1");
+        Assert.True(Until(() => TestSupport.Text("goldinside") == "0"));   // the portal's gold, read by the boot panel
+        TestSupport.Click("Tournament10");
+        Engine.Step();
+        TestSupport.Click("VARIATION_50");
         Assert.True(Engine.RunUntil(() => Sql("SELECT chipamount FROM tblusertasschi WHERE playerid=@u") != "0", 30));
         Assert.Equal("10000", Sql("SELECT chipamount FROM tblusertasschi WHERE playerid=@u"));
     }
@@ -75,7 +73,7 @@ public class DatabaseTests
         Engine.Step();
         Player_Score score = Object.FindObjectOfType<Player_Score>();
         Assert.Equal(new[] { "800", "Aarav" }, new[] { score.coin.text, score.playerName.text });
-        Assert.True(Engine.Send("FriendsPopUps", "requestShow", null));
+        TestSupport.Click("RequestTab");
         Assert.NotNull(Engine.Find("requestPanel"));
         Assert.Null(Engine.Find("friendPanel"));
     }

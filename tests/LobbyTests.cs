@@ -134,6 +134,9 @@ public class LobbyTests
 		Sql("INSERT INTO PortalPayment (Mobile, Amount) VALUES ('', '80')");
 		Reload();
 		Assert.True(Until(() => Text("testjson/goldinside") == "80", 60));
+		Assert.False(Shown("BootVariationHandler"));
+		TestSupport.Click("Tournament20");
+		Engine.Step();
 		TestSupport.Click("VARIATION_100");
 		Assert.True(Until(() => TestSupport.SceneName == "TeenPattiGamePlay", 3));
 		Assert.Equal(GameType.TOURNAMENT, GameController.Instance.TypeOfGame);
@@ -144,6 +147,7 @@ public class LobbyTests
 	public void SettingsSaveSoundAndVibrationShowThePlayerIdAndOpenTheLinks()
 	{
 		Lobby();
+		TestSupport.Click("RateUsButton");
 		TestSupport.Click("SettingButton");
 		Engine.Step();
 		Assert.Equal("Player ID = 100001", Text("PopSetting/PlayerId"));
@@ -154,7 +158,8 @@ public class LobbyTests
 		TestSupport.Click("btnVibrate");
 		Assert.Equal(1, PlayerConfig.GetVibrationData());
 		TestSupport.Click("btnTC");
-		Assert.Equal(new[] { "http://obvalor.example/privacy.html" }, Engine.OpenedUrls);
+		TestSupport.Click("btnRateus");
+		Assert.Equal(new[] { "http://www.google.com", "http://obvalor.example/privacy.html", "http://www.google.com" }, Engine.OpenedUrls);
 		TestSupport.Click("btnAboutUs");
 		Engine.Step();
 		Assert.False(Shown("PopSetting"));
@@ -187,9 +192,8 @@ public class LobbyTests
 		Engine.Step();
 		TestSupport.Click("Avtar");
 		Engine.Step();
-		GameObject[] cells = Engine.Hierarchy().Where(g => g.activeInHierarchy && g.name == "AvtarImageScript(Clone)").ToArray();
-		Assert.Equal(4, cells.Length);
-		cells[2].GetComponent<Button>().onClick.Invoke();
+		Assert.Equal(4, Engine.Hierarchy().Count(g => g.activeInHierarchy && g.name == "AvtarImageScript(Clone)"));
+		TestSupport.Click("AvtarImageScript(Clone)#3");
 		Assert.True(Until(() => PlayerConfig.GetPlayerData().ProfilePicUrl.EndsWith("03.jpg"), 3));
 		Assert.Equal(PlayerConfig.GetPlayerData().ProfilePicUrl, Sql("SELECT Pic FROM UserProfileTbl WHERE UserId=@u"));
 		Assert.False(Shown("AvtarPopupScript"));
@@ -225,10 +229,12 @@ public class LobbyTests
 		Assert.False(Shown("ChoosePopScript"));
 		TestSupport.Click("achivementBtn");
 		Assert.True(Shown("Achivement"));
-		Popups.ShowQuit();
+		Engine.Press(KeyCode.Escape);
+		Engine.Step();
 		TestSupport.Click("Qiut/Cancel");
 		Assert.False(Shown("Qiut"));
-		Popups.ShowQuit();
+		Engine.Press(KeyCode.Escape);
+		Engine.Step();
 		TestSupport.Click("Qiut/Quit");
 		Assert.True(Engine.QuitRequested);
 	}
@@ -237,7 +243,7 @@ public class LobbyTests
 	public void VideoAdHasNoAdSoOnlyATestsOwnRewardAddsChips()
 	{
 		Lobby();
-		Send("ChooseGameSceneScript", "View_Ad_and_Earn");
+		TestSupport.Click("FreeChipButton");
 		Engine.Run(1);
 		Assert.Contains("RewardAd", galnoren_ad_handler.instance.Requested);
 		Assert.Equal("10K", Text("UserCoin"));
@@ -263,7 +269,7 @@ public class LobbyTests
 		Assert.Equal(3, cells.Length);
 		VipBuyItemScript first = cells[0].GetComponent<VipBuyItemScript>();
 		Assert.Equal(new[] { "50000", "2", "Rs. 10" }, new[] { first.CoinText.text, first.HammerText.text, first.AmountText.text });
-		cells[0].GetComponent<Button>().onClick.Invoke();
+		TestSupport.Click("VipBuyItemScript(Clone)");
 		Engine.Run(2);
 		Assert.Contains(Engine.Log, l => l.StartsWith("OnPurchaseFailed: FAIL. Product: 'com.demo.teenpatti.chips1'"));
 		Assert.Equal("10000", Sql("SELECT Points FROM UserProfileTbl WHERE UserId=@u"));
@@ -273,9 +279,9 @@ public class LobbyTests
 	public void APaidPurchaseWhoseReceiptCannotBeVerifiedShowsTheApkMessage()
 	{
 		Lobby();
-		GameObject[] cells = OpenShop();
+		OpenShop();
 		StoreStandIn.PayNextPurchase = true;
-		cells[1].GetComponent<Button>().onClick.Invoke();
+		TestSupport.Click("VipBuyItemScript(Clone)#2");
 		Engine.Run(2);
 		Assert.Equal("Please download original APK from Play Store", Text("MessagePopup/Message"));
 		Assert.False(Shown("BuyPopups"));

@@ -16,12 +16,6 @@ public class LoginTests
 		Assert.True(Until(() => PhotonNetwork.connectedAndReady && Engine.Find("LoginOverlay") == null));
 	}
 
-	// what the scene's buttons send
-	static void Call(string method, string target = "LoginSceneScript")
-	{
-		Assert.True(Engine.Send(target, method, null));
-	}
-
 	// a website account; with a game id, the game's profile too (and a boot chosen at a table when playing)
 	static void Seed(string userId, bool playing = false)
 	{
@@ -35,7 +29,7 @@ public class LoginTests
 	{
 		TestSupport.Type("Email_entered", Email);
 		TestSupport.Type("Pass_entered", password);
-		Call("Login_User_Cliked");
+		TestSupport.Click("LoginButton");
 	}
 
 	static void AssertLobbyShows(string name, string chips)
@@ -59,7 +53,7 @@ public class LoginTests
 	public void RegisterMakesANewPlayer()
 	{
 		OpenLogin();
-		Call("Register_Clicked");
+		TestSupport.Click("RegisterButton");
 		AssertLobbyShows("Player100001", "10K");
 		Assert.Equal("false", PlayerConfig.GetPlayerData().IsGuest);
 	}
@@ -102,7 +96,7 @@ public class LoginTests
 		OpenLogin();
 		Seed("u-asha");
 		Assert.True(Engine.Send("LoginDataUsing_web", "ReceiveEmail", Email));
-		Call("Login_Using_website");
+		TestSupport.Click("WebsiteLoginButton");
 		AssertLobbyShows("Asha", "25K");
 	}
 
@@ -125,9 +119,12 @@ public class LoginTests
 	{
 		OpenLogin();
 		Seed("u-asha");
-		Call("forget_password", "forgetpassword");
-		TestSupport.Type("forgetpassword/Email", email);
-		Call("Forget", "forgetpassword");
+		TestSupport.Click("ForgotPasswordButton");
+		TestSupport.Click("fpass/BackButton");
+		Assert.Null(Engine.Find("fpass"));
+		TestSupport.Click("ForgotPasswordButton");
+		TestSupport.Type("fpass/Email", email);
+		TestSupport.Click("fpass/ForgetButton");
 		Assert.True(Until(() => Engine.Find("forgetpassword/fpass") == null));
 		Assert.NotNull(Engine.Find(shown));
 	}

@@ -61,6 +61,7 @@ public class TableTests
 		TestSupport.Click("PackButton");
 		Engine.Run(0.5f);
 		Assert.True(Me.PackObject.activeSelf);
+		Assert.All(new[] { Me.Card1, Me.BackgroundImage }, i => Assert.Equal(new Color32(155, 155, 155, 255), (Color32)i.color));
 		Assert.False(Table.ChaalButton.gameObject.activeInHierarchy);
 		Assert.True(Table.GameLimitView.activeInHierarchy);
 		Assert.Equal("12.8K", Table.MaxChaalText.text);
@@ -75,6 +76,7 @@ public class TableTests
 		Assert.False(Me.PackObject.activeSelf);
 		Engine.Run(2);
 		Assert.True(Me.PackObject.activeSelf);
+		Assert.All(new[] { Me.Card1, Me.BackgroundImage }, i => Assert.Equal(new Color32(155, 155, 155, 255), (Color32)i.color));
 	}
 
 	[Fact]

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static TestSupport;
 
-/// <summary>The variants from the lobby's variation panel, the chat's mute, the menu's store and settings, the bot popup.</summary>
+/// <summary>The variants from the lobby's variation panel, the chat's mute, the menu's store and settings, the seats' profile popup, the bot popup.</summary>
 public class TableVariantTests
 {
 	[Fact]
@@ -65,14 +65,24 @@ public class TableVariantTests
 		TestSupport.Click("MenuButton");
 		Engine.Step();
 		TestSupport.Click("StoreButton");
-		Engine.Step();
-		Assert.True(Object.FindObjectOfType<BuyPopup>().gameObject.activeInHierarchy);
+		Engine.Run(1);
+		Assert.Equal(3, Engine.Hierarchy().Count(g => g.activeInHierarchy && g.name == "VipBuyItemScript(Clone)"));
 		TestSupport.Click("MenuButton");
 		Engine.Step();
 		TestSupport.Click("SettingsButton");
 		Engine.Step();
 		Assert.Equal("Player ID = 100001", TestSupport.Text("PlayerId"));
 		Assert.False(TableGameScript.Instance.PopupHandler.MenuPopup.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void SeatOpensItsProfilePopupThatCloses()
+	{
+		ToTable();
+		TestSupport.Click("Player1");
+		Engine.Step();
+		TestSupport.Click("profile/btnClose");
+		Assert.Null(Engine.Find("profile"));
 	}
 
 	[Fact]
