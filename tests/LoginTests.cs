@@ -16,12 +16,6 @@ public class LoginTests
 		Assert.True(Until(() => PhotonNetwork.connectedAndReady && Engine.Find("LoginOverlay") == null));
 	}
 
-	// what the scene's buttons send
-	static void Call(string method, string target = "LoginSceneScript")
-	{
-		Assert.True(Engine.Send(target, method, null));
-	}
-
 	// a website account with its number; with a game id, the game's profile too (and a boot once chosen at a table)
 	static void Seed(string userId)
 	{
@@ -35,7 +29,7 @@ public class LoginTests
 	{
 		TestSupport.Type("Email_entered", Email);
 		TestSupport.Type("Pass_entered", password);
-		Call("Login_User_Cliked");
+		TestSupport.Click("LoginButton");
 	}
 
 	static void AssertLobbyShows(string name, string chips)
@@ -59,7 +53,7 @@ public class LoginTests
 	public void RegisterMakesANewPlayer()
 	{
 		OpenLogin();
-		Call("Register_Clicked");
+		TestSupport.Click("RegisterButton");
 		AssertLobbyShows("Player100001", "10K");
 		Assert.Equal("false", PlayerConfig.GetPlayerData().IsGuest);
 	}
@@ -102,7 +96,7 @@ public class LoginTests
 		OpenLogin();
 		Seed("u-asha");
 		Assert.True(Engine.Send("LoginDataUsing_web", "ReceiveEmail", Email));
-		Call("Login_Using_website");
+		TestSupport.Click("WebsiteLoginButton");
 		AssertLobbyShows("Asha", "25K");
 	}
 
@@ -132,10 +126,13 @@ public class LoginTests
 	{
 		OpenLogin();
 		Seed("u-asha");
-		Call("forget_password", "forgetpassword");
-		TestSupport.Type("forgetpassword/Email", Email);
-		TestSupport.Type("forgetpassword/Nmber", number);
-		Call("Forget", "forgetpassword");
+		TestSupport.Click("ForgotPasswordButton");
+		TestSupport.Click("fpass/BackButton");
+		Assert.Null(Engine.Find("fpass"));
+		TestSupport.Click("ForgotPasswordButton");
+		TestSupport.Type("fpass/Email", Email);
+		TestSupport.Type("fpass/Nmber", number);
+		TestSupport.Click("fpass/ForgetButton");
 		Assert.True(Until(() => Engine.Find("forgetpassword/fpass") == null));
 		Assert.NotNull(Engine.Find(shown));
 	}

@@ -8,9 +8,9 @@ using Newtonsoft.Json.Linq;
 
 namespace UnityEngine
 {
-    public enum LogType { Error, Assert, Warning, Log, Exception }
-    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
-    public enum ScreenOrientation { Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5 }
+    public enum LogType { Error = 0, Log = 3, Exception = 4 }
+    public enum RuntimePlatform { OSXPlayer = 1, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+    public enum ScreenOrientation { LandscapeLeft = 3 }
     public enum KeyCode { Escape = 27 }
     public sealed class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
@@ -43,12 +43,18 @@ namespace UnityEngine
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
         internal static LogCallback logCallback;
-        /// <summary>The headless player runs on Linux.</summary>
-        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+        /// <summary>The platform the game is built for: Android (Play Store, the back key).</summary>
+        public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
         public static string version { get { return "1.0"; } }
         public static string identifier { get { return "com.example.teenpatti"; } }
         public static void Quit() { Engine.QuitRequested = true; }
-        public static void OpenURL(string url) { Engine.OpenedUrls.Add(url); }
+        /// <summary>No browser: the address goes to the log and the console.</summary>
+        public static void OpenURL(string url)
+        {
+            Engine.OpenedUrls.Add(url);
+            Debug.Log("OpenURL " + url);
+            Console.WriteLine("OpenURL " + url);
+        }
         public static void RegisterLogCallback(LogCallback handler) { logCallback = handler; }
         public static void LoadLevel(string name) { SceneManagement.SceneManager.LoadScene(name); }
     }
@@ -59,10 +65,10 @@ namespace UnityEngine
         public static int sleepTimeout = SleepTimeout.SystemSetting;
     }
 
-    /// <summary>No keyboard or touch reaches the headless player: the console clicks buttons instead.</summary>
+    /// <summary>No keyboard or touch reaches the headless player: the console clicks buttons and presses keys (Engine.Press).</summary>
     public static class Input
     {
-        public static bool GetKeyDown(KeyCode key) { return false; }
+        public static bool GetKeyDown(KeyCode key) { return Engine.pressedKey == key && Engine.pressedFrame == Time.frameCount; }
     }
 
     public static class PlayerPrefs
