@@ -123,7 +123,7 @@ public class TableTests
 	}
 
 	[Fact]
-	public void PlayerJoiningDuringAHandWaitsAsAGuest()
+	public void PlayerJoiningDuringAHandWaitsAsAGuestAndSeesTheHandAsItsPlayersDo()
 	{
 		ToTable("UPDATE tbl_UserDetail SET IsBot=0 WHERE UserId<>'bot1'");
 		var newcomer = new PhotonStandIn.ServerActor();
@@ -134,5 +134,25 @@ public class TableTests
 		Assert.True(guest.gameObject.activeSelf);
 		Assert.Equal(TeenPattiGame.GUEST, guest.PlayerType);
 		Assert.Equal(2, TableGameScript.Instance.PlayerContainer.GetActivePlayers().Count);
+		// Ravi plays the next hand; I leave it and join again during it
+		UntilMyTurn();
+		TestSupport.Click("PackButton");
+		Assert.True(Engine.RunUntil(() => Seats.Count(p => p.CardsPanel.activeSelf) == 3, 30));
+		TestSupport.Click("MenuButton");
+		Engine.Step();
+		TestSupport.Click("ExitLobbyButton");
+		Assert.True(Engine.RunUntil(() => SceneName == "choose_scene", 3));
+		Engine.Run(1);
+		TestSupport.Click("TeenPattiButton");
+		Assert.True(Engine.RunUntil(() => SceneName == "TeenPattiGamePlay" && PhotonNetwork.room != null, 10));
+		Engine.Run(1);
+		Assert.True(Table.NextGameWaitMessageGuest.activeSelf);
+		Assert.True(Me.gameObject.activeSelf);
+		Assert.Equal(TeenPattiGame.GUEST, Me.PlayerType);
+		Assert.NotEqual(Color.white, Me.BackgroundImage.color);
+		Assert.False(Me.CardsPanel.activeSelf || Me.SeeCardButton.gameObject.activeSelf);
+		PlayerController[] hand = Seats.Where(p => p != Me && p.gameObject.activeSelf).ToArray();
+		Assert.Equal(new[] { "Aarav", "Ravi" }, hand.Select(p => p.NameText.text).OrderBy(n => n));
+		Assert.All(hand, p => Assert.True(p.CardsPanel.activeSelf && !p.SeeCardButton.gameObject.activeSelf));
 	}
 }

@@ -618,20 +618,39 @@ namespace AssemblyCSharp
 		}
 
 		/// <summary>
-		/// Joined during a hand: the hand's players and pot are shown; the local player waits.
+		/// Joined during a hand: the hand's players (cards face down, seen or packed) and pot are
+		/// shown as they see them; the local player's seat waits, greyed.
 		/// </summary>
 		void receivedGuestGameRecordEvent(GuestGameRecord Record)
 		{
 			LeaveState();
 			HandStarted = true;
-			PlayerContainer.GetPlayerUsingLocal((int)PlayerReference.Me).PlayerType = TeenPattiGame.GUEST;
+			PlayerController Me = PlayerContainer.GetPlayerUsingLocal((int)PlayerReference.Me);
+			SeatPlayer(Me.GlobalPosition, PhotonNetwork.player.ID, false, TeenPattiGame.GUEST);
+			Me.GetComponent<DisabledState>().DeActiveState();
+			Me.HideSeeCardsButton();
+			Me.HideSeeCardsobject();
 			TableController Table = TableController.instance;
 			SetTableLimits(Table.Game);
 			foreach (UserData User in Record.UserData)
 			{
 				ActorDetail Actor = User.ActorDetail;
 				SeatPlayer(User.Position, User.ActorNr, Actor.IsBot, Convert.ToInt32(Actor.PlayerState));
-				PlayerContainer.Get(User.Position).SetScore(User.Score);
+				PlayerController Player = PlayerContainer.Get(User.Position);
+				Player.SetScore(User.Score);
+				Player.ResetCardImages();
+				Player.HideSeeCardsButton();
+				Player.HideSeeCardsobject();
+				Player.ShowCardsPanel();
+				if (Actor.IsCardSeen)
+				{
+					Player.SeeCard();
+				}
+				if (Player.PlayerType == TeenPattiGame.PACK)
+				{
+					Player.ShowPackObject();
+					Player.GetComponent<DisabledState>().DeActiveState();
+				}
 			}
 			ShowPot(Record.CurrentPotValue);
 			Table.ShowFooterview();
