@@ -642,14 +642,14 @@ namespace AssemblyCSharp
 				Player.HideSeeCardsButton();
 				Player.HideSeeCardsobject();
 				Player.ShowCardsPanel();
-				if (Actor.IsCardSeen)
-				{
-					Player.SeeCard();
-				}
 				if (Player.PlayerType == TeenPattiGame.PACK)
 				{
 					Player.ShowPackObject();
 					Player.GetComponent<DisabledState>().DeActiveState();
+				}
+				else if (Actor.IsCardSeen)
+				{
+					Player.SeeCard();
 				}
 			}
 			ShowPot(Record.CurrentPotValue);
