@@ -1,4 +1,5 @@
 using System;
+using UnityEngine;
 using static JsonData.JsonUtils;
 
 namespace AssemblyCSharp
@@ -25,27 +26,20 @@ namespace AssemblyCSharp
 
 		public void SaveFromUserResponse(UserPojo User)
 		{
-			UserID = User.UserID;
-			UserName = User.UserName;
-			UserEmail = User.UserEmail;
-			Score = User.Points;
-			Hammer = User.Hammer;
-			ProfilePicUrl = User.ProfilePicUrl;
-			IsGuest = User.IsGuest;
-			PlayerId = User.PlayerId;
-			TableCoin = User.TableCoin;
-			CoinLength = User.CoinLength;
-			RefferalUrl = User.RefferalUrl;
+			CopyFrom(User, User.Points);
 		}
 
 		public void CopyBotData(BotPojo Bot)
 		{
-			UserID = Bot.UserID;
-			UserName = Bot.UserName;
-			Score = Bot.Points;
-			Hammer = Bot.Hammer;
-			ProfilePicUrl = Bot.ProfilePicUrl;
+			CopyFrom(Bot, Bot.Points);
 			IsGuest = "false";
+		}
+
+		// the answer's fields of the same names, and its Points as the Score
+		void CopyFrom(object Answer, string Points)
+		{
+			JsonUtility.FromJsonOverwrite(JsonUtility.ToJson(Answer), this);
+			Score = Points;
 		}
 	}
 }

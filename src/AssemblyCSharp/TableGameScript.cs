@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using model;
-using Newtonsoft.Json;
+using Pathfinding.Serialization.JsonFx;
 using UnityEngine;
 using Hashtable = ExitGames.Client.Photon.Hashtable;
 
@@ -90,7 +90,7 @@ namespace AssemblyCSharp
 			Send(CommunicationConstants.TABLE_STATE_REQUEST, string.Empty);
 		}
 
-		// ---------------------------------------------------------------- states
+		#region states
 
 		T ChangeState<T>() where T : BaseGameState
 		{
@@ -117,8 +117,9 @@ namespace AssemblyCSharp
 				CurrentState = null;
 			}
 		}
+		#endregion
 
-		// ---------------------------------------------------------------- IBaseScene
+		#region IBaseScene
 
 		public void ServerConnected()
 		{
@@ -151,8 +152,9 @@ namespace AssemblyCSharp
 		public void LoginSuccessfully()
 		{
 		}
+		#endregion
 
-		// ---------------------------------------------------------------- events
+		#region events
 
 		void OnEvent(byte EventCode, object Content, int SenderID)
 		{
@@ -177,12 +179,12 @@ namespace AssemblyCSharp
 
 		static T Read<T>(object Content)
 		{
-			return JsonConvert.DeserializeObject<T>((string)Content);
+			return JsonReader.Deserialize<T>((string)Content);
 		}
 
 		static void Send(byte EventCode, object Content)
 		{
-			PhotonNetwork.RaiseEvent(EventCode, Content is string ? Content : JsonConvert.SerializeObject(Content), true, null);
+			PhotonNetwork.RaiseEvent(EventCode, Content is string ? Content : JsonWriter.Serialize(Content), true, null);
 		}
 
 		/// <summary>
@@ -537,8 +539,9 @@ namespace AssemblyCSharp
 			}
 			return null;
 		}
+		#endregion
 
-		// ---------------------------------------------------------------- leaving
+		#region leaving
 
 		void ExitLobby(object sender, object args)
 		{
@@ -638,8 +641,9 @@ namespace AssemblyCSharp
 			Table.ShowGameLimitView(Table.Game.MaxBlind, Table.Game.MaxChaal, Table.Game.BootAmount, Table.Game.MaxPot);
 			Table.ShowNextGameGuestMessage();
 		}
+		#endregion
 
-		// ---------------------------------------------------------------- seats
+		#region seats
 
 		/// <summary>
 		/// Name, chips and picture from the player's "profile" property; Open and Joker tables
@@ -691,8 +695,9 @@ namespace AssemblyCSharp
 				}
 			}
 		}
+		#endregion
 
-		// ---------------------------------------------------------------- actions
+		#region actions
 
 		ChaalModel MyAction(decimal Amount, string Status)
 		{
@@ -729,5 +734,6 @@ namespace AssemblyCSharp
 		{
 			Send(CommunicationConstants.CHAAL_REQUEST, MyAction(Amount, CommunicationConstants.PLAYER_RESP_HAMMER));
 		}
+		#endregion
 	}
 }

@@ -6,10 +6,9 @@ namespace AssemblyCSharp
 	/// <summary>Debug lines (d) go to Debug.Log; errors (DroidLog) are kept in a log file until clearLogFile.</summary>
 	public static class VLog
 	{
-		// in the data folder (the headless player has no persistentDataPath)
 		static string LogFile
 		{
-			get { return Path.Combine(StandIn.Settings.DataFolder, "vlog.txt"); }
+			get { return Path.Combine(Application.persistentDataPath, "vlog.txt"); }
 		}
 
 		public static void d(params string[] Parts)

@@ -9,20 +9,11 @@ namespace JsonData
 	/// </summary>
 	public class JsonUtils
 	{
+		/// <summary>The profile as CreateProfile answers it: PlayerDataModel's fields, the score as Points.</summary>
 		[Serializable]
-		public class UserPojo
+		public class UserPojo : AssemblyCSharp.PlayerDataModel
 		{
-			public string UserID;
-			public string UserName;
-			public string UserEmail;
 			public string Points;
-			public string Hammer;
-			public string ProfilePicUrl;
-			public string IsGuest;
-			public string PlayerId;
-			public string TableCoin;
-			public string CoinLength;
-			public string RefferalUrl;
 			public bool AlreadyPlaying;
 			public string LogoutMsg;
 			public static UserPojo CreateFromJSON(string json)

@@ -91,5 +91,6 @@ namespace UnityEngine
             try { return JsonConvert.DeserializeObject(json, type, settings) ?? Activator.CreateInstance(type, true); }
             catch (JsonException e) { throw new ArgumentException("JSON parse error: " + e.Message, e); }
         }
+        public static void FromJsonOverwrite(string json, object objectToOverwrite) { JsonConvert.PopulateObject(json, objectToOverwrite, settings); }
     }
 }

@@ -47,6 +47,8 @@ namespace UnityEngine
         public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
         public static string version { get { return "1.0"; } }
         public static string identifier { get { return "com.example.teenpatti"; } }
+        /// <summary>The data folder (TEENPATTI_DATA).</summary>
+        public static string persistentDataPath { get { return StandIn.Settings.DataFolder; } }
         public static void Quit() { Engine.QuitRequested = true; }
         /// <summary>No browser: the address goes to the log and the console.</summary>
         public static void OpenURL(string url)
