@@ -1,5 +1,4 @@
 // Stand-in for PUN classic's PhotonNetwork: the client API, backed by the in-process server (PhotonStandIn.Server).
-using System.Linq;
 using ExitGames.Client.Photon;
 using PhotonStandIn;
 
@@ -16,11 +15,6 @@ public static class PhotonNetwork
 	public static Room room { get { return Server.CurrentRoom != null ? Server.CurrentRoom.View : null; } }
 	public static PhotonPlayer player { get { return Server.Local.Player; } }
 	public static bool isMasterClient { get { return Server.CurrentRoom != null && Server.CurrentRoom.Master == Server.Local; } }
-	public static PhotonPlayer[] playerList
-	{
-		get { return Server.CurrentRoom != null ? Server.CurrentRoom.Actors.Select(a => a.Player).ToArray() : new[] { player }; }
-	}
-
 	public static bool ConnectUsingSettings(string gameVersion) { return Server.Connect(); }
 	public static bool Reconnect() { return Server.Connect(); }
 	public static void Disconnect() { Server.Disconnect(); }
