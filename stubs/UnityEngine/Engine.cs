@@ -34,8 +34,7 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            // OnDestroy handlers may make new objects (a singleton's Instance): those go too
-            for (int round = 0; round < 10 && roots.Count > 0; round++) foreach (GameObject g in roots.ToList()) DestroyNow(g);
+            foreach (GameObject g in roots.ToList()) DestroyNow(g);
             foreach (GameObject g in roots) g.destroyed = true;
             roots.Clear(); behaviours.Clear(); routines.Clear(); doomed.Clear(); scenes.Clear();
             Frame = null; Log.Clear(); OpenedUrls.Clear(); QuitRequested = false; pressedKey = null;
