@@ -87,6 +87,7 @@ namespace Player
 
             Lobby.PrivateTableButton.onClick.AddListener(Lobby.ShowPrivateTablePopup);
             Lobby.FreeChipButton.onClick.AddListener(Lobby.View_Ad_and_Earn);
+            Button(Lobby.transform, "CommingSoonButton", Lobby.ShowCommingSoonPopupPopup);
             FriendPopUp Friends = Pop.Friends;
             Button(Friends.transform, "FriendTab", Friends.friendShow);
             Button(Friends.transform, "RequestTab", Friends.requestShow);

@@ -31,7 +31,6 @@ public class LobbyTests
 
 	static bool Shown(string name) { return Engine.Find(name) != null; }
 	static string Text(string name) { return TestSupport.Text(name); }
-	static void Send(string target, string method) { Assert.True(Engine.Send(target, method, null)); }
 	static ChoosePopScript Popups { get { return ChooseGameSceneScript.Instance.ChoosePopScripts; } }
 
 	// a bonus popup with this many chips; OK adds them to the lobby's chips
@@ -202,8 +201,11 @@ public class LobbyTests
 	[Fact]
 	public void SignOutClearsTheLoginAndShowsTheLoginScene()
 	{
-		Lobby();
-		Send("ChooseGameSceneScript", "Signout");
+		TestSupport.Start("login_scene");
+		Assert.True(Until(() => PhotonNetwork.connectedAndReady && Engine.Find("RegisterButton") != null));
+		TestSupport.Click("RegisterButton");
+		Assert.True(Until(() => TestSupport.SceneName == "choose_scene" && Engine.Find("UserName") != null && Text("UserName") != ""));
+		TestSupport.Click("FacebookLoginButton");
 		Assert.True(Until(() => TestSupport.SceneName == "login_scene", 2));
 		Assert.True(string.IsNullOrEmpty(PlayerConfig.GetPlayerData().UserID));
 	}
@@ -222,7 +224,7 @@ public class LobbyTests
 		TestSupport.Click("UltimatePopUps/btnClose");
 		Engine.Step();
 		Assert.False(Shown("UltimatePopUps"));
-		Send("ChooseGameSceneScript", "ShowCommingSoonPopupPopup");
+		TestSupport.Click("CommingSoonButton");
 		Engine.Step();
 		TestSupport.Click("CommingSoonScript/OkButton");
 		Engine.Step();

@@ -45,7 +45,7 @@ public class TableVariantTests
 		Assert.True(Engine.RunUntil(() => Table.ChatButton.gameObject.activeInHierarchy, 5));
 		try
 		{
-			Assert.True(Engine.Send("PopupHandler", "ShowMuteChatPopup", null));
+			TestSupport.Click("MuteChatButton");
 			Engine.Step();
 			Assert.Equal("Mute Chat", TestSupport.Text("MuteButtonText"));
 			TestSupport.Click("MuteButton");
