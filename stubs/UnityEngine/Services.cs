@@ -9,7 +9,7 @@ using Newtonsoft.Json.Linq;
 namespace UnityEngine
 {
     public enum LogType { Error = 0, Log = 3, Exception = 4 }
-    public enum RuntimePlatform { OSXPlayer = 1, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+    public enum RuntimePlatform { OSXPlayer = 1, IPhonePlayer = 8, Android = 11 }
     public enum ScreenOrientation { LandscapeLeft = 3 }
     public enum KeyCode { Escape = 27 }
     public sealed class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
