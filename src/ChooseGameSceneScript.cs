@@ -123,7 +123,7 @@ public class ChooseGameSceneScript : BaseScene
     IEnumerator courtine;
     #endregion
 
-    string _conString = "Data Source =203.0.113.10;user id =sa;password=<DB_PASSWORD>;Initial Catalog=GameTeenPatti;";
+    string _conString = DatabaseSettings.ConnectionString;
 
     public GameObject Reward_PopUP;
 

@@ -10,7 +10,7 @@ public class EditProfile : MonoBehaviour
     public Button btnClose;
     public RawImage img;
     public InputField name;
-    string _conString = "Data Source =203.0.113.10;user id =sa;password=<db-password>;Initial Catalog=GameTeenPatti;";
+    string _conString = DatabaseSettings.ConnectionString;
     string sdf = string.Empty;
     // Use this for initialization
     void Start()

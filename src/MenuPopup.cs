@@ -16,7 +16,7 @@ public class MenuPopup : MonoBehaviour
 	public Button SettingsButton;
 	public Button ExitLobbyButton;
 
-	string _conString = "Data Source =203.0.113.10;user id =sa;password=<DB_PASSWORD>;Initial Catalog=GameTeenPatti;";
+	string _conString = DatabaseSettings.ConnectionString;
 	// Use this for initialization
 	void Start()
 	{

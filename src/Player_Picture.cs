@@ -27,7 +27,7 @@ public class Player_Picture : MonoBehaviour
 	public Slider change;
 	public Text levelcheck;
 
-	string _conString = "Data Source =203.0.113.10;user id =sa;password=YOUR_DB_PASSWORD;Initial Catalog=GameTeenPatti;";
+	string _conString = DatabaseSettings.ConnectionString;
 
 	void Awake()
 	{

@@ -10,7 +10,7 @@ public class Player_Score : MonoBehaviour {
 	public Text playerName;
 	public Text coin;
 
-	string _conString = "Data Source =203.0.113.10;user id =sa;password=YOUR_DB_PASSWORD;Initial Catalog=GameTeenPatti;";
+	string _conString = DatabaseSettings.ConnectionString;
 	// Use this for initialization
 	void Start () {
 

@@ -19,7 +19,7 @@ public class levelplayer : MonoBehaviour {
     int str2;
     int temp;
 
-     string _conString = "Data Source =203.0.113.10;user id =YOUR_DB_USER;password=YOUR_DB_PASSWORD;Initial Catalog=GameTeenPatti;";
+     string _conString = DatabaseSettings.ConnectionString;
 
 
     void Start ()

@@ -31,7 +31,7 @@ namespace AssemblyCSharp
 
         public string SqlId;
 
-        string _conString = "Data Source =203.0.113.10;user id =<DB_USER>;password=<DB_PASSWORD>;Initial Catalog=GameTeenPatti;";
+        string _conString = DatabaseSettings.ConnectionString;
 
 
         private void Awake()

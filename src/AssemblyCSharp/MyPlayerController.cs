@@ -8,7 +8,7 @@ namespace AssemblyCSharp{
 
 		public const string CARD_SEE = "PlayerController.CardSee";
 		public static MyPlayerController instance;
-		string _conString = @"Data Source =203.0.113.10;user id =sa;password=<DB_PASSWORD>;Initial Catalog=GameTeenPatti;";
+		string _conString = DatabaseSettings.ConnectionString;
 
 		void OnEnable(){
 			this.AddObserver (ShowCardWithNumber, "ShowCardNumber");

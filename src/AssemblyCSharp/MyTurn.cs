@@ -16,7 +16,7 @@ namespace AssemblyCSharp
 		private Coroutine NamePlateMoveCoroutine;
 		private Coroutine RotateCoroutine;
 
-		string _conString = "Data Source =203.0.113.10;user id =sa;password=<password>;Initial Catalog=GameTeenPatti;";
+		string _conString = DatabaseSettings.ConnectionString;
 
 		private bool AllowButtonClick;
 		private int PlayerPosition = -1;

@@ -18,7 +18,7 @@ namespace AssemblyCSharp
         public const string INFO_DATA_RECEIVED = "PhotonManager.InfoDataReceived";
         IPhotonCallbacks PhotonCallbacks;
         /// make connection to the database
-        private string _conString = "Data Source =203.0.113.10;user id =sa;password=<DB_PASSWORD>;Initial Catalog=GameTeenPatti;";
+        private string _conString = DatabaseSettings.ConnectionString;
         //amount select by player
         public string ammt = String.Empty;
         //room name

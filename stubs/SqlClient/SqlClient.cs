@@ -6,7 +6,7 @@ using Microsoft.Data.Sqlite;
 
 namespace System.Data.SqlClient
 {
-    public sealed class SqlConnection
+    public sealed class SqlConnection : IDisposable
     {
         readonly string catalog = "GameTeenPatti";
         internal SqliteConnection Inner;
@@ -32,6 +32,8 @@ namespace System.Data.SqlClient
             Inner?.Dispose();
             Inner = null;
         }
+
+        public void Dispose() => Close();
     }
 
     public sealed class SqlParameterCollection
