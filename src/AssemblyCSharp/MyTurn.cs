@@ -371,7 +371,7 @@ namespace AssemblyCSharp
 
 			case ((int)ChaalType.Blind):
 				{
-					SqlConnection myconn = new SqlConnection(_conString);
+					using SqlConnection myconn = new SqlConnection(_conString);
 					PlayerDataModel pdataModel = PlayerConfig.GetPlayerData();
 					string knst = pdataModel.UserID;
 					string varation = string.Empty;
@@ -789,6 +789,10 @@ namespace AssemblyCSharp
 					return;
 				}
 			}
+			else
+			{
+				return;
+			}
 
 			this.AllowButtonClick = false;
 
@@ -850,10 +854,10 @@ namespace AssemblyCSharp
 			Game.PreviousChaalType = ChaalType;
 
 			PlayerController Player = this.PlayerContainer.Get(this.PlayerPosition);
-			Player.ShowChaalAmountView(ChaalValue, ChaalType);
 
 			if (Player != null)
 			{
+				Player.ShowChaalAmountView(ChaalValue, ChaalType);
 				Player.PreviousChaal = ChaalValue;
 				decimal PlayerScore = Player.GetScore();
 

@@ -30,14 +30,12 @@ namespace AssemblyCSharp{public class PackState : BaseGameState
 		if(PackPlayerPosition != -1)
 		{
 			PlayerController CurrentPlayerController = PlayerContainer.Get(PackPlayerPosition);
-				CurrentPlayerController.PlayerType = 1;
-				CurrentPlayerController.ResetCardImages();
-				CurrentPlayerController.GetComponent<DisabledState>().DeActiveState();
-				PlayerContainer.PackPlayer(PackPlayerPosition);
-				// This check comes after the controller has already been used, so a null
-				// controller fails before reaching it.
 				if(CurrentPlayerController != null)
 				{
+					CurrentPlayerController.PlayerType = 1;
+					CurrentPlayerController.ResetCardImages();
+					CurrentPlayerController.GetComponent<DisabledState>().DeActiveState();
+					PlayerContainer.PackPlayer(PackPlayerPosition);
 					// Only the local player also loses the table's betting buttons and sees the
 					// table limits.
 					if(CurrentPlayerController is MyPlayerController)
