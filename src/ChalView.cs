@@ -52,6 +52,7 @@ public class ChalView : MonoBehaviour
     {
         if (isChipCollect)
         {
+            isChipCollect = false;
             EventManager.TriggerEvent("chipCollectFinish");
             startChalViewHideAnimation();
         }

@@ -14,17 +14,19 @@ public class PotPanel : MonoBehaviour
 	int SiblingIndex;
 	Vector3 Position;
 	bool Started;
+	bool AnimationAsked;
 
 	/// <summary>
 	/// Saves the sibling index and position for WinnerAnimEnd and Reset to restore. The Animator
-	/// starts disabled so the panel stays still until an animation is asked for.
+	/// starts disabled so the panel stays still until an animation is asked for, unless one was
+	/// asked for before Start.
 	/// </summary>
 	void Start()
 	{
 		Started 		= true;
 		SiblingIndex 	= gameObject.GetComponent<RectTransform>().GetSiblingIndex();
 		PotAnimator  	= GetComponent<Animator>();
-		PotAnimator.enabled	= false;
+		PotAnimator.enabled	= AnimationAsked;
 		Position 		= gameObject.transform.position;
 	}
 
@@ -34,6 +36,7 @@ public class PotPanel : MonoBehaviour
 	public void startShowPotAnimation()
 	{
 		Animator PotAnimator	= GetComponent<Animator>();
+		AnimationAsked		= true;
 		PotAnimator.enabled	= true;
 		PotAnimator.Play("ShowPot State");
 	}
@@ -41,6 +44,7 @@ public class PotPanel : MonoBehaviour
 	public void startChipsAnimation()
 	{
 		Animator PotAnimator	= GetComponent<Animator>();
+		AnimationAsked		= true;
 		PotAnimator.enabled	= true;
 		PotAnimator.Play("ChipBounce State");
 	}

@@ -503,6 +503,7 @@ namespace AssemblyCSharp
             MaxChaalAmount = MaxChal;
             MinChaalAmount = MinChaal;
             CurrentChaalAmount = CurrentChaal;
+            ChaalDiffrence = 0;
 
 
             if (MinChaal == CurrentChaal)
@@ -747,18 +748,14 @@ namespace AssemblyCSharp
                 print("<color=red>Table Check11  :: </color>" + Chips);
                 TableChips.text = CommonUtils.getCoinsInWord(Convert.ToDecimal(Chips));
                 TableChipsValue = Convert.ToDecimal(Chips);
-                // Sets stvall to 12800 so the next call takes the branch below, whatever its
-                // value.
+                // Sets stvall to 12800 so later calls below 150000 take the branch below.
                 stvall = 12800;
             }
             else if (stvall >= 12800)
             {
                 print("<color=red>Table Check11  :: </color>" + Chips);
                 TableChips.text = CommonUtils.getCoinsInWord(Convert.ToDecimal(Chips));
-                stvall = 0;
                 TableChipsValue = Convert.ToDecimal(Chips);
-                Chips = 0.ToString();
-                TableChips.text = CommonUtils.getCoinsInWord(Convert.ToDecimal(Chips));
 
             }
             else if (stvall != 0)
