@@ -111,7 +111,7 @@ public class GameUtils : IBaseGameScript
     public static IEnumerator downloadAndSetImage(string pictureURL,Image imageView) {
         if (pictureURL.Length > 0)
         {
-            WWW www = new WWW(pictureURL);
+            using WWW www = new WWW(pictureURL);
             yield return www;
 
             Texture2D ui_texture = www.texture;
@@ -134,17 +134,16 @@ public class GameUtils : IBaseGameScript
     /// <param name="jsonString">Json string.</param>
     public static Dictionary<string, string> dictionaryFromJson(string jsonString)
     {
-        jsonString = jsonString.Replace("\"", string.Empty);
         jsonString = jsonString.Remove(0, 2);
         jsonString = jsonString.Remove(jsonString.Length - 2, 2);
 
-        string[] kvGroups = jsonString.Split(",".ToCharArray());
+        string[] kvGroups = System.Text.RegularExpressions.Regex.Split(jsonString, ",(?=\\s*\"[^\"]*\"\\s*:)");
 
        Dictionary<string, string> dictionaryResult = new Dictionary<string, string>();
         for (int i = 0; i < kvGroups.Length; i++)
         {
             string kvPair = kvGroups[i];
-            string[] kvGroup = kvPair.Split("\":".ToCharArray());
+            string[] kvGroup = kvPair.Split(":".ToCharArray(), 2);
             String key = kvGroup[0].Replace("\"", string.Empty);
             String value = kvGroup[1].Replace("\"", string.Empty);
             if (kvGroup.Length > 2) {
@@ -348,7 +347,7 @@ public class GameUtils : IBaseGameScript
     {
         for (var i = arrCards.Length - 1; i > 0; i--)
         {
-            var in_swap = UnityEngine.Random.Range(0, i);
+            var in_swap = UnityEngine.Random.Range(0, i + 1);
             var card_swap = arrCards[i];
             arrCards[i] = (Card)arrCards[in_swap];
             arrCards[in_swap] = (Card)card_swap;
@@ -444,7 +443,7 @@ public class GameUtils : IBaseGameScript
     }
 
     public static String getFormattedCoinsText(long coins) {
-        var result = coins.ToString("##,#");
+        var result = coins.ToString("#,0");
         return result;
     }
 
@@ -545,6 +544,10 @@ public class GameUtils : IBaseGameScript
 				t += Time.deltaTime;
 				float zRotation = Mathf.Lerp(startRotation, endRotation, t/duration) % 90.0f;
 				img.transform.eulerAngles = new Vector3(img.transform.eulerAngles.x, img.transform.eulerAngles.y, zRotation);
+			}
+			else
+			{
+				isStopAnim = true;
 			}
 
 			yield return null;

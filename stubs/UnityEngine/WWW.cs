@@ -16,7 +16,7 @@ namespace UnityEngine
 
     /// <summary>An HTTP request that starts when made. The code's portal hosts are mapped to the portal stand-in;
     /// any other host than this machine is treated as offline and never contacted.</summary>
-    public sealed class WWW : CustomYieldInstruction
+    public sealed class WWW : CustomYieldInstruction, IDisposable
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
         readonly Task<byte[]> request;
@@ -47,6 +47,8 @@ namespace UnityEngine
         /// <summary>Waits for the answer when asked, so that a run takes the same frames however fast this machine answers.</summary>
         public bool isDone { get { request.Wait(TimeSpan.FromSeconds(30)); return true; } }
         public override bool keepWaiting { get { return !isDone; } }
+        /// <summary>Unity frees the request's native memory here; the stand-in holds none.</summary>
+        public void Dispose() { }
         public byte[] bytes { get { request.Wait(TimeSpan.FromSeconds(30)); return request.IsCompleted ? request.Result : new byte[0]; } }
         public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
         /// <summary>A texture of the downloaded image's size (nothing is drawn headless); an empty one when no image came.</summary>
