@@ -4,7 +4,7 @@ public class HammerIndex : MonoBehaviour {
 	private int SiblingIndex ;
 
 	void Start () {
-		SiblingIndex = this.gameObject.GetComponent<RectTransform>().GetSiblingIndex();
+		SiblingIndex = this.gameObject.transform.parent.gameObject.GetComponent<RectTransform>().GetSiblingIndex();
 	}
 
 	public void SetPositionOnTop(){

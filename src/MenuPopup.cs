@@ -35,7 +35,7 @@ public class MenuPopup : MonoBehaviour
         {
             SoundManager.instance.StartAudioClickSound();
             HidePopup();
-			SqlConnection connection = new SqlConnection(_conString);
+			using SqlConnection connection = new SqlConnection(_conString);
 			connection.Open();
 			string qry = "delete from Clienttable where UserId=@UserId";
 			SqlCommand cmd = new SqlCommand(qry, connection);

@@ -174,11 +174,11 @@ public class NewPlayerController : MonoBehaviour
         StartCoroutine(timer(seconds, wrappedBool));
         while ((bool)wrappedBool)
         {
-            StartCoroutine(moveBorderDiagonal(preFabs,source, target, 1f, 0));
+            StartCoroutine(moveBorderDiagonal(prefab,source, target, 1f, 0));
             yield return new WaitForSeconds(0.0531f);
-            StartCoroutine(moveBorderDiagonal(preFabs,source, target, 0.9f, 10));
+            StartCoroutine(moveBorderDiagonal(prefab,source, target, 0.9f, 10));
             yield return new WaitForSeconds(0.0531f);
-            StartCoroutine(moveBorderDiagonal(preFabs,source, target, 0.5f, 20));
+            StartCoroutine(moveBorderDiagonal(prefab,source, target, 0.5f, 20));
             yield return new WaitForSeconds(0.4f);
         }
     }

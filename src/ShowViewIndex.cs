@@ -6,7 +6,7 @@ public class ShowViewIndex : MonoBehaviour
 
 	void Start()
 	{
-		SiblingIndex 	= gameObject.GetComponent<RectTransform>().GetSiblingIndex();
+		SiblingIndex 	= gameObject.transform.parent.gameObject.GetComponent<RectTransform>().GetSiblingIndex();
 	}
 
 	/// <summary>

@@ -62,7 +62,7 @@ namespace AssemblyCSharp{
 			if (Tour_game_handler.instance.GameType_name == "Tournament") {
 				PlayerDataModel Player = PlayerConfig.GetPlayerData ();
 				string Playerid = Player.UserID;
-				SqlConnection str = new SqlConnection (_conString);
+				using SqlConnection str = new SqlConnection (_conString);
 				if (Tour_game_handler.instance.Game_amount == 5) {
 					str.Open ();
 					string query = "update tblusertasschi set chipamount=@chipamount where playerid=@playerid and realamount=5";
