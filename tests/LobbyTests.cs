@@ -105,6 +105,15 @@ public class LobbyTests
 	}
 
 	[Fact]
+	public void AStoredBootOfTheDefaultTableJoinsARoom()
+	{
+		Lobby();
+		Sql("INSERT INTO Clienttable (UserId, amounts1) VALUES (@u, '100')");
+		TestSupport.Click("TeenPattiButton");
+		Assert.True(Until(() => TestSupport.SceneName == "TeenPattiGamePlay" && PhotonNetwork.room != null, 5));
+	}
+
+	[Fact]
 	public void TooFewChipsShowTheMessageAndALockedTableDoesNothing()
 	{
 		Lobby();

@@ -76,7 +76,7 @@ namespace AssemblyCSharp
         {
             String bootValue = string.Empty;
             /// getting user amount from server
-            SqlConnection myConnection = new SqlConnection(_conString);
+            using SqlConnection myConnection = new SqlConnection(_conString);
             PlayerDataModel playerdata = PlayerConfig.GetPlayerData();
             string username = playerdata.UserID;
             myConnection.Open();
@@ -137,7 +137,7 @@ namespace AssemblyCSharp
         {
             String bootValue = string.Empty;
             /// getting user amount from server
-            SqlConnection myConnection = new SqlConnection(_conString);
+            using SqlConnection myConnection = new SqlConnection(_conString);
             PlayerDataModel playerdata = PlayerConfig.GetPlayerData();
             string username = playerdata.UserID;
             myConnection.Open();
@@ -146,6 +146,7 @@ namespace AssemblyCSharp
 
             SqlDataReader myReader;
             myReader = myCommand.ExecuteReader();
+            ammt = String.Empty;
             while (myReader.Read())
             {
                 ammt = myReader["amounts1"].ToString();
@@ -171,7 +172,7 @@ namespace AssemblyCSharp
             {
                 bootValue = String.Format("2500000");
             }
-            if (ammt == string.Empty)
+            else
             {
                 bootValue = String.Format("100");
             }
@@ -200,7 +201,7 @@ namespace AssemblyCSharp
             roomProps.Add("game_name", "1");
             PlayerDataModel playerdata = PlayerConfig.GetPlayerData();
             Decimal point = Convert.ToDecimal(playerdata.Score);
-            if (point > 0 && point <= 5000000)
+            if (point <= 5000000)
             {
                 roomProps.Add("C0", 1);
             }
