@@ -89,11 +89,10 @@ public class ChoosePopScript : MonoBehaviour {
 
 
 		/// <summary>
-		/// Handlers are registered on enable and removed on disable with the same pairs.
-		/// Deactivating this root triggers OnDisable, so these notifications reach it only while
-		/// the root is active.
+		/// Handlers are registered on awake and removed on destroy with the same pairs, so these
+		/// notifications reach it while the root is hidden too and can show it.
 		/// </summary>
-		void OnEnable(){
+		void Awake(){
 			this.AddObserver(HideMainOverlays,HideMainOverlay);
 			this.AddObserver(ShowAboutPopup,ShowAboutUsPopup);
 			this.AddObserver(ShowSupportPopup,ShowSupportUsPopup);
@@ -101,7 +100,7 @@ public class ChoosePopScript : MonoBehaviour {
 			this.AddObserver(ShowMessagePopupIap,IapErrorMessage);
 
 		}
-		void OnDisable(){
+		void OnDestroy(){
 			this.RemoveObserver(HideMainOverlays,HideMainOverlay);
 			this.RemoveObserver(ShowAboutPopup,ShowAboutUsPopup);
 			this.RemoveObserver(ShowSupportPopup,ShowSupportUsPopup);

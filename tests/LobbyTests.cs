@@ -298,6 +298,15 @@ public class LobbyTests
 		Assert.False(Shown("BuyPopups"));
 		Assert.Equal("ChipsBuyFake", Analytics.Events.Last().Key);
 		Assert.Equal("12000", Sql("SELECT Points FROM UserProfileTbl WHERE UserId=@u"));
+
+		// the store answers after the shop is closed: the message still shows
+		TestSupport.Click("MessagePopup/OkButton");
+		OpenShop();
+		StoreStandIn.PayNextPurchase = true;
+		TestSupport.Click("VipBuyItemScript(Clone)#2");
+		TestSupport.Click("BuyPopups/btnClose");
+		Engine.Run(2);
+		Assert.Equal("Please download original APK from Play Store", Text("MessagePopup/Message"));
 	}
 
 	[Fact]
