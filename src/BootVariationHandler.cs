@@ -48,9 +48,6 @@ public class BootVariationHandler : MonoBehaviour
         print("======----------000000000000000000000000");
         PlayerDataModel api = PlayerConfig.GetPlayerData();
         
-        api.Score = "500000";
-      
-        PlayerConfig.SavePlayerData(api);
         string idshow = api.UserID;
         print("playeridshow------------" + idshow);
 
