@@ -39,6 +39,7 @@ public class RangeScript : MonoBehaviour {
 				GameObject obj = list [i];
 				Destroy (obj);
 			}
+			list.Clear();
 		}
 
 		itemCount = 5;

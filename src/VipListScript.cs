@@ -53,6 +53,7 @@ public class VipListScript : MonoBehaviour {
 				GameObject obj = list [i];
 				Destroy (obj);
 			}
+			list.Clear();
 		}
 		JsonUtils.GetBuyPlan[] data = ((JsonUtils.PlanPurchagePojo)args).NormalPlan;
 		Debug.Log ("Plan Count" + data.Length);
@@ -72,7 +73,7 @@ public class VipListScript : MonoBehaviour {
 			ContentHeight = 450 * rowCount + 50;
 		}
 
-		if (itemCount % columCount > 0) {
+		if (itemCount > columCount && itemCount % columCount > 0) {
 			rowCount++;
 			ContentHeight = 450 * rowCount + 50;
 		}
