@@ -133,7 +133,7 @@ public class ChooseGameSceneScript : BaseScene
     {
         PlayerDataModel PlayerData = PlayerConfig.GetPlayerData();
         string CurrentUserID = PlayerData.UserID;
-        SqlConnection con = new SqlConnection(_conString);
+        using SqlConnection con = new SqlConnection(_conString);
         SqlConnection cond = new SqlConnection(_conString);
         SqlConnection cony = new SqlConnection(_conString);
 
@@ -147,7 +147,7 @@ public class ChooseGameSceneScript : BaseScene
 
 
 
-        SqlConnection con1 = new SqlConnection(_conString);
+        using SqlConnection con1 = new SqlConnection(_conString);
         string MaxChaal = "12800";
         string MaxPot = "150000";
         string BootAmount = "100";
@@ -239,9 +239,9 @@ public class ChooseGameSceneScript : BaseScene
         PlayerDataModel getPlayerDatascore = PlayerConfig.GetPlayerData();
         string CurrentUserID = getPlayerDatascore.UserID;
 
-        SqlConnection con2 = new SqlConnection(_conString);
+        using SqlConnection con2 = new SqlConnection(_conString);
         con2.Open();
-        string point = string.Empty;
+        string point = "0";
         SqlCommand cmdoi = new SqlCommand("SELECT * from UserProfileTbl where UserId=@UserId", con2);
         cmdoi.Parameters.AddWithValue("@UserId", CurrentUserID ?? string.Empty);
         SqlDataReader mySqlDataReader = cmdoi.ExecuteReader();
@@ -292,7 +292,7 @@ public class ChooseGameSceneScript : BaseScene
         if (SignUpBenefits != null)
         {
             float currentVersion = (float)Math.Round(double.Parse(UnityEngine.Application.version), 2);
-            float currentVersionServer = float.Parse(double.Parse(SignUpBenefits[0].CurrentVersion).ToString("0.00"));
+            float currentVersionServer = string.IsNullOrEmpty(SignUpBenefits[0].CurrentVersion) ? 0 : float.Parse(double.Parse(SignUpBenefits[0].CurrentVersion).ToString("0.00"));
 
             if (!string.IsNullOrEmpty(SignUpBenefits[0].CurrentVersion) && currentVersion < currentVersionServer)
             {
@@ -581,7 +581,7 @@ public class ChooseGameSceneScript : BaseScene
 
         PlayerDataModel PlayerData = PlayerConfig.GetPlayerData();
         String CurrentUserID = PlayerData.UserID;
-        SqlConnection con = new SqlConnection(_conString);
+        using SqlConnection con = new SqlConnection(_conString);
         string Amountvalue = "5000";
         con.Open();
         string Qry = "insert into Clienttable(UserId,amounts1)values(@UserId,@Amount)";
@@ -629,7 +629,7 @@ public class ChooseGameSceneScript : BaseScene
         SoundManager.instance.StartAudioClickSound();
         PlayerDataModel PlayerData = PlayerConfig.GetPlayerData();
         String CurrentUserID = PlayerData.UserID;
-        SqlConnection con = new SqlConnection(_conString);
+        using SqlConnection con = new SqlConnection(_conString);
         String Amountvalue = "50000";
         con.Open();
         string Qry = "insert into Clienttable(UserId,amounts1)values(@UserId,@Amount)";
@@ -679,7 +679,7 @@ public class ChooseGameSceneScript : BaseScene
         SoundManager.instance.StartAudioClickSound();
         PlayerDataModel PlayerData = PlayerConfig.GetPlayerData();
         String CurrentUserID = PlayerData.UserID;
-        SqlConnection con = new SqlConnection(_conString);
+        using SqlConnection con = new SqlConnection(_conString);
         String Amountvalue = "500000";
         con.Open();
         string Qry = "insert into Clienttable(UserId,amounts1)values(@UserId,@Amount)";
@@ -899,7 +899,7 @@ public class ChooseGameSceneScript : BaseScene
 
             PlayerDataModel PlayerData = PlayerConfig.GetPlayerData();
             String CurrentUserID = PlayerData.UserID;
-            SqlConnection con = new SqlConnection(_conString);
+            using SqlConnection con = new SqlConnection(_conString);
             string Amountvalue = "5000";
             con.Open();
             string Qry = "insert into Clienttable(UserId,amounts1)values(@UserId,@Amount)";
@@ -951,7 +951,7 @@ public class ChooseGameSceneScript : BaseScene
 
                 PlayerDataModel PlayerData = PlayerConfig.GetPlayerData();
                 String CurrentUserID = PlayerData.UserID;
-                SqlConnection con = new SqlConnection(_conString);
+                using SqlConnection con = new SqlConnection(_conString);
                 String Amountvalue = "50000";
                 con.Open();
                 string Qry = "insert into Clienttable(UserId,amounts1)values(@UserId,@Amount)";
@@ -1002,7 +1002,7 @@ public class ChooseGameSceneScript : BaseScene
 
                 PlayerDataModel PlayerData = PlayerConfig.GetPlayerData();
                 String CurrentUserID = PlayerData.UserID;
-                SqlConnection con = new SqlConnection(_conString);
+                using SqlConnection con = new SqlConnection(_conString);
                 String Amountvalue = "500000";
                 con.Open();
                 string Qry = "insert into Clienttable(UserId,amounts1)values(@UserId,@Amount)";
@@ -1051,7 +1051,7 @@ public class ChooseGameSceneScript : BaseScene
 
                 PlayerDataModel PlayerData = PlayerConfig.GetPlayerData();
                 String CurrentUserID = PlayerData.UserID;
-                SqlConnection con = new SqlConnection(_conString);
+                using SqlConnection con = new SqlConnection(_conString);
                 String Amountvalue = "2500000";
                 con.Open();
                 string Qry = "insert into Clienttable(UserId,amounts1)values(@UserId,@Amount)";
@@ -1762,7 +1762,7 @@ public class ChooseGameSceneScript : BaseScene
 
         PlayerDataModel PlayerData1 = PlayerConfig.GetPlayerData();
         String CurrentUserID = PlayerData1.UserID;
-        SqlConnection con = new SqlConnection(_conString);
+        using SqlConnection con = new SqlConnection(_conString);
         con.Open();
         string Qry = "update UserProfileTbl set Points=@Points where UserId=@UserId";
         SqlCommand cmd = new SqlCommand(Qry, con);

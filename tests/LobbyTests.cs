@@ -61,6 +61,16 @@ public class LobbyTests
 	}
 
 	[Fact]
+	public void LobbyStartsWithAnEmptyServerVersionAndWithoutAProfileRow()
+	{
+		ToLobby("UPDATE tbl_WebSetting SET Value='' WHERE Name='CurrentVersion'");
+		Assert.Equal(new[] { "VideoAd" }, galnoren_ad_handler.instance.Requested);
+		Sql("DELETE FROM UserProfileTbl WHERE UserId=@u");
+		Reload();
+		Assert.True(ChooseGameSceneScript.Instance.highLimit.activeSelf);
+	}
+
+	[Fact]
 	public void ALostConnectionShowsTheReconnectPopupUntilReconnected()
 	{
 		Lobby();
