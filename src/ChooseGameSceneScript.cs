@@ -1141,9 +1141,9 @@ public class ChooseGameSceneScript : BaseScene
         if (PlayerScore < Convert.ToDecimal(bootAmount))
         {
             print("&&&&&&&&&&&&&&");
-            LoadNextScene();
+            ChoosePopScripts.ShowMessagePopup("You don't have enough chips to play game. Please buy some chips");
         }
-        if (PlayerScore.ToString().Length > Convert.ToDecimal(bootAmount))
+        else if (PlayerScore.ToString().Length > PlayerTableCoin)
         {
             ChoosePopScripts.ShowBankPopup();
         }
@@ -1151,6 +1151,7 @@ public class ChooseGameSceneScript : BaseScene
         {
             PlayerData.Difference = 0 + "".ToString();
             PlayerConfig.SavePlayerData(PlayerData);
+            LoadNextScene();
         }
     }
 

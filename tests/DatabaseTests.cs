@@ -44,9 +44,9 @@ public class DatabaseTests
     [Fact]
     public void TournamentSeatWritesItsChipsToTheEntry()
     {
-        ToLobby();
+        ToLobby("INSERT INTO PortalPayment (Mobile, Amount) VALUES ('', '80')");
         Sql("INSERT INTO tblusertasschi (playerid, realamount, chipamount) VALUES (@u, 10, '0')");
-        Assert.True(Until(() => TestSupport.Text("goldinside") == "0"));   // the portal's gold, read by the boot panel
+        Assert.True(Until(() => TestSupport.Text("goldinside") == "80"));   // the portal's gold, read by the boot panel
         TestSupport.Click("Tournament10");
         Engine.Step();
         TestSupport.Click("VARIATION_50");

@@ -156,9 +156,16 @@ public class LobbyTests
 		TestSupport.Click("Tournament20");
 		Engine.Step();
 		TestSupport.Click("VARIATION_100");
+		Engine.Run(1);
+		Assert.Equal(NotEnoughChips, Text("MessagePopup/Message"));
+		Assert.Equal("choose_scene", TestSupport.SceneName);
+		TestSupport.Click("MessagePopup/OkButton");
+		TestSupport.Click("Tournament20");
+		Engine.Step();
+		TestSupport.Click("VARIATION_50");
 		Assert.True(Until(() => TestSupport.SceneName == "TeenPattiGamePlay", 3));
 		Assert.Equal(GameType.TOURNAMENT, GameController.Instance.TypeOfGame);
-		Assert.Equal(VariationType.VARIATION_100, GameController.Instance.GameVariationType);
+		Assert.Equal(VariationType.VARIATION_50, GameController.Instance.GameVariationType);
 	}
 
 	[Fact]
