@@ -466,7 +466,6 @@ public class ChooseGameSceneScript : BaseScene
                 PlayerConfig.SavePlayerData(PlayerData);
                 LoadNextScene();
             }
-            StartCoroutine(MuflishStart());
         }
     }
 
@@ -2063,7 +2062,6 @@ public class ChooseGameSceneScript : BaseScene
                 PlayerConfig.SavePlayerData(PlayerData);
                 LoadNextScene();
             }
-            StartCoroutine(MuflishStart());
         }
     }
 
