@@ -96,6 +96,7 @@ public class ChooseGameSceneScript : BaseScene
     public Image GetBonusImg;
     public ScrollRect Scroll;
     private Coroutine ReconnectCoroutine;
+    private Coroutine TimerCoroutine;
     public int valuein = 1;
     public int CoinLimt = 12;
 
@@ -1575,7 +1576,11 @@ public class ChooseGameSceneScript : BaseScene
         {
             isBonus = false;
             GetBonusImg.gameObject.SetActive(false);
-            StartCoroutine(TimeDemo(CurrentDate, DateTimes));
+            if (TimerCoroutine != null)
+            {
+                StopCoroutine(TimerCoroutine);
+            }
+            TimerCoroutine = StartCoroutine(TimeDemo(CurrentDate, DateTimes));
         }
         else
         {
@@ -1885,7 +1890,11 @@ public class ChooseGameSceneScript : BaseScene
             isBonus = false;
             TimeSpan wq = end.Subtract(Now);
             GetBonusImg.gameObject.SetActive(false);
-            StartCoroutine(TimeDemo(Now, end));
+            if (TimerCoroutine != null)
+            {
+                StopCoroutine(TimerCoroutine);
+            }
+            TimerCoroutine = StartCoroutine(TimeDemo(Now, end));
             isGift = false;
             isGift = true;
             ShowGetGiftPopup();
