@@ -96,6 +96,7 @@ public class ChooseGameSceneScript : BaseScene
     public Image GetBonusImg;
     public ScrollRect Scroll;
     private Coroutine ReconnectCoroutine;
+    private Coroutine TimerCoroutine;
     public int valuein = 1;
     public int CoinLimt = 12;
 
@@ -133,7 +134,7 @@ public class ChooseGameSceneScript : BaseScene
     {
         PlayerDataModel PlayerData = PlayerConfig.GetPlayerData();
         string CurrentUserID = PlayerData.UserID;
-        SqlConnection con = new SqlConnection(_conString);
+        using SqlConnection con = new SqlConnection(_conString);
         SqlConnection cond = new SqlConnection(_conString);
         SqlConnection cony = new SqlConnection(_conString);
 
@@ -147,7 +148,7 @@ public class ChooseGameSceneScript : BaseScene
 
 
 
-        SqlConnection con1 = new SqlConnection(_conString);
+        using SqlConnection con1 = new SqlConnection(_conString);
         string MaxChaal = "12800";
         string MaxPot = "150000";
         string BootAmount = "100";
@@ -239,9 +240,9 @@ public class ChooseGameSceneScript : BaseScene
         PlayerDataModel getPlayerDatascore = PlayerConfig.GetPlayerData();
         string CurrentUserID = getPlayerDatascore.UserID;
 
-        SqlConnection con2 = new SqlConnection(_conString);
+        using SqlConnection con2 = new SqlConnection(_conString);
         con2.Open();
-        string point = string.Empty;
+        string point = "0";
         SqlCommand cmdoi = new SqlCommand("SELECT * from UserProfileTbl where UserId=@UserId", con2);
         cmdoi.Parameters.AddWithValue("@UserId", CurrentUserID ?? string.Empty);
         SqlDataReader mySqlDataReader = cmdoi.ExecuteReader();
@@ -292,7 +293,7 @@ public class ChooseGameSceneScript : BaseScene
         if (SignUpBenefits != null)
         {
             float currentVersion = (float)Math.Round(double.Parse(UnityEngine.Application.version), 2);
-            float currentVersionServer = float.Parse(double.Parse(SignUpBenefits[0].CurrentVersion).ToString("0.00"));
+            float currentVersionServer = string.IsNullOrEmpty(SignUpBenefits[0].CurrentVersion) ? 0 : float.Parse(double.Parse(SignUpBenefits[0].CurrentVersion).ToString("0.00"));
 
             if (!string.IsNullOrEmpty(SignUpBenefits[0].CurrentVersion) && currentVersion < currentVersionServer)
             {
@@ -466,7 +467,6 @@ public class ChooseGameSceneScript : BaseScene
                 PlayerConfig.SavePlayerData(PlayerData);
                 LoadNextScene();
             }
-            StartCoroutine(MuflishStart());
         }
     }
 
@@ -581,7 +581,7 @@ public class ChooseGameSceneScript : BaseScene
 
         PlayerDataModel PlayerData = PlayerConfig.GetPlayerData();
         String CurrentUserID = PlayerData.UserID;
-        SqlConnection con = new SqlConnection(_conString);
+        using SqlConnection con = new SqlConnection(_conString);
         string Amountvalue = "5000";
         con.Open();
         string Qry = "insert into Clienttable(UserId,amounts1)values(@UserId,@Amount)";
@@ -629,7 +629,7 @@ public class ChooseGameSceneScript : BaseScene
         SoundManager.instance.StartAudioClickSound();
         PlayerDataModel PlayerData = PlayerConfig.GetPlayerData();
         String CurrentUserID = PlayerData.UserID;
-        SqlConnection con = new SqlConnection(_conString);
+        using SqlConnection con = new SqlConnection(_conString);
         String Amountvalue = "50000";
         con.Open();
         string Qry = "insert into Clienttable(UserId,amounts1)values(@UserId,@Amount)";
@@ -679,7 +679,7 @@ public class ChooseGameSceneScript : BaseScene
         SoundManager.instance.StartAudioClickSound();
         PlayerDataModel PlayerData = PlayerConfig.GetPlayerData();
         String CurrentUserID = PlayerData.UserID;
-        SqlConnection con = new SqlConnection(_conString);
+        using SqlConnection con = new SqlConnection(_conString);
         String Amountvalue = "500000";
         con.Open();
         string Qry = "insert into Clienttable(UserId,amounts1)values(@UserId,@Amount)";
@@ -899,7 +899,7 @@ public class ChooseGameSceneScript : BaseScene
 
             PlayerDataModel PlayerData = PlayerConfig.GetPlayerData();
             String CurrentUserID = PlayerData.UserID;
-            SqlConnection con = new SqlConnection(_conString);
+            using SqlConnection con = new SqlConnection(_conString);
             string Amountvalue = "5000";
             con.Open();
             string Qry = "insert into Clienttable(UserId,amounts1)values(@UserId,@Amount)";
@@ -951,7 +951,7 @@ public class ChooseGameSceneScript : BaseScene
 
                 PlayerDataModel PlayerData = PlayerConfig.GetPlayerData();
                 String CurrentUserID = PlayerData.UserID;
-                SqlConnection con = new SqlConnection(_conString);
+                using SqlConnection con = new SqlConnection(_conString);
                 String Amountvalue = "50000";
                 con.Open();
                 string Qry = "insert into Clienttable(UserId,amounts1)values(@UserId,@Amount)";
@@ -1002,7 +1002,7 @@ public class ChooseGameSceneScript : BaseScene
 
                 PlayerDataModel PlayerData = PlayerConfig.GetPlayerData();
                 String CurrentUserID = PlayerData.UserID;
-                SqlConnection con = new SqlConnection(_conString);
+                using SqlConnection con = new SqlConnection(_conString);
                 String Amountvalue = "500000";
                 con.Open();
                 string Qry = "insert into Clienttable(UserId,amounts1)values(@UserId,@Amount)";
@@ -1051,7 +1051,7 @@ public class ChooseGameSceneScript : BaseScene
 
                 PlayerDataModel PlayerData = PlayerConfig.GetPlayerData();
                 String CurrentUserID = PlayerData.UserID;
-                SqlConnection con = new SqlConnection(_conString);
+                using SqlConnection con = new SqlConnection(_conString);
                 String Amountvalue = "2500000";
                 con.Open();
                 string Qry = "insert into Clienttable(UserId,amounts1)values(@UserId,@Amount)";
@@ -1141,9 +1141,9 @@ public class ChooseGameSceneScript : BaseScene
         if (PlayerScore < Convert.ToDecimal(bootAmount))
         {
             print("&&&&&&&&&&&&&&");
-            LoadNextScene();
+            ChoosePopScripts.ShowMessagePopup("You don't have enough chips to play game. Please buy some chips");
         }
-        if (PlayerScore.ToString().Length > Convert.ToDecimal(bootAmount))
+        else if (PlayerScore.ToString().Length > PlayerTableCoin)
         {
             ChoosePopScripts.ShowBankPopup();
         }
@@ -1151,6 +1151,7 @@ public class ChooseGameSceneScript : BaseScene
         {
             PlayerData.Difference = 0 + "".ToString();
             PlayerConfig.SavePlayerData(PlayerData);
+            LoadNextScene();
         }
     }
 
@@ -1575,7 +1576,11 @@ public class ChooseGameSceneScript : BaseScene
         {
             isBonus = false;
             GetBonusImg.gameObject.SetActive(false);
-            StartCoroutine(TimeDemo(CurrentDate, DateTimes));
+            if (TimerCoroutine != null)
+            {
+                StopCoroutine(TimerCoroutine);
+            }
+            TimerCoroutine = StartCoroutine(TimeDemo(CurrentDate, DateTimes));
         }
         else
         {
@@ -1762,7 +1767,7 @@ public class ChooseGameSceneScript : BaseScene
 
         PlayerDataModel PlayerData1 = PlayerConfig.GetPlayerData();
         String CurrentUserID = PlayerData1.UserID;
-        SqlConnection con = new SqlConnection(_conString);
+        using SqlConnection con = new SqlConnection(_conString);
         con.Open();
         string Qry = "update UserProfileTbl set Points=@Points where UserId=@UserId";
         SqlCommand cmd = new SqlCommand(Qry, con);
@@ -1885,7 +1890,11 @@ public class ChooseGameSceneScript : BaseScene
             isBonus = false;
             TimeSpan wq = end.Subtract(Now);
             GetBonusImg.gameObject.SetActive(false);
-            StartCoroutine(TimeDemo(Now, end));
+            if (TimerCoroutine != null)
+            {
+                StopCoroutine(TimerCoroutine);
+            }
+            TimerCoroutine = StartCoroutine(TimeDemo(Now, end));
             isGift = false;
             isGift = true;
             ShowGetGiftPopup();
@@ -2062,7 +2071,6 @@ public class ChooseGameSceneScript : BaseScene
                 PlayerConfig.SavePlayerData(PlayerData);
                 LoadNextScene();
             }
-            StartCoroutine(MuflishStart());
         }
     }
 

@@ -61,6 +61,16 @@ public class LobbyTests
 	}
 
 	[Fact]
+	public void LobbyStartsWithAnEmptyServerVersionAndWithoutAProfileRow()
+	{
+		ToLobby("UPDATE tbl_WebSetting SET Value='' WHERE Name='CurrentVersion'");
+		Assert.Equal(new[] { "VideoAd" }, galnoren_ad_handler.instance.Requested);
+		Sql("DELETE FROM UserProfileTbl WHERE UserId=@u");
+		Reload();
+		Assert.True(ChooseGameSceneScript.Instance.highLimit.activeSelf);
+	}
+
+	[Fact]
 	public void ALostConnectionShowsTheReconnectPopupUntilReconnected()
 	{
 		Lobby();
@@ -105,6 +115,15 @@ public class LobbyTests
 	}
 
 	[Fact]
+	public void AStoredBootOfTheDefaultTableJoinsARoom()
+	{
+		Lobby();
+		Sql("INSERT INTO Clienttable (UserId, amounts1) VALUES (@u, '100')");
+		TestSupport.Click("TeenPattiButton");
+		Assert.True(Until(() => TestSupport.SceneName == "TeenPattiGamePlay" && PhotonNetwork.room != null, 5));
+	}
+
+	[Fact]
 	public void TooFewChipsShowTheMessageAndALockedTableDoesNothing()
 	{
 		Lobby();
@@ -137,9 +156,16 @@ public class LobbyTests
 		TestSupport.Click("Tournament20");
 		Engine.Step();
 		TestSupport.Click("VARIATION_100");
+		Engine.Run(1);
+		Assert.Equal(NotEnoughChips, Text("MessagePopup/Message"));
+		Assert.Equal("choose_scene", TestSupport.SceneName);
+		TestSupport.Click("MessagePopup/OkButton");
+		TestSupport.Click("Tournament20");
+		Engine.Step();
+		TestSupport.Click("VARIATION_50");
 		Assert.True(Until(() => TestSupport.SceneName == "TeenPattiGamePlay", 3));
 		Assert.Equal(GameType.TOURNAMENT, GameController.Instance.TypeOfGame);
-		Assert.Equal(VariationType.VARIATION_100, GameController.Instance.GameVariationType);
+		Assert.Equal(VariationType.VARIATION_50, GameController.Instance.GameVariationType);
 	}
 
 	[Fact]
@@ -289,6 +315,15 @@ public class LobbyTests
 		Assert.False(Shown("BuyPopups"));
 		Assert.Equal("ChipsBuyFake", Analytics.Events.Last().Key);
 		Assert.Equal("12000", Sql("SELECT Points FROM UserProfileTbl WHERE UserId=@u"));
+
+		// the store answers after the shop is closed: the message still shows
+		TestSupport.Click("MessagePopup/OkButton");
+		OpenShop();
+		StoreStandIn.PayNextPurchase = true;
+		TestSupport.Click("VipBuyItemScript(Clone)#2");
+		TestSupport.Click("BuyPopups/btnClose");
+		Engine.Run(2);
+		Assert.Equal("Please download original APK from Play Store", Text("MessagePopup/Message"));
 	}
 
 	[Fact]
