@@ -36,7 +36,7 @@ public class forgetpassword : MonoBehaviour
             yield return null;
         }
         Debug.Log("yes " + www.text);
-        if (www.text == "0")
+        if (www.text == "0" || !string.IsNullOrEmpty(www.error))
         {
             fpassError.SetActive(true);
             fpass.SetActive(false);

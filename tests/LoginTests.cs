@@ -25,11 +25,11 @@ public class LoginTests
 			"INSERT INTO Clienttable (UserId, amounts1) VALUES (@p1, '100');"), Email, userId);
 	}
 
-	static void LoginWithEmail(string password)
+	static void LoginWithEmail(string password, string button = "LoginButton")
 	{
 		TestSupport.Type("Email_entered", Email);
 		TestSupport.Type("Pass_entered", password);
-		TestSupport.Click("LoginButton");
+		TestSupport.Click(button);
 	}
 
 	static void AssertLobbyShows(string name, string chips)
@@ -78,6 +78,22 @@ public class LoginTests
 		Assert.True(Until(() => Engine.Find("Error_Login") != null));
 		Engine.Run(1);
 		Assert.Equal("login_scene", TestSupport.SceneName);
+	}
+
+	// the portal's database fails, so the portal answers an error (500) instead of a login
+	[Theory]
+	[InlineData("LoginButton")]
+	[InlineData("WebsiteLoginButton")]
+	public void FailedPortalRequestShowsTheLoginError(string button)
+	{
+		OpenLogin();
+		Sql("DROP TABLE PortalUser");
+		Assert.True(Engine.Send("LoginDataUsing_web", "ReceiveEmail", Email));
+		LoginWithEmail("secret", button);
+		Assert.True(Until(() => Engine.Find("Error_Login") != null));
+		Engine.Run(1);
+		Assert.Equal("login_scene", TestSupport.SceneName);
+		Assert.Equal("", PlayerPrefs.GetString("IsLoggedIN"));
 	}
 
 	[Fact]

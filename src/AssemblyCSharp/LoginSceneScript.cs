@@ -218,7 +218,7 @@ namespace AssemblyCSharp
 
             LoginOverlays.gameObject.SetActive(false);
 
-            if (www.text == "0")
+            if (www.text == "0" || !string.IsNullOrEmpty(www.error))
             {
                 Debug.Log("User email or password is incorrect");
                 Error_Login.SetActive(true);
@@ -269,7 +269,7 @@ namespace AssemblyCSharp
 
             LoginOverlays.gameObject.SetActive(false);
 
-            if (www.text == "0")
+            if (www.text == "0" || !string.IsNullOrEmpty(www.error))
             {
                 Debug.Log("User email or password is incorrect");
                 Error_Login.SetActive(true);

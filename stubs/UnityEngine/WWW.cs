@@ -19,7 +19,7 @@ namespace UnityEngine
     public sealed class WWW : CustomYieldInstruction
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
-        readonly Task<byte[]> request;
+        readonly Task<(byte[] bytes, string error)> request;
         Texture2D tex;
 
         public WWW(string url) : this(url, (WWWForm)null) { }
@@ -28,26 +28,29 @@ namespace UnityEngine
             this.url = url;
             string mapped = StandIn.Portal.Map(url);
             Uri uri;
-            // a malformed address or another host than this machine (offline) gives nothing
-            if (!Uri.TryCreate(mapped, UriKind.Absolute, out uri) || uri.Host != "127.0.0.1" && uri.Host != "localhost") request = Task.FromResult(new byte[0]);
+            if (!Uri.TryCreate(mapped, UriKind.Absolute, out uri)) request = Task.FromResult<(byte[], string)>((new byte[0], "Malformed URL"));
+            else if (uri.Host != "127.0.0.1" && uri.Host != "localhost") request = Task.FromResult<(byte[], string)>((new byte[0], "Cannot resolve destination host (offline)"));
             else request = Send(uri, form);
         }
 
-        static async Task<byte[]> Send(Uri uri, WWWForm form)
+        static async Task<(byte[], string)> Send(Uri uri, WWWForm form)
         {
             try
             {
                 HttpResponseMessage r = form == null ? await client.GetAsync(uri) : await client.PostAsync(uri, form.Content());
-                return await r.Content.ReadAsByteArrayAsync();
+                byte[] body = await r.Content.ReadAsByteArrayAsync();
+                return (body, r.IsSuccessStatusCode ? null : (int)r.StatusCode + " " + r.ReasonPhrase);
             }
-            catch (Exception) { return new byte[0]; }
+            catch (Exception e) { return (new byte[0], e.Message); }
         }
 
         public string url { get; private set; }
         /// <summary>Waits for the answer when asked, so that a run takes the same frames however fast this machine answers.</summary>
         public bool isDone { get { request.Wait(TimeSpan.FromSeconds(30)); return true; } }
         public override bool keepWaiting { get { return !isDone; } }
-        public byte[] bytes { get { request.Wait(TimeSpan.FromSeconds(30)); return request.IsCompleted ? request.Result : new byte[0]; } }
+        (byte[] bytes, string error) Result { get { request.Wait(TimeSpan.FromSeconds(30)); return request.IsCompleted ? request.Result : (new byte[0], "timed out"); } }
+        public byte[] bytes { get { return Result.bytes; } }
+        public string error { get { return Result.error; } }
         public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
         /// <summary>A texture of the downloaded image's size (nothing is drawn headless); an empty one when no image came.</summary>
         public Texture2D texture
