@@ -15,9 +15,15 @@ public class ProgressLoader : MonoBehaviour {
 	#region Main Methods
 	// Use this for initialization
 	void Start () {
-		ProgressText = ProgressTextView.text;
+		ProgressText = ProgressText ?? ProgressTextView.text;
 		InitialText = ProgressTextView.text;
 		StartCoroutine (AnimateLoadingText ());
+	}
+
+	// hiding stops the animation; once Start has run, each show starts it again
+	void OnEnable () {
+		if (InitialText != null)
+			StartCoroutine (AnimateLoadingText ());
 	}
 	
 	void FixedUpdate () {

@@ -167,6 +167,9 @@ public class LoginTests
 		OpenLogin();
 		PhotonNetwork.Disconnect();
 		Assert.True(Until(() => Engine.Find("LoginOverlay") != null, 1));
+		string loading = TestSupport.Text("progressLoader/ProgressTextView");
+		Engine.Run(1.1f);
+		Assert.NotEqual(loading, TestSupport.Text("progressLoader/ProgressTextView"));
 		Assert.True(Until(() => PhotonNetwork.connectedAndReady && Engine.Find("LoginOverlay") == null));
 	}
 }
