@@ -74,7 +74,7 @@ public class levelplayer : MonoBehaviour {
             Winner = "0";
         }
 
-        if (Convert.ToInt32(Winner) <= 1000)
+        if (Convert.ToInt64(Winner) <= 1000)
         {
             currentStatus.text = "Bronze";
             Debug.Log("currentStatus" + currentStatus.text);
@@ -86,7 +86,7 @@ public class levelplayer : MonoBehaviour {
             levelcheck.text = Convert.ToString(Winner);
         }
 
-        else if (Convert.ToInt32(Winner) > 1000 && Convert.ToInt32(Winner) <= 2000)
+        else if (Convert.ToInt64(Winner) > 1000 && Convert.ToInt64(Winner) <= 2000)
         {
             currentStatus.text = "Silver";
             Debug.Log("currentStatus" + currentStatus.text);
@@ -98,7 +98,7 @@ public class levelplayer : MonoBehaviour {
           
         }
 
-        else if (Convert.ToInt32(Winner) > 2000 && Convert.ToInt32(Winner) <= 3000)
+        else if (Convert.ToInt64(Winner) > 2000 && Convert.ToInt64(Winner) <= 3000)
         {
             currentStatus.text = "Gold";
             Debug.Log("currentStatus" + currentStatus.text);
@@ -110,7 +110,7 @@ public class levelplayer : MonoBehaviour {
             
         }
 
-        else if (Convert.ToInt32(Winner) > 3000 && Convert.ToInt32(Winner) <= 4000)
+        else if (Convert.ToInt64(Winner) > 3000 && Convert.ToInt64(Winner) <= 4000)
         {
             currentStatus.text = "Daimond";
             Debug.Log("currentStatus" + currentStatus.text);
@@ -122,7 +122,7 @@ public class levelplayer : MonoBehaviour {
 
         }
 
-        else if (Convert.ToInt32(Winner) > 4000 && Convert.ToInt32(Winner) <= 5000)
+        else if (Convert.ToInt64(Winner) > 4000 && Convert.ToInt64(Winner) <= 5000)
         {
             currentStatus.text = "Platinum";
             Debug.Log("currentStatus" + currentStatus.text);
@@ -132,6 +132,13 @@ public class levelplayer : MonoBehaviour {
             print("jorin  " + change.value);
             change.value = Convert.ToInt32(Winner);
 
+        }
+
+        else
+        {
+            currentStatus.text = "Royal";
+            nextStatus.text = "Royal";
+            change.value = Convert.ToInt64(Winner);
         }
     }
 }

@@ -77,4 +77,17 @@ public class DatabaseTests
         Assert.NotNull(Engine.Find("requestPanel"));
         Assert.Null(Engine.Find("friendPanel"));
     }
+
+    [Theory]
+    [InlineData(6000)]
+    [InlineData(3000000000)]
+    public void ProfileShowsTheTopLevelAboveAllPotsOf5000(long pots)
+    {
+        ToLobby();
+        Sql("INSERT INTO tbl_GameMaster (UserId, WinnerUserId, PotValue, GameType) VALUES (@u, @u, @p0, 'normal_table11')", pots);
+        TestSupport.Click("Profile");
+        Engine.Run(1);
+        levelplayer level = Object.FindObjectOfType<levelplayer>();
+        Assert.Equal(new[] { "Royal", "Royal" }, new[] { level.currentStatus.text, level.nextStatus.text });
+    }
 }
