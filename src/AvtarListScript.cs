@@ -72,7 +72,7 @@ public class AvtarListScript : MonoBehaviour {
 			ContentHeight = 450 * rowCount + 50;
 		}
 
-		if (itemCount % columCount > 0) {
+		if (itemCount > columCount && itemCount % columCount > 0) {
 			rowCount++;
 			ContentHeight = 450 * rowCount + 50;
 		}

@@ -34,7 +34,7 @@ public class EditProfile : MonoBehaviour
         Debug.Log("01.jpg");
         AssemblyCSharp.PlayerDataModel PlayerData = AssemblyCSharp.PlayerConfig.GetPlayerData();
         string UserID = PlayerData.UserID;
-        SqlConnection sqlcon = new SqlConnection(_conString);
+        using SqlConnection sqlcon = new SqlConnection(_conString);
         Debug.Log("UserIdinsert " + UserID);
         sdf = "http://avatars.example/uploads/avatar/01.jpg"; 
         sqlcon.Open();
@@ -53,7 +53,7 @@ public class EditProfile : MonoBehaviour
         Debug.Log("acbcf");
         AssemblyCSharp.PlayerDataModel PlayerData = AssemblyCSharp.PlayerConfig.GetPlayerData();
         string UserID = PlayerData.UserID;
-        SqlConnection sqlcon = new SqlConnection(_conString);
+        using SqlConnection sqlcon = new SqlConnection(_conString);
         sdf = "http://avatars.example/uploads/avatar/02.jpg";
         sqlcon.Open();
         string queryestate = "update UserProfileTbl set Pic=@Pic where UserId=@UserId";
@@ -69,7 +69,7 @@ public class EditProfile : MonoBehaviour
         SoundManager.instance.StartAudioClickSound();
         AssemblyCSharp.PlayerDataModel PlayerData = AssemblyCSharp.PlayerConfig.GetPlayerData();
         string UserID = PlayerData.UserID;
-        SqlConnection sqlcon = new SqlConnection(_conString);
+        using SqlConnection sqlcon = new SqlConnection(_conString);
         sdf = "http://avatars.example/uploads/avatar/03.jpg";
         sqlcon.Open();
         string queryestate = "update UserProfileTbl set Pic=@Pic where UserId=@UserId";
@@ -86,7 +86,7 @@ public class EditProfile : MonoBehaviour
         SoundManager.instance.StartAudioClickSound();
         AssemblyCSharp.PlayerDataModel PlayerData = AssemblyCSharp.PlayerConfig.GetPlayerData();
         string UserID = PlayerData.UserID;
-        SqlConnection sqlcon = new SqlConnection(_conString);
+        using SqlConnection sqlcon = new SqlConnection(_conString);
         sdf = "http://avatars.example/uploads/avatar/04.jpg";
         sqlcon.Open();
         string queryestate = "update UserProfileTbl set Pic=@Pic where UserId=@UserId";
@@ -116,7 +116,7 @@ public class EditProfile : MonoBehaviour
         SoundManager.instance.StartAudioClickSound();
         AssemblyCSharp.PlayerDataModel PlayerData = AssemblyCSharp.PlayerConfig.GetPlayerData();
         string UserID = PlayerData.UserID;
-        SqlConnection sqlcon = new SqlConnection(_conString);
+        using SqlConnection sqlcon = new SqlConnection(_conString);
         sqlcon.Open();
         string queryestate = "update UserProfileTbl set Name=@Name where UserId=@UserId";
         SqlCommand commandestate = new SqlCommand(queryestate, sqlcon);

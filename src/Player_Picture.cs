@@ -44,12 +44,12 @@ public class Player_Picture : MonoBehaviour
 		userpoints.text = userpoints1;
 		string PlayerId = string.Empty ;
 
-		SqlConnection cuConn = new SqlConnection(_conString);
-		SqlConnection cuConn1 = new SqlConnection(_conString);
-		SqlConnection cuConn2 = new SqlConnection(_conString);
+		using SqlConnection cuConn = new SqlConnection(_conString);
+		using SqlConnection cuConn1 = new SqlConnection(_conString);
+		using SqlConnection cuConn2 = new SqlConnection(_conString);
 
 
-		SqlConnection cuConn21 = new SqlConnection(_conString);
+		using SqlConnection cuConn21 = new SqlConnection(_conString);
 		string usrpic = string.Empty;
 		string urname = string.Empty;
 

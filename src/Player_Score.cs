@@ -44,8 +44,8 @@ public class Player_Score : MonoBehaviour {
 
 		string UserIdinsert = PlayerData.UserID;
 
-		SqlConnection cuConn = new SqlConnection (_conString);
-		SqlConnection cuConn1 = new SqlConnection (_conString);
+		using SqlConnection cuConn = new SqlConnection (_conString);
+		using SqlConnection cuConn1 = new SqlConnection (_conString);
 		string pot = string.Empty;
 		string username = string.Empty;
 		string userid = string.Empty;

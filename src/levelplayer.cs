@@ -28,9 +28,9 @@ public class levelplayer : MonoBehaviour {
         string str10 = mm.UserID;
 
         string result = string.Empty;
-        SqlConnection connection = new SqlConnection(_conString);
-        SqlConnection connection2 = new SqlConnection(_conString);
-        SqlConnection connection3 = new SqlConnection(_conString);
+        using SqlConnection connection = new SqlConnection(_conString);
+        using SqlConnection connection2 = new SqlConnection(_conString);
+        using SqlConnection connection3 = new SqlConnection(_conString);
         string result1 = string.Empty;
          connection.Open();
          SqlCommand sqlCommand1 = new SqlCommand("SELECT count(WinnerUserId) as WinnerUserId from tbl_GameMaster where WinnerUserId=@userId",connection);
