@@ -122,7 +122,8 @@ public class EditProfile : MonoBehaviour
         SqlCommand commandestate = new SqlCommand(queryestate, sqlcon);
         commandestate.Parameters.AddWithValue("@Name", name.text ?? string.Empty);
         commandestate.Parameters.AddWithValue("@UserId", UserID ?? string.Empty);
-        commandestate.ExecuteNonQuery();
+        if (!string.IsNullOrEmpty(name.text))
+            commandestate.ExecuteNonQuery();
         print("succes.............00000000000000000000000000000000000000111111");
         sqlcon.Close();
         SceneManager.LoadScene(2);

@@ -181,6 +181,10 @@ public class LobbyTests
 		Engine.Step(2);
 		Assert.False(Shown("Edits"));
 		Assert.True(Until(() => Text("UserName") == "Asha", 5));
+		TestSupport.Click("ProfileEdit");
+		Engine.Step();
+		TestSupport.Click("Save");
+		Assert.Equal("Asha", Sql("SELECT Name FROM UserProfileTbl WHERE UserId=@u"));
 	}
 
 	[Fact]
