@@ -143,11 +143,11 @@ public class GameUtils : IBaseGameScript
         for (int i = 0; i < kvGroups.Length; i++)
         {
             string kvPair = kvGroups[i];
-            string[] kvGroup = kvPair.Split(":".ToCharArray(), 2);
+            string[] kvGroup = kvPair.Split(":".ToCharArray());
             String key = kvGroup[0].Replace("\"", string.Empty);
             String value = kvGroup[1].Replace("\"", string.Empty);
             if (kvGroup.Length > 2) {
-                value = value + ":" + kvGroup[2].Replace("\"", string.Empty);
+                value = value + ":" + string.Join(":", kvGroup, 2, kvGroup.Length - 2).Replace("\"", string.Empty);
             }
 
             key = System.Text.RegularExpressions.Regex.Unescape(key);
