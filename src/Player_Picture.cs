@@ -23,7 +23,7 @@ public class Player_Picture : MonoBehaviour
 
 
 	string Winner;
-	int str2;
+	int levelProgress;
 	public Slider change;
 	public Text levelcheck;
 
@@ -39,9 +39,8 @@ public class Player_Picture : MonoBehaviour
     IEnumerator Start()
     {
 		PlayerDataModel PlayerData = PlayerConfig.GetPlayerData(); 
-		string UserIdinsert = PlayerData.UserID;
-		string userpoints1 =  System.Convert.ToString (PlayerData.Score);
-		userpoints.text = userpoints1;
+		string userId = PlayerData.UserID;
+		userpoints.text = System.Convert.ToString (PlayerData.Score);
 		string PlayerId = string.Empty ;
 
 		using SqlConnection cuConn = new SqlConnection(_conString);
@@ -50,28 +49,28 @@ public class Player_Picture : MonoBehaviour
 
 
 		using SqlConnection cuConn21 = new SqlConnection(_conString);
-		string usrpic = string.Empty;
+		string picUrl = string.Empty;
 		string urname = string.Empty;
 
 		cuConn.Open();
 
-		SqlCommand command11som1 = new SqlCommand();
-		SqlDataReader reader11som1;
+		SqlCommand profileCommand = new SqlCommand();
+		SqlDataReader profileReader;
 
 
-		command11som1 = new SqlCommand("SELECT * from UserProfileTbl where UserId=@UserId", cuConn);
-		command11som1.Parameters.AddWithValue("@UserId", UserIdinsert ?? string.Empty);
-		reader11som1 = command11som1.ExecuteReader();
+		profileCommand = new SqlCommand("SELECT * from UserProfileTbl where UserId=@UserId", cuConn);
+		profileCommand.Parameters.AddWithValue("@UserId", userId ?? string.Empty);
+		profileReader = profileCommand.ExecuteReader();
 
-		while (reader11som1.Read())
+		while (profileReader.Read())
 		{
-			usrpic = reader11som1["Pic"].ToString();
+			picUrl = profileReader["Pic"].ToString();
 
 		
-			PlayerId = reader11som1 ["PlayerId"].ToString (); 
+			PlayerId = profileReader ["PlayerId"].ToString (); 
 			playerID.text = PlayerId;
 
-			urname = reader11som1["Name"].ToString();
+			urname = profileReader["Name"].ToString();
 			Debug.Log ("userna"+urname);
 			usertext.text = urname;
 		}
@@ -80,7 +79,7 @@ public class Player_Picture : MonoBehaviour
 
 
 
-		WWW www = new WWW(usrpic);
+		WWW www = new WWW(picUrl);
 		yield return www;
 		// assign texture
 
@@ -89,24 +88,24 @@ public class Player_Picture : MonoBehaviour
 
 
 
-		string totawingame = string.Empty;
+		string totalWins = string.Empty;
 
 		cuConn1.Open();
 
-		SqlCommand command11som2 = new SqlCommand();
-		SqlDataReader reader11som2;
+		SqlCommand winsCommand = new SqlCommand();
+		SqlDataReader winsReader;
 
 
 
 
-		command11som2 = new SqlCommand("SELECT count(WinnerUserId) as WinnerUserId from tbl_GameMaster where WinnerUserId=@UserId", cuConn1);
-		command11som2.Parameters.AddWithValue("@UserId", UserIdinsert ?? string.Empty);
-		reader11som2 = command11som2.ExecuteReader();
+		winsCommand = new SqlCommand("SELECT count(WinnerUserId) as WinnerUserId from tbl_GameMaster where WinnerUserId=@UserId", cuConn1);
+		winsCommand.Parameters.AddWithValue("@UserId", userId ?? string.Empty);
+		winsReader = winsCommand.ExecuteReader();
 
-		while (reader11som2.Read())
+		while (winsReader.Read())
 		{
-			totawingame = reader11som2["WinnerUserId"].ToString();
-			totalWin.text = totawingame;
+			totalWins = winsReader["WinnerUserId"].ToString();
+			totalWin.text = totalWins;
 		}
 
 		cuConn1.Close();
@@ -114,73 +113,73 @@ public class Player_Picture : MonoBehaviour
 
 
 
-		string notnormaltable = "normal_table11";
+		string normalGameType = "normal_table11";
 
 		cuConn2.Open();
 
-		SqlCommand command11som3 = new SqlCommand();
-		SqlDataReader reader11som3;
+		SqlCommand variationWinsCommand = new SqlCommand();
+		SqlDataReader variationWinsReader;
 
 
 
 
-		command11som3 = new SqlCommand("SELECT count(WinnerUserId) as WinnerUserId from tbl_GameMaster where WinnerUserId=@UserId and GameType<>@GameType", cuConn2);
-		command11som3.Parameters.AddWithValue("@UserId", UserIdinsert ?? string.Empty);
-		command11som3.Parameters.AddWithValue("@GameType", notnormaltable);
-		reader11som3 = command11som3.ExecuteReader();
+		variationWinsCommand = new SqlCommand("SELECT count(WinnerUserId) as WinnerUserId from tbl_GameMaster where WinnerUserId=@UserId and GameType<>@GameType", cuConn2);
+		variationWinsCommand.Parameters.AddWithValue("@UserId", userId ?? string.Empty);
+		variationWinsCommand.Parameters.AddWithValue("@GameType", normalGameType);
+		variationWinsReader = variationWinsCommand.ExecuteReader();
 
-		while (reader11som3.Read())
+		while (variationWinsReader.Read())
 		{
-			string a = reader11som3["WinnerUserId"].ToString();
-			totalVariation.text =a;
-			Debug.Log ("gkjfdhgfdglk"+a);
+			string variationWins = variationWinsReader["WinnerUserId"].ToString();
+			totalVariation.text =variationWins;
+			Debug.Log ("gkjfdhgfdglk"+variationWins);
 		}
 
 		cuConn2.Close();
 
 		cuConn21.Open();
 		int count = 0;
-		int count1 = 0;
+		int winCount = 0;
 
-		SqlCommand command11som31 = new SqlCommand();
-		SqlDataReader reader11som31;
-
-
+		SqlCommand levelCommand = new SqlCommand();
+		SqlDataReader levelReader;
 
 
-		command11som31 = new SqlCommand("SELECT count(WinnerUserId) as WinnerUserId from tbl_GameMaster where WinnerUserId=@UserId ", cuConn21);
-		command11som31.Parameters.AddWithValue("@UserId", UserIdinsert ?? string.Empty);
-		reader11som31 = command11som31.ExecuteReader();
 
 
-		while (reader11som31.Read())
+		levelCommand = new SqlCommand("SELECT count(WinnerUserId) as WinnerUserId from tbl_GameMaster where WinnerUserId=@UserId ", cuConn21);
+		levelCommand.Parameters.AddWithValue("@UserId", userId ?? string.Empty);
+		levelReader = levelCommand.ExecuteReader();
+
+
+		while (levelReader.Read())
 		{
-			Winner = reader11som31["WinnerUserId"].ToString();
+			Winner = levelReader["WinnerUserId"].ToString();
 
 			for (int i = 1; i <= System.Convert.ToInt32(Winner); i++) {
-				if (System.Convert.ToInt64 (count1) % 100 == 0) {
+				if (winCount % 100 == 0) {
 					count++;
-					str2 = 0;
+					levelProgress = 0;
 					change.value = 0;
 				}
 
-				if (System.Convert.ToInt64 (count1) % 20 == 0) {
+				if (winCount % 20 == 0) {
 
-					str2++;
+					levelProgress++;
 				}
 
 				levelcheck.text = "Bronze";
 
 
-				count1++;
+				winCount++;
 				
 			}
 
 
 
-			change.value = str2;
+			change.value = levelProgress;
 
-			change.value = str2;
+			change.value = levelProgress;
 		}
 
 		cuConn21.Close();
