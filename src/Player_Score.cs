@@ -52,19 +52,19 @@ public class Player_Score : MonoBehaviour {
 
 		cuConn.Open ();
 
-		SqlCommand command11som12 = new SqlCommand ();
-		SqlDataReader reader11som12;
+		SqlCommand winnerPotCommand = new SqlCommand ();
+		SqlDataReader winnerPotReader;
 
 
-		command11som12 = new SqlCommand ("SELECT PotValue,UserId from tbl_GameMaster where WinnerUserId=@UserId ", cuConn);
-		command11som12.Parameters.AddWithValue ("@UserId", UserIdinsert ?? string.Empty);
-		reader11som12 = command11som12.ExecuteReader ();
+		winnerPotCommand = new SqlCommand ("SELECT PotValue,UserId from tbl_GameMaster where WinnerUserId=@UserId ", cuConn);
+		winnerPotCommand.Parameters.AddWithValue ("@UserId", UserIdinsert ?? string.Empty);
+		winnerPotReader = winnerPotCommand.ExecuteReader ();
 
-		while (reader11som12.Read ()) {
+		while (winnerPotReader.Read ()) {
 		
-			pot = reader11som12 ["PotValue"].ToString ();
+			pot = winnerPotReader ["PotValue"].ToString ();
 			coin.text = pot;
-			userid = reader11som12 ["UserId"].ToString ();
+			userid = winnerPotReader ["UserId"].ToString ();
 		}
 
 		cuConn.Close ();
@@ -73,18 +73,18 @@ public class Player_Score : MonoBehaviour {
 
 		cuConn1.Open ();
 
-		SqlCommand command11som13 = new SqlCommand ();
-		SqlDataReader reader11som13;
+		SqlCommand profileCommand = new SqlCommand ();
+		SqlDataReader profileReader;
 
 
 
 
-		command11som13 = new SqlCommand ("SELECT * from UserProfileTbl where UserId=@UserId", cuConn1);
-		command11som13.Parameters.AddWithValue ("@UserId", userid ?? string.Empty);
-		reader11som13 = command11som13.ExecuteReader ();
+		profileCommand = new SqlCommand ("SELECT * from UserProfileTbl where UserId=@UserId", cuConn1);
+		profileCommand.Parameters.AddWithValue ("@UserId", userid ?? string.Empty);
+		profileReader = profileCommand.ExecuteReader ();
 
-		while (reader11som13.Read ()) {
-			username = reader11som13 ["Name"].ToString ();
+		while (profileReader.Read ()) {
+			username = profileReader ["Name"].ToString ();
 
 			playerName.text = username;
 
