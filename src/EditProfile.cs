@@ -11,7 +11,7 @@ public class EditProfile : MonoBehaviour
     public RawImage img;
     public InputField name;
     string _conString = DatabaseSettings.ConnectionString;
-    string sdf = string.Empty;
+    string picUrl = string.Empty;
     // Use this for initialization
     void Start()
     {
@@ -36,16 +36,16 @@ public class EditProfile : MonoBehaviour
         string UserID = PlayerData.UserID;
         using SqlConnection sqlcon = new SqlConnection(_conString);
         Debug.Log("UserIdinsert " + UserID);
-        sdf = "http://avatars.example/uploads/avatar/01.jpg"; 
+        picUrl = "http://avatars.example/uploads/avatar/01.jpg"; 
         sqlcon.Open();
-        string queryestate = "update UserProfileTbl set Pic=@Pic where UserId=@UserId";
-        SqlCommand commandestate = new SqlCommand(queryestate, sqlcon);
-        commandestate.Parameters.AddWithValue("@Pic", sdf);
-        commandestate.Parameters.AddWithValue("@UserId", UserID ?? string.Empty);
-        commandestate.ExecuteNonQuery();
+        string query = "update UserProfileTbl set Pic=@Pic where UserId=@UserId";
+        SqlCommand command = new SqlCommand(query, sqlcon);
+        command.Parameters.AddWithValue("@Pic", picUrl);
+        command.Parameters.AddWithValue("@UserId", UserID ?? string.Empty);
+        command.ExecuteNonQuery();
         print("sucessfully update Pic ");
         sqlcon.Close();
-        StartCoroutine(SDF());
+        StartCoroutine(LoadPic());
     }
     public void Btn2()
     {
@@ -54,32 +54,32 @@ public class EditProfile : MonoBehaviour
         AssemblyCSharp.PlayerDataModel PlayerData = AssemblyCSharp.PlayerConfig.GetPlayerData();
         string UserID = PlayerData.UserID;
         using SqlConnection sqlcon = new SqlConnection(_conString);
-        sdf = "http://avatars.example/uploads/avatar/02.jpg";
+        picUrl = "http://avatars.example/uploads/avatar/02.jpg";
         sqlcon.Open();
-        string queryestate = "update UserProfileTbl set Pic=@Pic where UserId=@UserId";
-        SqlCommand commandestate = new SqlCommand(queryestate, sqlcon);
-        commandestate.Parameters.AddWithValue("@Pic", sdf);
-        commandestate.Parameters.AddWithValue("@UserId", UserID ?? string.Empty);
-        commandestate.ExecuteNonQuery();
+        string query = "update UserProfileTbl set Pic=@Pic where UserId=@UserId";
+        SqlCommand command = new SqlCommand(query, sqlcon);
+        command.Parameters.AddWithValue("@Pic", picUrl);
+        command.Parameters.AddWithValue("@UserId", UserID ?? string.Empty);
+        command.ExecuteNonQuery();
         print("sucessfully update Pic ");
         sqlcon.Close();
-        StartCoroutine(SDF());
+        StartCoroutine(LoadPic());
     }
     public void Btn3() {
         SoundManager.instance.StartAudioClickSound();
         AssemblyCSharp.PlayerDataModel PlayerData = AssemblyCSharp.PlayerConfig.GetPlayerData();
         string UserID = PlayerData.UserID;
         using SqlConnection sqlcon = new SqlConnection(_conString);
-        sdf = "http://avatars.example/uploads/avatar/03.jpg";
+        picUrl = "http://avatars.example/uploads/avatar/03.jpg";
         sqlcon.Open();
-        string queryestate = "update UserProfileTbl set Pic=@Pic where UserId=@UserId";
-        SqlCommand commandestate = new SqlCommand(queryestate, sqlcon);
-        commandestate.Parameters.AddWithValue("@Pic", sdf);
-        commandestate.Parameters.AddWithValue("@UserId", UserID ?? string.Empty);
-        commandestate.ExecuteNonQuery();
+        string query = "update UserProfileTbl set Pic=@Pic where UserId=@UserId";
+        SqlCommand command = new SqlCommand(query, sqlcon);
+        command.Parameters.AddWithValue("@Pic", picUrl);
+        command.Parameters.AddWithValue("@UserId", UserID ?? string.Empty);
+        command.ExecuteNonQuery();
         print("sucessfully update Pic ");
         sqlcon.Close();
-        StartCoroutine(SDF());
+        StartCoroutine(LoadPic());
     }
     public void Btn4()
     {
@@ -87,16 +87,16 @@ public class EditProfile : MonoBehaviour
         AssemblyCSharp.PlayerDataModel PlayerData = AssemblyCSharp.PlayerConfig.GetPlayerData();
         string UserID = PlayerData.UserID;
         using SqlConnection sqlcon = new SqlConnection(_conString);
-        sdf = "http://avatars.example/uploads/avatar/04.jpg";
+        picUrl = "http://avatars.example/uploads/avatar/04.jpg";
         sqlcon.Open();
-        string queryestate = "update UserProfileTbl set Pic=@Pic where UserId=@UserId";
-        SqlCommand commandestate = new SqlCommand(queryestate, sqlcon);
-        commandestate.Parameters.AddWithValue("@Pic", sdf);
-        commandestate.Parameters.AddWithValue("@UserId", UserID ?? string.Empty);
-        commandestate.ExecuteNonQuery();
+        string query = "update UserProfileTbl set Pic=@Pic where UserId=@UserId";
+        SqlCommand command = new SqlCommand(query, sqlcon);
+        command.Parameters.AddWithValue("@Pic", picUrl);
+        command.Parameters.AddWithValue("@UserId", UserID ?? string.Empty);
+        command.ExecuteNonQuery();
         print("sucessfully update Pic ");
         sqlcon.Close();
-        StartCoroutine(SDF());
+        StartCoroutine(LoadPic());
     }
     public void HidePopup()
     {
@@ -104,10 +104,10 @@ public class EditProfile : MonoBehaviour
         this.PostNotification("HideMainOverlay");
     }
 
-    IEnumerator SDF()
+    IEnumerator LoadPic()
     {
-        Debug.Log("pic" + sdf);
-        WWW www = new WWW(sdf);
+        Debug.Log("pic" + picUrl);
+        WWW www = new WWW(picUrl);
         yield return www;
         img.texture = www.texture;
     }
@@ -118,12 +118,12 @@ public class EditProfile : MonoBehaviour
         string UserID = PlayerData.UserID;
         using SqlConnection sqlcon = new SqlConnection(_conString);
         sqlcon.Open();
-        string queryestate = "update UserProfileTbl set Name=@Name where UserId=@UserId";
-        SqlCommand commandestate = new SqlCommand(queryestate, sqlcon);
-        commandestate.Parameters.AddWithValue("@Name", name.text ?? string.Empty);
-        commandestate.Parameters.AddWithValue("@UserId", UserID ?? string.Empty);
+        string query = "update UserProfileTbl set Name=@Name where UserId=@UserId";
+        SqlCommand command = new SqlCommand(query, sqlcon);
+        command.Parameters.AddWithValue("@Name", name.text ?? string.Empty);
+        command.Parameters.AddWithValue("@UserId", UserID ?? string.Empty);
         if (!string.IsNullOrEmpty(name.text))
-            commandestate.ExecuteNonQuery();
+            command.ExecuteNonQuery();
         print("succes.............00000000000000000000000000000000000000111111");
         sqlcon.Close();
         SceneManager.LoadScene(2);
