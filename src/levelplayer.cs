@@ -5,9 +5,7 @@ using UnityEngine.UI;
 using AssemblyCSharp;
 
 public class levelplayer : MonoBehaviour {
-    string WinnerUserId;
     string Winner;
-    int lev;
     public Slider change;
     public Text totalWin;
     
@@ -16,16 +14,14 @@ public class levelplayer : MonoBehaviour {
     public Text nextStatus;
     public Text levelcheck;
 
-    int str2;
-    int temp;
 
      string _conString = DatabaseSettings.ConnectionString;
 
 
     void Start ()
     {
-        PlayerDataModel mm = PlayerConfig.GetPlayerData();
-        string str10 = mm.UserID;
+        PlayerDataModel playerData = PlayerConfig.GetPlayerData();
+        string userId = playerData.UserID;
 
         string result = string.Empty;
         using SqlConnection connection = new SqlConnection(_conString);
@@ -34,7 +30,7 @@ public class levelplayer : MonoBehaviour {
         string result1 = string.Empty;
          connection.Open();
          SqlCommand sqlCommand1 = new SqlCommand("SELECT count(WinnerUserId) as WinnerUserId from tbl_GameMaster where WinnerUserId=@userId",connection);
-        sqlCommand1.Parameters.AddWithValue("@userId", str10 ?? string.Empty);
+        sqlCommand1.Parameters.AddWithValue("@userId", userId ?? string.Empty);
         SqlDataReader sqlDataReader1 = sqlCommand1.ExecuteReader();
         while (sqlDataReader1.Read())
         {
@@ -43,11 +39,11 @@ public class levelplayer : MonoBehaviour {
         }
         connection.Close();
 
-        string str = "normal_table11";
+        string normalGameType = "normal_table11";
         connection2.Open();
         SqlCommand sqlCommand3 = new SqlCommand("SELECT count(WinnerUserId) as WinnerUserId from tbl_GameMaster where WinnerUserId=@userId and GameType<>@gameType", connection2);
-        sqlCommand3.Parameters.AddWithValue("@userId", str10 ?? string.Empty);
-        sqlCommand3.Parameters.AddWithValue("@gameType", str);
+        sqlCommand3.Parameters.AddWithValue("@userId", userId ?? string.Empty);
+        sqlCommand3.Parameters.AddWithValue("@gameType", normalGameType);
         SqlDataReader sqlDataReader2 = sqlCommand3.ExecuteReader();
         while (sqlDataReader2.Read())
         {
@@ -59,7 +55,7 @@ public class levelplayer : MonoBehaviour {
 
         connection3.Open();
         SqlCommand sqlCommand = new SqlCommand("SELECT sum(PotValue) as WinnerUserId from tbl_GameMaster where WinnerUserId=@userId ", connection3);
-        sqlCommand.Parameters.AddWithValue("@userId", str10 ?? string.Empty);
+        sqlCommand.Parameters.AddWithValue("@userId", userId ?? string.Empty);
         SqlDataReader sqlDataReader = sqlCommand.ExecuteReader();
         while (sqlDataReader.Read())
         {
