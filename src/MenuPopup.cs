@@ -6,7 +6,6 @@ using UnityEngine.UI;
 public class MenuPopup : MonoBehaviour
 {
 	public static MenuPopup instance;
-	private TableController TableController;
 	public const string EXIT_LOBBY = "MenuPopup.Exit_Lobby";
 	public const string SWITCH_TABLE = "MenuPopup.Switch_Table";
 	public const string DISABLE_SWITCH_TABLE = "MenuPopup.Disable_Switch_Table";
@@ -29,8 +28,8 @@ public class MenuPopup : MonoBehaviour
         });
 		PlayerDataModel PlayerData = PlayerConfig.GetPlayerData();
 		print(PlayerData.UserEmail);
-		string UserIdinsert = PlayerData.UserID;
-		print("fffff" + UserIdinsert);
+		string userId = PlayerData.UserID;
+		print("fffff" + userId);
 		ExitLobbyButton.onClick.AddListener(() =>
         {
             SoundManager.instance.StartAudioClickSound();
@@ -39,18 +38,16 @@ public class MenuPopup : MonoBehaviour
 			connection.Open();
 			string qry = "delete from Clienttable where UserId=@UserId";
 			SqlCommand cmd = new SqlCommand(qry, connection);
-			cmd.Parameters.AddWithValue("@UserId", UserIdinsert ?? string.Empty);
+			cmd.Parameters.AddWithValue("@UserId", userId ?? string.Empty);
 			cmd.ExecuteNonQuery();
 			print("sucessfully table 888888888888888888888888888888888888");
 			connection.Close();
 			this.PostNotification(EXIT_LOBBY);
-			PlayerPrefs.GetString("scoreash");
 			print("%%%%%%%%%%%%%%%%%%%%%%%%%%%%%%%%%%%%%" + PlayerPrefs.GetString("scoreash"));
 			string scores = PlayerPrefs.GetString("scoreash");
 			print("scorescorescorescorescorescorescoresco" + scores);
 			PlayerConfig.SavePlayerData(PlayerData);
-			string status = false.ToString();
-			PlayerPrefs.SetString("status", status);
+			PlayerPrefs.SetString("status", false.ToString());
 			TableController.instance.PlusAmountButton.enabled = false;
 
 		});

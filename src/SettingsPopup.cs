@@ -17,7 +17,6 @@ public class SettingsPopup : MonoBehaviour {
 	public Button btnTC;
 	public Text PlayerId;
 	public FBController FBController;
-    private IGameController GameControllerInstance;
 
 
     public void ShowSettingPopup()
@@ -44,7 +43,6 @@ public class SettingsPopup : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        GameControllerInstance = AssemblyCSharp.GameController.Instance;
         btnClose.onClick.AddListener (() => {
 			
 			HideSettingPopup();
@@ -72,7 +70,7 @@ public class SettingsPopup : MonoBehaviour {
 			if (data == 1) {// on
 
 				// change to  off
-				Texture2D soundonTexture = (Texture2D)Resources.Load ("notification1") as Texture2D;
+				Texture2D soundonTexture = (Texture2D)Resources.Load ("notification1");
 				// The new sprite reuses the current sprite's rect and pivot, so both buttons need
 				// a sprite assigned before this runs.
 				Sprite soundonSprite = Sprite.Create (soundonTexture, btnSound.image.sprite.textureRect, btnSound.image.sprite.pivot);
@@ -86,7 +84,7 @@ public class SettingsPopup : MonoBehaviour {
 			} else {
 
 				// change to on
-				Texture2D soundoffTexture = (Texture2D)Resources.Load ("notification2") as Texture2D;
+				Texture2D soundoffTexture = (Texture2D)Resources.Load ("notification2");
 				Sprite soundoffSprite = Sprite.Create (soundoffTexture, btnSound.image.sprite.textureRect, btnSound.image.sprite.pivot);
 				btnSound.image.sprite = soundoffSprite;
 				btnSound.tag = "0";
@@ -103,7 +101,7 @@ public class SettingsPopup : MonoBehaviour {
 				
 				print("1");
 
-				Texture2D vibrationonTexture = (Texture2D)Resources.Load ("notification1") as Texture2D;
+				Texture2D vibrationonTexture = (Texture2D)Resources.Load ("notification1");
 				Sprite vibrationonSprite = Sprite.Create (vibrationonTexture, btnVibrate.image.sprite.textureRect, btnVibrate.image.sprite.pivot);
 				btnVibrate.image.sprite = vibrationonSprite;
 				btnVibrate.tag = "1";
@@ -114,7 +112,7 @@ public class SettingsPopup : MonoBehaviour {
 
 				print("0");
 
-				Texture2D vibrationoffTexture = (Texture2D)Resources.Load ("notification2") as Texture2D;
+				Texture2D vibrationoffTexture = (Texture2D)Resources.Load ("notification2");
 				Sprite vibrationoffSprite = Sprite.Create (vibrationoffTexture, btnVibrate.image.sprite.textureRect, btnVibrate.image.sprite.pivot);
 				btnVibrate.image.sprite = vibrationoffSprite;
 				btnVibrate.tag = "0";
@@ -167,7 +165,7 @@ public class SettingsPopup : MonoBehaviour {
 
 		if (soundata != 1) {// off
 
-			Texture2D soundonTexture = (Texture2D)Resources.Load ("notification1") as Texture2D;
+			Texture2D soundonTexture = (Texture2D)Resources.Load ("notification1");
 			Sprite soundonSprite = Sprite.Create (soundonTexture, btnSound.image.sprite.textureRect, btnSound.image.sprite.pivot);
 			btnSound.image.sprite = soundonSprite;
 			btnSound.tag = "1";
@@ -175,7 +173,7 @@ public class SettingsPopup : MonoBehaviour {
 
 		} else {
 
-			Texture2D soundoffTexture = (Texture2D)Resources.Load ("notification2") as Texture2D;
+			Texture2D soundoffTexture = (Texture2D)Resources.Load ("notification2");
 			Sprite soundoffSprite = Sprite.Create (soundoffTexture, btnSound.image.sprite.textureRect, btnSound.image.sprite.pivot);
 			btnSound.image.sprite = soundoffSprite;
 			btnSound.tag = "0";
@@ -187,7 +185,7 @@ public class SettingsPopup : MonoBehaviour {
 
 
 
-			Texture2D vibrationonTexture = (Texture2D)Resources.Load ("notification1") as Texture2D;
+			Texture2D vibrationonTexture = (Texture2D)Resources.Load ("notification1");
 			Sprite vibrationonSprite = Sprite.Create (vibrationonTexture, btnVibrate.image.sprite.textureRect, btnVibrate.image.sprite.pivot);
 			btnVibrate.image.sprite = vibrationonSprite;
 			btnVibrate.tag = "1";
@@ -197,7 +195,7 @@ public class SettingsPopup : MonoBehaviour {
 		}else{
 
 
-			Texture2D vibrationoffTexture = (Texture2D)Resources.Load ("notification2") as Texture2D;
+			Texture2D vibrationoffTexture = (Texture2D)Resources.Load ("notification2");
 			Sprite vibrationoffSprite = Sprite.Create (vibrationoffTexture, btnVibrate.image.sprite.textureRect, btnVibrate.image.sprite.pivot);
 			btnVibrate.image.sprite = vibrationoffSprite;
 			btnVibrate.tag = "0";
