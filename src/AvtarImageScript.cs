@@ -15,10 +15,10 @@ public class AvtarImageScript : MonoBehaviour {
 		
 	}
 	#endregion
-	public void SetDetailOfOffer(JsonUtils.AvtarPojo plane)
+	public void SetDetailOfOffer(JsonUtils.AvtarPojo avatar)
 	{
 		PlayerDataModel playerData = PlayerConfig.GetPlayerData (); 
-		if (playerData.ProfilePicUrl.Equals (plane.Image)) 
+		if (playerData.ProfilePicUrl.Equals (avatar.Image)) 
 		{
 			HightLight.SetActive (true);
 		} 
@@ -27,6 +27,6 @@ public class AvtarImageScript : MonoBehaviour {
 			HightLight.gameObject.SetActive (false);
 		}
 
-		StartCoroutine (AssemblyCSharp.CommonUtils.SetImageFromURL (this, plane.Image, AvtarImage));
+		StartCoroutine (AssemblyCSharp.CommonUtils.SetImageFromURL (this, avatar.Image, AvtarImage));
 	}
 }

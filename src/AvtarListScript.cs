@@ -19,7 +19,7 @@ public class AvtarListScript : MonoBehaviour {
 	private int ContentHeight;
 	private JsonData.JsonUtils.AvtarPojo[] AvtarData;
 	private List<GameObject> list = new List<GameObject>();
-	private List<string> PurchageListlist = new List<string>();
+	private List<string> avatarImageUrls = new List<string>();
 	#endregion
 
 	#region Register and unregister notification observers
@@ -49,7 +49,7 @@ public class AvtarListScript : MonoBehaviour {
 	public void Generatelist(object sender, object args)
 	{
 		if (list.Count > 0) {
-			PurchageListlist.Clear();
+			avatarImageUrls.Clear();
 			for (int i = 0; i < list.Count; i++) {
 				GameObject obj = list [i];
 				Destroy (obj);
@@ -59,7 +59,7 @@ public class AvtarListScript : MonoBehaviour {
 		JsonData.JsonUtils.AvtarPojo[] data = jsonObj.AvatarImage;
 		for (int i = 0; i < data.Length; i++) 
 		{
-			PurchageListlist.Add (data [i].Image);
+			avatarImageUrls.Add (data [i].Image);
 		}
 		itemCount = data.Length;
 		if (itemCount < columCount) {
@@ -89,9 +89,9 @@ public class AvtarListScript : MonoBehaviour {
 
 			obj.transform.SetParent (gameObject.transform, false);
 
-			AvtarImageScript vipScript = obj.GetComponent<AvtarImageScript> ();
+			AvtarImageScript avatarScript = obj.GetComponent<AvtarImageScript> ();
 
-			vipScript.SetDetailOfOffer (data[i]);
+			avatarScript.SetDetailOfOffer (data[i]);
 
 			list.Add (obj);
 		}

@@ -53,16 +53,16 @@ public class BankPopupScript : MonoBehaviour
         okButton.onClick.AddListener(
         () =>
         {
-            decimal GetPec = Convert.ToDecimal(mainSlider.value);
-            decimal GetCoin = (FinalCoin * GetPec) / 100;
-            Diffrence = Convert.ToDecimal(PlayerData.Score) - GetCoin;
-            string[] parts = GetCoin.ToString().Split('.');
+            decimal percent = Convert.ToDecimal(mainSlider.value);
+            decimal pocketCoin = (FinalCoin * percent) / 100;
+            Diffrence = Convert.ToDecimal(PlayerData.Score) - pocketCoin;
+            string[] parts = pocketCoin.ToString().Split('.');
             Debug.Log(parts[0].ToString());
             string[] diffparts = Diffrence.ToString().Split('.');
             PlayerData.Difference = diffparts[0];
             print("**************************14");
             PlayerConfig.SavePlayerData(PlayerData);
-            if (GetCoin > 0)
+            if (pocketCoin > 0)
             {
                 this.PostNotification("LoadNext");
                 HideBuyPopup();
@@ -72,10 +72,10 @@ public class BankPopupScript : MonoBehaviour
 
     public void ValueChangeCheck()
     {
-        decimal GetPec = Convert.ToDecimal(mainSlider.value);
-        decimal GetCoin = (FinalCoin * GetPec) / 100;
-        Diffrence = Convert.ToDecimal(PlayerData.Score) - GetCoin;
-        string[] parts = GetCoin.ToString().Split('.');
+        decimal percent = Convert.ToDecimal(mainSlider.value);
+        decimal pocketCoin = (FinalCoin * percent) / 100;
+        Diffrence = Convert.ToDecimal(PlayerData.Score) - pocketCoin;
+        string[] parts = pocketCoin.ToString().Split('.');
         PoketCoinText.text = "Poket Coin : " + CommonUtils.getCoinsInWord(Convert.ToDecimal(parts[0].ToString()));
         Debug.Log(parts[0].ToString());
     }

@@ -111,8 +111,8 @@ public class BuyListScript : MonoBehaviour
 						// and PurchageListlist.
 						AddListenerToButton (go, i);
 						go.transform.SetParent (this.gameObject.transform, false);
-						VipBuyItemScript data1 = go.GetComponent<VipBuyItemScript> ();
-						data1.SetDetailOfOffer (plan [i]);
+						VipBuyItemScript cell = go.GetComponent<VipBuyItemScript> ();
+						cell.SetDetailOfOffer (plan [i]);
 						list.Add (go);
 				}
 

@@ -11,8 +11,8 @@ public class NotificationListItemScript : MonoBehaviour
 	{
 		
 	}
-	public void SetDetailOfOffer(JsonUtils.InboxData plane, int Possition)
+	public void SetDetailOfOffer(JsonUtils.InboxData item, int Possition)
 	{
-		Message.text = (Possition + 1)+". "+plane.Msg;
+		Message.text = (Possition + 1)+". "+item.Msg;
 	}
 }
