@@ -23,19 +23,19 @@ public class levelplayer : MonoBehaviour {
         PlayerDataModel playerData = PlayerConfig.GetPlayerData();
         string userId = playerData.UserID;
 
-        string result = string.Empty;
+        string totalWins = string.Empty;
         using SqlConnection connection = new SqlConnection(_conString);
         using SqlConnection connection2 = new SqlConnection(_conString);
         using SqlConnection connection3 = new SqlConnection(_conString);
-        string result1 = string.Empty;
+        string variationWins = string.Empty;
          connection.Open();
          SqlCommand sqlCommand1 = new SqlCommand("SELECT count(WinnerUserId) as WinnerUserId from tbl_GameMaster where WinnerUserId=@userId",connection);
         sqlCommand1.Parameters.AddWithValue("@userId", userId ?? string.Empty);
         SqlDataReader sqlDataReader1 = sqlCommand1.ExecuteReader();
         while (sqlDataReader1.Read())
         {
-            result = sqlDataReader1["WinnerUserId"].ToString();
-            totalWin.text = result;
+            totalWins = sqlDataReader1["WinnerUserId"].ToString();
+            totalWin.text = totalWins;
         }
         connection.Close();
 
@@ -47,9 +47,9 @@ public class levelplayer : MonoBehaviour {
         SqlDataReader sqlDataReader2 = sqlCommand3.ExecuteReader();
         while (sqlDataReader2.Read())
         {
-             result1 = sqlDataReader2["WinnerUserId"].ToString();
-             totalVariation.text = result1;
-            Debug.Log("gkjfdhgfdglk" + result1);
+             variationWins = sqlDataReader2["WinnerUserId"].ToString();
+             totalVariation.text = variationWins;
+            Debug.Log("gkjfdhgfdglk" + variationWins);
         }
         connection2.Close();
 
