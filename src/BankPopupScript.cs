@@ -57,7 +57,7 @@ public class BankPopupScript : MonoBehaviour
             decimal pocketCoin = (FinalCoin * percent) / 100;
             Diffrence = Convert.ToDecimal(PlayerData.Score) - pocketCoin;
             string[] parts = pocketCoin.ToString().Split('.');
-            Debug.Log(parts[0].ToString());
+            Debug.Log(parts[0]);
             string[] diffparts = Diffrence.ToString().Split('.');
             PlayerData.Difference = diffparts[0];
             print("**************************14");
@@ -76,7 +76,7 @@ public class BankPopupScript : MonoBehaviour
         decimal pocketCoin = (FinalCoin * percent) / 100;
         Diffrence = Convert.ToDecimal(PlayerData.Score) - pocketCoin;
         string[] parts = pocketCoin.ToString().Split('.');
-        PoketCoinText.text = "Poket Coin : " + CommonUtils.getCoinsInWord(Convert.ToDecimal(parts[0].ToString()));
-        Debug.Log(parts[0].ToString());
+        PoketCoinText.text = "Poket Coin : " + CommonUtils.getCoinsInWord(Convert.ToDecimal(parts[0]));
+        Debug.Log(parts[0]);
     }
 }

@@ -46,7 +46,7 @@ public class ChatPopup : MonoBehaviour
     }
     public void GetMessageFromInputField()
     {
-        string InputFieldText = MessageInput.text.ToString();
+        string InputFieldText = MessageInput.text;
         if (!string.IsNullOrEmpty(InputFieldText))
         {
             this.PostNotification(SEND_MESSAGE, InputFieldText);
