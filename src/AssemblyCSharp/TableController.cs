@@ -192,8 +192,7 @@ namespace AssemblyCSharp
 
             for (int i = 0; i < Rings.Length; i++)
             {
-                GameObject obj = Instantiate(SideShowRingPrefab) as GameObject;
-                Rings[i] = obj;
+                Rings[i] = Instantiate(SideShowRingPrefab);
             }
         }
 
@@ -203,8 +202,7 @@ namespace AssemblyCSharp
         {
             for (int i = 0; i < Rings.Length; i++)
             {
-                GameObject obj = Rings[i];
-                obj.SetActive(true);
+                Rings[i].SetActive(true);
             }
         }
 
@@ -212,8 +210,7 @@ namespace AssemblyCSharp
         {
             for (int i = 0; i < Rings.Length; i++)
             {
-                GameObject obj = Rings[i];
-                obj.SetActive(false);
+                Rings[i].SetActive(false);
             }
         }
 
@@ -737,8 +734,8 @@ namespace AssemblyCSharp
         }
 
         /// <summary>
-        /// Updates the pot only when the value is at least 150000, or when stvall is non-zero from
-        /// an earlier call. When stvall is 0 and the value is below 150000, the call changes
+        /// Updates the pot only when the value is at least 150000, or when PotShownMark is non-zero
+        /// from an earlier call. When PotShownMark is 0 and the value is below 150000, the call changes
         /// nothing.
         /// </summary>
         public void SetPotChipsValue(String Chips)
@@ -748,17 +745,17 @@ namespace AssemblyCSharp
                 print("<color=red>Table Check11  :: </color>" + Chips);
                 TableChips.text = CommonUtils.getCoinsInWord(Convert.ToDecimal(Chips));
                 TableChipsValue = Convert.ToDecimal(Chips);
-                // Sets stvall to 12800 so later calls below 150000 take the branch below.
-                stvall = 12800;
+                // Sets PotShownMark to 12800 so later calls below 150000 take the branch below.
+                PotShownMark = 12800;
             }
-            else if (stvall >= 12800)
+            else if (PotShownMark >= 12800)
             {
                 print("<color=red>Table Check11  :: </color>" + Chips);
                 TableChips.text = CommonUtils.getCoinsInWord(Convert.ToDecimal(Chips));
                 TableChipsValue = Convert.ToDecimal(Chips);
 
             }
-            else if (stvall != 0)
+            else if (PotShownMark != 0)
             {
                 print("<color=red>Table Check 50  :: </color>" + Chips);
                 TableChips.text = CommonUtils.getCoinsInWord(Convert.ToDecimal(Chips));
@@ -769,7 +766,7 @@ namespace AssemblyCSharp
         /// <summary>
         /// Starts at 0, the field default, and is changed only inside SetPotChipsValue.
         /// </summary>
-        int stvall;
+        int PotShownMark;
 
         public void ShowAnimPot()
         {
@@ -817,8 +814,7 @@ namespace AssemblyCSharp
         /// </summary>
         public IEnumerator AnimateTextSet(decimal AddValue, bool UpdateFromProperty = true)
         {
-            decimal CurrentValue = TableChipsValue;
-            decimal Total = CurrentValue;
+            decimal Total = TableChipsValue;
             decimal incrementValue = (AddValue / 8);
             // Animating pot
             for (decimal i = 1; i <= AddValue; i += incrementValue)
@@ -924,7 +920,6 @@ namespace AssemblyCSharp
             SourceHammer.SetActive(true);
             Vector3 IntialPosition = SourceHammer.transform.position;
             Vector3 target = TargetHammer.transform.position;
-            Vector3 Source = SourceHammer.transform.position;
 
             while (true)
             {
@@ -974,24 +969,23 @@ namespace AssemblyCSharp
         /// Vector3.Lerp clamps it at the target. The unrotated ring waits a further 0.1131 s before
         /// finishing.
         /// </summary>
-        IEnumerator moveBorderDiagonal(GameObject prefab, GameObject source, GameObject target, float alpha, float angle)
+        IEnumerator moveBorderDiagonal(GameObject ring, GameObject source, GameObject target, float alpha, float angle)
         {
             Transform targetTransfer = target.transform;
-            prefab.transform.position = source.transform.position;
-            prefab.transform.rotation = source.transform.rotation;
-            prefab.transform.SetParent(gameObject.transform, false);
-            GameObject clone = prefab;
-            Color color = clone.GetComponent<Image>().color;
+            ring.transform.position = source.transform.position;
+            ring.transform.rotation = source.transform.rotation;
+            ring.transform.SetParent(gameObject.transform, false);
+            Color color = ring.GetComponent<Image>().color;
             color.a = alpha;
-            clone.GetComponent<Image>().color = color;
+            ring.GetComponent<Image>().color = color;
             float time = .4f;
             float i = 0f;
             float rate = 1f / time;
             while (i < 1.0f)
             {
                 i += Time.deltaTime * rate;
-                clone.transform.position = Vector3.Lerp(source.transform.position, targetTransfer.position, i);
-                clone.transform.Rotate(0, 0, -angle);
+                ring.transform.position = Vector3.Lerp(source.transform.position, targetTransfer.position, i);
+                ring.transform.Rotate(0, 0, -angle);
                 yield return null;
             }
             if (angle == 0)
@@ -1128,7 +1122,6 @@ namespace AssemblyCSharp
                 SoundManager.instance.StartAudioClickSound();
 
                 decimal OldValue = CurrentChaalAmount;
-                decimal Min = MinChaalAmount;
                 if (ChaalDiffrence > 0)
                 {
                     OldValue = OldValue - ChaalDiffrence;
