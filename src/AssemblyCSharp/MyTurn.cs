@@ -153,7 +153,6 @@ namespace AssemblyCSharp
 			PlayerController CurrentPlayer = this.PlayerContainer.Get(this.PlayerPosition);
 			int PrePlayerPos = this.PlayerContainer.FindPreviousPlayer(this.PlayerPosition);
 			this.PreviousPlayerPosition = PrePlayerPos;
-			PlayerController PrevPlayer = this.PlayerContainer.Get(PrePlayerPos);
 			List<PlayerController> ActivePlayers = this.PlayerContainer.GetActivePlayers();
 
 			if (CurrentPlayer.ChaalType == (int)ChaalType.Blind && ActivePlayers.Count >= 3)
@@ -373,12 +372,12 @@ namespace AssemblyCSharp
 				{
 					using SqlConnection myconn = new SqlConnection(_conString);
 					PlayerDataModel pdataModel = PlayerConfig.GetPlayerData();
-					string knst = pdataModel.UserID;
+					string userId = pdataModel.UserID;
 					string varation = string.Empty;
 
 					myconn.Open();
 					SqlCommand selectCommand = new SqlCommand("SELECT * from Clienttable where UserId=@UserId", myconn);
-					selectCommand.Parameters.AddWithValue("@UserId", (object)knst ?? string.Empty);
+					selectCommand.Parameters.AddWithValue("@UserId", userId ?? string.Empty);
 					SqlDataReader reader = selectCommand.ExecuteReader();
 
 					while (reader.Read())
@@ -388,10 +387,6 @@ namespace AssemblyCSharp
 					}
 
 					myconn.Close();
-					string blindVariation = Convert.ToString(VariationType.VARIATION_5000);
-					string chaalVariation = Convert.ToString(VariationType.VARIATION_50000);
-					string jokerVariation = Convert.ToString(VariationType.VARIATION_500000);
-					string openVariation = Convert.ToString(VariationType.VARIATION_2500000);
 
 					switch (MyChaalType)
 					{
@@ -678,12 +673,11 @@ namespace AssemblyCSharp
 			}
 			SoundManager.instance.StartAudioClickSound();
 			this.AllowButtonClick = false;
-			string Chaal = (string)args;
-			decimal Chall = Convert.ToDecimal(Chaal);
+			decimal ChaalAmount = Convert.ToDecimal((string)args);
 
 			int PlayerType = PlayerContainer.Get(PlayerPosition).ChaalType;
 
-			this.Controller.PlayChaalOnPlayers(Chall, PlayerType);
+			this.Controller.PlayChaalOnPlayers(ChaalAmount, PlayerType);
 		}
 
 		private void PackButtonClick(System.Object sender, System.Object args)
@@ -892,8 +886,6 @@ namespace AssemblyCSharp
 				Player.PreviousChaal = ChaalValue;
 				decimal PlayerScore = Player.GetScore();
 
-				string UserId = PlayerConfig.GetPlayerData().UserID;
-
 				Player.SetScore(PlayerScore - ChaalValue);
 				yield return StartCoroutine(Player.MoveChaalView(ChaalValue));
 				yield return StartCoroutine(this.TableController.AnimateTextSet(ChaalValue, true));
@@ -928,8 +920,6 @@ namespace AssemblyCSharp
 			{
 				Player.PreviousChaal = ChaalValue;
 				decimal PlayerScore = Player.GetScore();
-
-				string UserId = PlayerConfig.GetPlayerData().UserID;
 
 				Player.SetScore(PlayerScore - ChaalValue);
 				yield return StartCoroutine(Player.MoveChaalView(ChaalValue));
@@ -976,7 +966,7 @@ namespace AssemblyCSharp
 
 		}
 
-		private IEnumerator WaitForSomething()
+		private IEnumerator WaitForTurnTime()
 		{
 			yield return new WaitForSeconds(10f);
 			this.PostNotification(MY_TURN_TIME_COMPLETE);
