@@ -132,7 +132,7 @@ public class NewPlayerController : MonoBehaviour
         bool right = true;
         ValueWrapper<Boolean> wrappedBool = new ValueWrapper<bool>(true);
         StartCoroutine(timer(seconds, wrappedBool));
-        while ((bool)wrappedBool)
+        while (wrappedBool)
         {
             if (right)
             {
@@ -172,7 +172,7 @@ public class NewPlayerController : MonoBehaviour
     {
         ValueWrapper<Boolean> wrappedBool = new ValueWrapper<bool>(true);
         StartCoroutine(timer(seconds, wrappedBool));
-        while ((bool)wrappedBool)
+        while (wrappedBool)
         {
             StartCoroutine(moveBorderDiagonal(prefab,source, target, 1f, 0));
             yield return new WaitForSeconds(0.0531f);
@@ -218,7 +218,7 @@ public class NewPlayerController : MonoBehaviour
         bool right = true;
         ValueWrapper<Boolean> wrappedBool = new ValueWrapper<bool>(true);
         StartCoroutine(timer(seconds, wrappedBool));
-        while ((bool)wrappedBool)
+        while (wrappedBool)
         {
             if (right)
             {
@@ -264,7 +264,7 @@ public class NewPlayerController : MonoBehaviour
         ValueWrapper<Boolean> wrappedBool = new ValueWrapper<bool>(true);
         StartCoroutine(timer(seconds, wrappedBool));
         StartCoroutine(colorChange(ProgressTimer, seconds));
-        while ((bool)wrappedBool)
+        while (wrappedBool)
         {
             yield return new WaitForSeconds(1f);
             ProgressTimer.fillAmount -= (p / seconds);
@@ -289,7 +289,7 @@ public class NewPlayerController : MonoBehaviour
         sheetAnimation.SetActive(true);
         ValueWrapper<Boolean> wrappedBool = new ValueWrapper<bool>(true);
         StartCoroutine(timer(seconds, wrappedBool));
-        while ((bool)wrappedBool)
+        while (wrappedBool)
         {
             yield return new WaitForSeconds(1f);
         }
@@ -404,12 +404,10 @@ public class NewPlayerController : MonoBehaviour
     IEnumerator ScaleWinner(float WTime, GameObject gobj)
     {
         yield return new WaitForSeconds(WTime);
-        float timer = 0.0f;
- 
+
         while (MaxSize > gobj.transform.localScale.y)
         {
             gobj.SetActive(true);
-            timer += Time.deltaTime;
             gobj.transform.localScale += new Vector3(1, 1, 1) * Time.deltaTime * GrowEffect;
             yield return null;
         }
