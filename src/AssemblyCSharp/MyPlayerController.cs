@@ -11,11 +11,11 @@ namespace AssemblyCSharp{
 		string _conString = DatabaseSettings.ConnectionString;
 
 		void OnEnable(){
-			this.AddObserver (ShowCardWithNumber, "ShowCardNumber");
+			this.AddObserver (ShowCardWithNumber, ShowCardNoAnimation.SHOW_CARD_NUMBERE);
 		}
 
 		void OnDisable(){
-			this.RemoveObserver (ShowCardWithNumber, "ShowCardNumber");
+			this.RemoveObserver (ShowCardWithNumber, ShowCardNoAnimation.SHOW_CARD_NUMBERE);
 		}
 
 		public void Awake(){
@@ -35,14 +35,14 @@ namespace AssemblyCSharp{
 			CardShowRunning = true;
 			SetJokerImage ();
 			HideSeeCardsButton ();
-			ChaalType = 1;
+			ChaalType = (int)AssemblyCSharp.ChaalType.Chaal;
 			StartSeeCardAnimation ();
 		}
 
 		public override void SeeCardJoker () {
 			SetJokerImage ();
 			HideSeeCardsButton ();
-			ChaalType = 1;
+			ChaalType = (int)AssemblyCSharp.ChaalType.Chaal;
 			StartSeeCardJokerAnimation ();
 		}
 
@@ -62,39 +62,39 @@ namespace AssemblyCSharp{
 			if (Tour_game_handler.instance.GameType_name == "Tournament") {
 				PlayerDataModel Player = PlayerConfig.GetPlayerData ();
 				string Playerid = Player.UserID;
-				using SqlConnection str = new SqlConnection (_conString);
+				using SqlConnection connection = new SqlConnection (_conString);
 				if (Tour_game_handler.instance.Game_amount == 5) {
-					str.Open ();
+					connection.Open ();
 					string query = "update tblusertasschi set chipamount=@chipamount where playerid=@playerid and realamount=5";
-					SqlCommand cmd = new SqlCommand (query, str);
+					SqlCommand cmd = new SqlCommand (query, connection);
 					cmd.Parameters.AddWithValue ("@chipamount", Score.ToString ());
 					cmd.Parameters.AddWithValue ("@playerid", Playerid ?? "");
 					cmd.ExecuteNonQuery ();
-					str.Close ();
+					connection.Close ();
 				} else if (Tour_game_handler.instance.Game_amount == 10) {
-					str.Open ();
+					connection.Open ();
 					string query = "update tblusertasschi set chipamount=@chipamount where playerid=@playerid and realamount=10";
-					SqlCommand cmd = new SqlCommand (query, str);
+					SqlCommand cmd = new SqlCommand (query, connection);
 					cmd.Parameters.AddWithValue ("@chipamount", Score.ToString ());
 					cmd.Parameters.AddWithValue ("@playerid", Playerid ?? "");
 					cmd.ExecuteNonQuery ();
-					str.Close ();
+					connection.Close ();
 				} else if (Tour_game_handler.instance.Game_amount == 20) {
-					str.Open ();
+					connection.Open ();
 					string query = "update tblusertasschi set chipamount=@chipamount where playerid=@playerid and realamount=20";
-					SqlCommand cmd = new SqlCommand (query, str);
+					SqlCommand cmd = new SqlCommand (query, connection);
 					cmd.Parameters.AddWithValue ("@chipamount", Score.ToString ());
 					cmd.Parameters.AddWithValue ("@playerid", Playerid ?? "");
 					cmd.ExecuteNonQuery ();
-					str.Close ();
+					connection.Close ();
 				}else if (Tour_game_handler.instance.Game_amount == 50) {
-					str.Open ();
+					connection.Open ();
 					string query = "update tblusertasschi set chipamount=@chipamount where playerid=@playerid and realamount=50";
-					SqlCommand cmd = new SqlCommand (query, str);
+					SqlCommand cmd = new SqlCommand (query, connection);
 					cmd.Parameters.AddWithValue ("@chipamount", Score.ToString ());
 					cmd.Parameters.AddWithValue ("@playerid", Playerid ?? "");
 					cmd.ExecuteNonQuery ();
-					str.Close ();
+					connection.Close ();
 				}
 				base.SetScore (Score);
 			} else {

@@ -31,7 +31,7 @@ namespace AssemblyCSharp
             this.TableController.HideInvitePannel();
             foreach (PlayerController Player in this.AvailablePlayers)
 	        {
-	            Player.PlayerType = 0;
+	            Player.PlayerType = TeenPattiGame.ACTIVE;
 				Player.IsBot = false ;
 	            Player.GetComponent<DisabledState>().ActiveState();
 	            Player.ResetCardImages();
@@ -75,7 +75,7 @@ namespace AssemblyCSharp
                 VLog.d("PhotonId Id found");
                 this.PlayerContainer.AddGuestPlayer (PlayerPos, PhotonID);
 				PlayerController PlayerC = this.PlayerContainer.Get(PlayerPos);
-				PlayerC.PlayerType = 0;
+				PlayerC.PlayerType = TeenPattiGame.ACTIVE;
 				PlayerC.GlobalPosition = PlayerPos;
 				PlayerC.PhotonID = PhotonID;
                 ExitGames.Client.Photon.Hashtable props = PhotonP.customProperties;

@@ -32,7 +32,7 @@ namespace AssemblyCSharp{public class PackState : BaseGameState
 			PlayerController CurrentPlayerController = PlayerContainer.Get(PackPlayerPosition);
 				if(CurrentPlayerController != null)
 				{
-					CurrentPlayerController.PlayerType = 1;
+					CurrentPlayerController.PlayerType = TeenPattiGame.PACK;
 					CurrentPlayerController.ResetCardImages();
 					CurrentPlayerController.GetComponent<DisabledState>().DeActiveState();
 					PlayerContainer.PackPlayer(PackPlayerPosition);
