@@ -4,20 +4,18 @@ public class AdCircularFiller : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		UnityEngine.UI.Image spinIMG = gameObject.GetComponent<UnityEngine.UI.Image>();
-		spinIMG.fillAmount = PlayerPrefs.GetFloat("watchvideo");
+		UnityEngine.UI.Image fillImage = gameObject.GetComponent<UnityEngine.UI.Image>();
+		fillImage.fillAmount = PlayerPrefs.GetFloat("watchvideo");
 	}
 
 	public void WatchedAd(){
-		UnityEngine.UI.Image spinIMG = gameObject.GetComponent<UnityEngine.UI.Image>();
-		spinIMG.fillAmount += 0.2f;
-		float waveTMR = spinIMG.fillAmount;
-		PlayerPrefs.SetFloat("watchvideo",waveTMR);
-		if (spinIMG.fillAmount > 0.8f)
+		UnityEngine.UI.Image fillImage = gameObject.GetComponent<UnityEngine.UI.Image>();
+		fillImage.fillAmount += 0.2f;
+		PlayerPrefs.SetFloat("watchvideo",fillImage.fillAmount);
+		if (fillImage.fillAmount > 0.8f)
 		{
-			spinIMG.fillAmount = 0;
-			float waveTMR1 = spinIMG.fillAmount;
-			PlayerPrefs.SetFloat("watchvideo",waveTMR1);
+			fillImage.fillAmount = 0;
+			PlayerPrefs.SetFloat("watchvideo",fillImage.fillAmount);
 		}
 
 	} 
