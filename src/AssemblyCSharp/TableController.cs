@@ -714,7 +714,7 @@ namespace AssemblyCSharp
         {
             for (Int32 i = 0; i <= 10; i++)
             {
-                SideShowToProgress.fillAmount = i / (((float)10));
+                SideShowToProgress.fillAmount = i / 10f;
                 yield return new WaitForSeconds(1);
             }
             NotificationExtensions.PostNotification(this, SIDE_SHOW_TIME_UP);
@@ -727,7 +727,7 @@ namespace AssemblyCSharp
         {
             for (Int32 i = 0; i <= 10; i++)
             {
-                SideShowFromProgress.fillAmount = i / (((float)10));
+                SideShowFromProgress.fillAmount = i / 10f;
                 yield return new WaitForSeconds(1);
             }
 
