@@ -57,8 +57,7 @@ namespace AssemblyCSharp
         public bool Connect2Server ()
         { 
             PhotonNetwork.autoJoinLobby = false;
-            bool Flag = PhotonNetwork.ConnectUsingSettings("v2");
-            return Flag;
+            return PhotonNetwork.ConnectUsingSettings("v2");
         }
         //method for CreateProfile API
         public void registerUser (Dictionary<string,string> profile)
@@ -78,38 +77,38 @@ namespace AssemblyCSharp
             /// getting user amount from server
             using SqlConnection myConnection = new SqlConnection(_conString);
             PlayerDataModel playerdata = PlayerConfig.GetPlayerData();
-            string username = playerdata.UserID;
+            string userId = playerdata.UserID;
             myConnection.Open();
             SqlCommand myCommand = new SqlCommand("SELECT * from Clienttable where UserId=@UserId",myConnection);
-            myCommand.Parameters.AddWithValue("@UserId", username ?? string.Empty);
-            String foo = string.Empty;
+            myCommand.Parameters.AddWithValue("@UserId", userId ?? string.Empty);
+            String selectedAmount = string.Empty;
 
             SqlDataReader myReader;
             myReader = myCommand.ExecuteReader();
             while (myReader.Read())
             {
-                foo = myReader["amounts1"].ToString();
+                selectedAmount = myReader["amounts1"].ToString();
             }
 
-            if (foo == String.Format("5000"))
+            if (selectedAmount == "5000")
             {
-                bootValue = String.Format("5000");
+                bootValue = "5000";
             }
-            else if (foo == String.Format("50000"))
+            else if (selectedAmount == "50000")
             {
-                bootValue = String.Format("50000");
+                bootValue = "50000";
             }
-            else  if (foo == String.Format("500000")) 
+            else  if (selectedAmount == "500000") 
             {
-                bootValue = String.Format("500000");
+                bootValue = "500000";
             }
-            else if (foo == String.Format("2500000"))
+            else if (selectedAmount == "2500000")
             {
-                bootValue = String.Format("2500000");
+                bootValue = "2500000";
             }
             else
             {
-                bootValue = String.Format("100");
+                bootValue = "100";
             }
             myConnection.Close();
 
@@ -139,10 +138,10 @@ namespace AssemblyCSharp
             /// getting user amount from server
             using SqlConnection myConnection = new SqlConnection(_conString);
             PlayerDataModel playerdata = PlayerConfig.GetPlayerData();
-            string username = playerdata.UserID;
+            string userId = playerdata.UserID;
             myConnection.Open();
             SqlCommand myCommand = new SqlCommand("SELECT * from Clienttable where UserId=@UserId",myConnection);
-            myCommand.Parameters.AddWithValue("@UserId", username ?? string.Empty);
+            myCommand.Parameters.AddWithValue("@UserId", userId ?? string.Empty);
 
             SqlDataReader myReader;
             myReader = myCommand.ExecuteReader();
@@ -154,27 +153,27 @@ namespace AssemblyCSharp
             myConnection.Close();
             if (ammt == null)
             {
-                bootValue = String.Format("100");
+                bootValue = "100";
             }
-            if (ammt == String.Format("5000"))
+            if (ammt == "5000")
             {
-                bootValue = String.Format("5000");
+                bootValue = "5000";
             }
-            else if (ammt == String.Format("50000"))
+            else if (ammt == "50000")
             {
-                bootValue = String.Format("50000");
+                bootValue = "50000";
             }
-            else if (ammt == String.Format("500000"))
+            else if (ammt == "500000")
             {
-                bootValue = String.Format("500000");
+                bootValue = "500000";
             }
-            else if (ammt == String.Format("2500000"))
+            else if (ammt == "2500000")
             {
-                bootValue = String.Format("2500000");
+                bootValue = "2500000";
             }
             else
             {
-                bootValue = String.Format("100");
+                bootValue = "100";
             }
             TableInfo table = PlayerConfig.GetVariationTables().ToList().Where(x => x.BootAmount == bootValue).FirstOrDefault();
             Debug.Log ("Creating Room With Table Info" .Colored(Colors.blue)+"\n"+ Pathfinding.Serialization.JsonFx.JsonWriter.Serialize(table));
@@ -447,14 +446,14 @@ namespace AssemblyCSharp
             {
                 int Index = result.Length;
                 result = result.Substring(1, Index - 2);
-                GetScorePojo score = GetScorePojo.CreateFromJSON(result);
+                GetScorePojo.CreateFromJSON(result);
             }
             //getscorewithsessionkeyappversion
-            else if (result.ToLower().Contains("getscorewithsessionkeyappversion".ToLower()))
+            else if (result.ToLower().Contains("getscorewithsessionkeyappversion"))
             {
                 int Index = result.Length;
                 result = result.Substring(1, Index - 2);
-                GetScorePojo score = GetScorePojo.CreateFromJSON(result);
+                GetScorePojo.CreateFromJSON(result);
             }
             else if (result.Contains("UpdateHammer"))
             {
@@ -493,13 +492,13 @@ namespace AssemblyCSharp
             {
                 int Index = result.Length;
                 result = result.Substring(1, Index - 2);
-                GetScorePojo score = GetScorePojo.CreateFromJSON(result);
+                GetScorePojo.CreateFromJSON(result);
             }
             else if (result.Contains("gamewinnernew"))
             {
                 int Index = result.Length;
                 result = result.Substring(1, Index - 2);
-                GetScorePojo score = GetScorePojo.CreateFromJSON(result);
+                GetScorePojo.CreateFromJSON(result);
             }
             #region BotRPC
             else if (result.ToLower().Contains("GetBot".ToLower()))
@@ -514,7 +513,6 @@ namespace AssemblyCSharp
             #endregion
             else if (result.Contains("getplanlist"))
             {
-                int Index = result.Length;
                 PlanPurchagePojo plans = PlanPurchagePojo.CreateFromJSON(result);
                 this.PostNotification("GetBuyList",plans);
                 this.PostNotification("IAPPlanList", plans);
@@ -526,8 +524,7 @@ namespace AssemblyCSharp
                 GetScorePojo plans = GetScorePojo.CreateFromJSON(result);
                 this.PostNotification("UpdateUserData", plans);
                 this.PostNotification("UpdateUserData", plans);
-                IAPDataPojo dd = new IAPDataPojo();
-                PlayerConfig.SaveIAPData(dd);
+                PlayerConfig.SaveIAPData(new IAPDataPojo());
             }
             else if (result.Contains("createtable"))
             {
@@ -560,7 +557,6 @@ namespace AssemblyCSharp
             }
             else if (result.Contains("notificationlist"))
             {
-                int Index = result.Length;
                 result = String.Concat("{\"Items\":", result, "}");
                 InboxData[] inbox = JsonHelper.FromJson<InboxData>(result);
                 this.PostNotification("GetNotificationList", inbox);
@@ -603,18 +599,14 @@ namespace AssemblyCSharp
 
             else if (result.Contains("GetChatMessage"))
             {
-                int Index = result.Length;
                 result = String.Concat("{\"Items\":", result, "}");
-                ChattingMessagemain main = new ChattingMessagemain();
-                main = ChattingMessagemain.CreateFromJSON(result);
+                ChattingMessagemain main = ChattingMessagemain.CreateFromJSON(result);
                 PlayerConfig.SaveMessageData(main);
             }
             else if (result.Contains("getGameTableRules"))
             {
-                int Index = result.Length;
                 result = String.Concat("{\"Items\":", result, "}");
-                TablePotInfo ptable = new TablePotInfo();
-                ptable = TablePotInfo.CreateFromJSON(result);
+                TablePotInfo ptable = TablePotInfo.CreateFromJSON(result);
                 PlayerConfig.SaveTableData(ptable);              
                 this.PostNotification(INFO_DATA_RECEIVED);
             }
@@ -622,7 +614,7 @@ namespace AssemblyCSharp
             {
                 int Index = result.Length;
                 result = result.Substring(1, Index - 2);
-                UpdateDeviceToken UpdateDeviceToken = UpdateDeviceToken.CreateFromJSON(result);
+                UpdateDeviceToken.CreateFromJSON(result);
             }
                 else if (result.Contains("RedeemOffer"))
             {
@@ -640,7 +632,6 @@ namespace AssemblyCSharp
             }
             else if (result.Contains("GetAvatarImage"))
             {
-                int Index = result.Length;
                 result = String.Concat("{\"Items\":", result, "}");
                 AvtarData AvtarData = AvtarData.CreateFromJSON(result);
                 this.PostNotification("GetAvtarList", AvtarData);
@@ -654,14 +645,12 @@ namespace AssemblyCSharp
             }
             else if (result.Contains("defaultuserdata"))
             {
-                int Index = result.Length;
                 CommonUserDataPojo cu = CommonUserDataPojo.CreateFromJSON(result);
                 PlayerConfig.SaveCommonData(cu);
                 this.PostNotification("SignUpBenefit");
             }
             else if (result.Contains("getuserdatanew"))
             {
-                int Index = result.Length;
                 CommonUserData cu = CommonUserData.CreateFromJSON(result);
                 PlayerConfig.SaveCommonUserData(cu);
                 this.PostNotification(SCORE_RECEIVED);
