@@ -320,13 +320,13 @@ public class GameUtils : IBaseGameScript
     public static Card[] getCardPairFromString(string cardValue) {
         
         Card[] arrCards = new Card[3];
-        var cardStrings = cardValue.Split("_".ToCharArray()) as string[];
+        var cardStrings = cardValue.Split("_".ToCharArray());
 
         for (var i = 0; i < cardStrings.Length; i++)
         {
             var kvCardString = cardStrings[i];
 
-            var kvCard = kvCardString.Split(",".ToCharArray()) as string[];
+            var kvCard = kvCardString.Split(",".ToCharArray());
             var card = new Card(Int32.Parse(kvCard[0]), Int32.Parse(kvCard[1]));
             arrCards[i] = card;
         }
@@ -335,8 +335,7 @@ public class GameUtils : IBaseGameScript
 
     public static PhotonPlayer getDealer(PhotonPlayer[] photonPlayerList) {
         var dealerIndex = UnityEngine.Random.Range(0, photonPlayerList.Length);
-       var dealerObj = photonPlayerList[dealerIndex] as PhotonPlayer;
-       return dealerObj;
+       return photonPlayerList[dealerIndex];
     }
 
     /// <summary>
@@ -349,8 +348,8 @@ public class GameUtils : IBaseGameScript
         {
             var in_swap = UnityEngine.Random.Range(0, i + 1);
             var card_swap = arrCards[i];
-            arrCards[i] = (Card)arrCards[in_swap];
-            arrCards[in_swap] = (Card)card_swap;
+            arrCards[i] = arrCards[in_swap];
+            arrCards[in_swap] = card_swap;
         }
     }
 
@@ -361,7 +360,7 @@ public class GameUtils : IBaseGameScript
         {
             hashMap.Add("GameDealer", gameDealer.ToString());
         }
-        hashMap.Add("GameState".ToString(), gameState.ToString());
+        hashMap.Add("GameState", gameState.ToString());
 
 		PhotonNetwork.room.SetCustomProperties(hashMap);
     }
@@ -443,8 +442,7 @@ public class GameUtils : IBaseGameScript
     }
 
     public static String getFormattedCoinsText(long coins) {
-        var result = coins.ToString("#,0");
-        return result;
+        return coins.ToString("#,0");
     }
 
     public static IEnumerator rotateImageEffect(GameObject obj)
