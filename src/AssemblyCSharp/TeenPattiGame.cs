@@ -18,7 +18,7 @@ namespace AssemblyCSharp
 		public decimal MaxChaal = -1;
 		public decimal MaxPot = -1;
 		public decimal PreviousStack = -1;
-		public int PreviousChaalType = -1;
+		public int PreviousChaalType = NONE;
 		public const int BLIND = 0;
 		public const int SEEN = 1;
 		public const int NONE = -1;
@@ -52,15 +52,13 @@ namespace AssemblyCSharp
 			ChipsOnTable = 0;
 			PlayerTurnPosition = -1;
 			PreviousStack = -1;
-			PreviousChaalType = -1;
+			PreviousChaalType = NONE;
 			CurrentTurnLevel = -1;
 			PackedPlayerPosition = -1;
 			WinnerPosition = -1;
 			PlayerTurnData = null;
 			PlayersTurns.Clear();
 		}
-
-		int subt;
 
 		public string Serialize()
 		{
@@ -135,8 +133,7 @@ namespace AssemblyCSharp
 		{
 			if (PlayersTurns.Count == 0 || PlayersTurns.Count == 1)
 				return -1;
-			int index = PlayersTurns.Count;
-			return PlayersTurns [index - 2];
+			return PlayersTurns [PlayersTurns.Count - 2];
 		}
 
 	}
