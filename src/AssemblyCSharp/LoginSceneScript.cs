@@ -31,8 +31,6 @@ namespace AssemblyCSharp
 
         public string SqlId;
 
-        string _conString = DatabaseSettings.ConnectionString;
-
 
         private void Awake()
         {
