@@ -101,7 +101,7 @@ public class ChooseGameSceneScript : BaseScene
     public int CoinLimt = 12;
 
     public NativeShare nativeShare;
-    #region NEW VARIATION ADD
+    #region Variations
     public GameObject VariationPanel, TypeBackgroundPanel, MainPanel;
 
     public Button PlayHukum;
@@ -130,7 +130,7 @@ public class ChooseGameSceneScript : BaseScene
 
 
     #region UnityMethods
-    public void xsdsd()
+    public void ResetBootChoice()
     {
         PlayerDataModel PlayerData = PlayerConfig.GetPlayerData();
         string CurrentUserID = PlayerData.UserID;
@@ -229,46 +229,46 @@ public class ChooseGameSceneScript : BaseScene
         FBController.init();
         FbSigninSprite = FacebookLoginButton.GetComponent<Image>().sprite;
     }
-    private int sylano50000 = 0;
-    private int sylano500000 = 0;
-    private int sylano2500000 = 0;
+    private int table50000Locked = 0;
+    private int table500000Locked = 0;
+    private int table2500000Locked = 0;
     void Start()
     {
-        xsdsd();
+        ResetBootChoice();
         Tour_game_handler.instance.GameType_name = "Casual";
         Tour_game_handler.instance.Game_amount = 0;
-        PlayerDataModel getPlayerDatascore = PlayerConfig.GetPlayerData();
-        string CurrentUserID = getPlayerDatascore.UserID;
+        PlayerDataModel PlayerData = PlayerConfig.GetPlayerData();
+        string CurrentUserID = PlayerData.UserID;
 
-        using SqlConnection con2 = new SqlConnection(_conString);
-        con2.Open();
+        using SqlConnection con = new SqlConnection(_conString);
+        con.Open();
         string point = "0";
-        SqlCommand cmdoi = new SqlCommand("SELECT * from UserProfileTbl where UserId=@UserId", con2);
-        cmdoi.Parameters.AddWithValue("@UserId", CurrentUserID ?? string.Empty);
-        SqlDataReader mySqlDataReader = cmdoi.ExecuteReader();
+        SqlCommand cmd = new SqlCommand("SELECT * from UserProfileTbl where UserId=@UserId", con);
+        cmd.Parameters.AddWithValue("@UserId", CurrentUserID ?? string.Empty);
+        SqlDataReader mySqlDataReader = cmd.ExecuteReader();
         while (mySqlDataReader.Read())
         {
             point = mySqlDataReader["Points"].ToString();
             Debug.Log("point----" + point);
         }
-        con2.Close();
+        con.Close();
         if (Convert.ToDecimal(point) < 50000)
         {
             Debug.Log("lock----" + point);
-            sylano50000 = 1;
+            table50000Locked = 1;
             highLimit.SetActive(true);
         }
         if (Convert.ToDecimal(point) < 500000)
         {
             Debug.Log("lock----" + point);
-            sylano500000 = 1;
+            table500000Locked = 1;
             highLimit1.SetActive(true);
 
         }
         if (Convert.ToDecimal(point) < 2500000)
         {
             Debug.Log("lock----" + point);
-            sylano2500000= 1;
+            table2500000Locked= 1;
             highLimit2.SetActive(true);
         }
 
@@ -379,12 +379,12 @@ public class ChooseGameSceneScript : BaseScene
             decimal PlayerScore = Convert.ToDecimal(PlayerData.Score);
             GameController.Instance.SetGameType(GameType.JOKER_TABLE);
             Tour_game_handler.instance.GameRoomName = "Play Joker";
-            decimal MuflisValue = 3000;
+            decimal ScoreDigitLimit = 3000;
             if (PlayerScore < 200)
             {
                 ChoosePopScripts.ShowMessagePopup("You don't have enough chips to play game. Please buy some chips");
             }
-            else if (PlayerScore.ToString().Length > MuflisValue)
+            else if (PlayerScore.ToString().Length > ScoreDigitLimit)
             {
                 ChoosePopScripts.ShowBankPopup();
             }
@@ -446,7 +446,7 @@ public class ChooseGameSceneScript : BaseScene
             TypeBackgroundPanel.SetActive(false);
             StartCoroutine(MoveOverSeconds(Scroll.gameObject, ScrollPosition, 1f));
             PlayerDataModel PlayerData = PlayerConfig.GetPlayerData();
-            decimal MuflisValue = 3000;
+            decimal ScoreDigitLimit = 3000;
             decimal PlayerScore = Convert.ToDecimal(PlayerData.Score);
             GameController.Instance.SetGameType(GameType.MUFLIS_TABLE);
             Tour_game_handler.instance.GameRoomName = "Muflis";
@@ -456,7 +456,7 @@ public class ChooseGameSceneScript : BaseScene
                 ChoosePopScripts.ShowMessagePopup("You don't have enough chips to play game. Please buy some chips");
                 return;
             }
-            else if (PlayerScore.ToString().Length > MuflisValue)
+            else if (PlayerScore.ToString().Length > ScoreDigitLimit)
             {
                 ChoosePopScripts.ShowBankPopup();
             }
@@ -487,13 +487,13 @@ public class ChooseGameSceneScript : BaseScene
             GameController.Instance.SetGameType(GameType.AK47_TABLE);
             Debug.Log("//////////////" + GameType.AK47_TABLE);
             Tour_game_handler.instance.GameRoomName = "Ak47";
-            decimal MuflisValue = 3000;
+            decimal ScoreDigitLimit = 3000;
             if (PlayerScore < 200)
             {
                 ChoosePopScripts.ShowMessagePopup("You don't have enough chips to play game. Please buy some chips");
                 return;
             }
-            else if (PlayerScore.ToString().Length > MuflisValue)
+            else if (PlayerScore.ToString().Length > ScoreDigitLimit)
             {
                 ChoosePopScripts.ShowBankPopup();
             }
@@ -503,7 +503,7 @@ public class ChooseGameSceneScript : BaseScene
                 print("**************************10");
                 PlayerConfig.SavePlayerData(PlayerData);
             }
-            StartCoroutine(Ak47Start());
+            StartCoroutine(DelayedLoadNextScene());
         }
     }
 
@@ -524,13 +524,13 @@ public class ChooseGameSceneScript : BaseScene
             decimal PlayerScore = Convert.ToDecimal(PlayerData.Score);
             GameController.Instance.SetGameType(GameType.HUKUM);
             Tour_game_handler.instance.GameRoomName = "Assume";
-            decimal MuflisValue = 3000;
+            decimal ScoreDigitLimit = 3000;
             if (PlayerScore < 200)
             {
                 ChoosePopScripts.ShowMessagePopup("You don't have enough chips to play game. Please buy some chips");
                 return;
             }
-            else if (PlayerScore.ToString().Length > MuflisValue)
+            else if (PlayerScore.ToString().Length > ScoreDigitLimit)
             {
                 ChoosePopScripts.ShowBankPopup();
             }
@@ -540,7 +540,7 @@ public class ChooseGameSceneScript : BaseScene
                 print("**************************11");
                 PlayerConfig.SavePlayerData(PlayerData);
             }
-            StartCoroutine(Ak47Start());
+            StartCoroutine(DelayedLoadNextScene());
         }
     }
 
@@ -797,7 +797,7 @@ public class ChooseGameSceneScript : BaseScene
             }
         });
 
-        #region  New Variation Add
+        #region  Lobby Buttons
 
         SettingButton.onClick.AddListener(ShowSettingPopups);
         RateUsButton.onClick.AddListener(RateUs);
@@ -826,7 +826,7 @@ public class ChooseGameSceneScript : BaseScene
             }
             GameController.Instance.GetBuyPlane(OsType, VersionName);
         });
-        PlatJokerButton.onClick.AddListener(Joker_Copyfunc);
+        PlatJokerButton.onClick.AddListener(JokerButtonClicked);
 
         PlayVariationButton.onClick.AddListener(() =>
         {
@@ -857,9 +857,9 @@ public class ChooseGameSceneScript : BaseScene
             }
         });
 
-        PlayMuflis.onClick.AddListener(Muflis_Copyfunc);
-        PlayAK47.onClick.AddListener(AK47_Copyfunc);
-        PlayHukum.onClick.AddListener(Hukum_Copyfunc);
+        PlayMuflis.onClick.AddListener(MuflisButtonClicked);
+        PlayAK47.onClick.AddListener(AK47ButtonClicked);
+        PlayHukum.onClick.AddListener(HukumButtonClicked);
 
         NoLimitTable.onClick.AddListener(() =>
         {
@@ -941,7 +941,7 @@ public class ChooseGameSceneScript : BaseScene
             }
         });
 
-        if(sylano50000==0)
+        if(table50000Locked==0)
         {
             Play2.onClick.AddListener(() =>
             {
@@ -991,7 +991,7 @@ public class ChooseGameSceneScript : BaseScene
                 }
             });
         }
-        if(sylano500000==0)
+        if(table500000Locked==0)
         {
             Play3.onClick.AddListener(() =>
             {
@@ -1041,7 +1041,7 @@ public class ChooseGameSceneScript : BaseScene
                 }
             });
         }
-        if(sylano2500000==0)
+        if(table2500000Locked==0)
         {
             Play4.onClick.AddListener(() =>
             {
@@ -1162,7 +1162,7 @@ public class ChooseGameSceneScript : BaseScene
     {
     }
 
-    public IEnumerator MuflishStart()
+    public IEnumerator LoadGamePlayScene()
     {
         yield return new WaitForSeconds(0.5f);
         while (true)
@@ -1172,7 +1172,7 @@ public class ChooseGameSceneScript : BaseScene
             yield break;
         }
     }
-    public IEnumerator Ak47Start()
+    public IEnumerator DelayedLoadNextScene()
     {
         yield return new WaitForSeconds(0.5f);
         while (true)
@@ -1426,7 +1426,7 @@ public class ChooseGameSceneScript : BaseScene
 
     void LoadNextScene()
     {
-        StartCoroutine(MuflishStart());
+        StartCoroutine(LoadGamePlayScene());
     }
 
 
@@ -1542,8 +1542,8 @@ public class ChooseGameSceneScript : BaseScene
 
     public void SendInboxReadStatusData(object sender, object args)
     {
-        InboxData refrralCodeDatas = (InboxData)args;
-        GameController.Instance.UpdateInboxStatus(refrralCodeDatas.Id);
+        InboxData inboxData = (InboxData)args;
+        GameController.Instance.UpdateInboxStatus(inboxData.Id);
     }
 
     public void ReciveInboxResponseData(object sender, object args)
@@ -1569,10 +1569,10 @@ public class ChooseGameSceneScript : BaseScene
     public void GetBonusData(object sender, object args)
     {
         isBonusGet = true;
-        BonusData getScorePojo = (BonusData)args;
-        DateTime CurrentDate = DateTime.Parse(getScorePojo.CurrentDate);
-        DateTime DateTimes = DateTime.Parse(getScorePojo.UpComingRedeemOn);
-        if (CurrentDate < DateTimes)
+        BonusData bonusData = (BonusData)args;
+        DateTime CurrentDate = DateTime.Parse(bonusData.CurrentDate);
+        DateTime UpComingRedeemOn = DateTime.Parse(bonusData.UpComingRedeemOn);
+        if (CurrentDate < UpComingRedeemOn)
         {
             isBonus = false;
             GetBonusImg.gameObject.SetActive(false);
@@ -1580,7 +1580,7 @@ public class ChooseGameSceneScript : BaseScene
             {
                 StopCoroutine(TimerCoroutine);
             }
-            TimerCoroutine = StartCoroutine(TimeDemo(CurrentDate, DateTimes));
+            TimerCoroutine = StartCoroutine(BonusCountdown(CurrentDate, UpComingRedeemOn));
         }
         else
         {
@@ -1593,12 +1593,12 @@ public class ChooseGameSceneScript : BaseScene
 
     public void GetBonusRedeemData(object sender, object args)
     {
-        BonusData getScorePojo = (BonusData)args;
+        BonusData bonusData = (BonusData)args;
         CommonBonusPojo CommonBonusPojos = new CommonBonusPojo();
-        CommonBonusPojos.BonusCoins = getScorePojo.BonusCoins;
-        CommonBonusPojos.BonusHammer = getScorePojo.BonusHammer;
-        CommonBonusPojos.TotalCoins = getScorePojo.TotalCoins;
-        CommonBonusPojos.TotalHammer = getScorePojo.TotalHammer;
+        CommonBonusPojos.BonusCoins = bonusData.BonusCoins;
+        CommonBonusPojos.BonusHammer = bonusData.BonusHammer;
+        CommonBonusPojos.TotalCoins = bonusData.TotalCoins;
+        CommonBonusPojos.TotalHammer = bonusData.TotalHammer;
         ChoosePopScripts.ShowBonusPopups(CommonBonusPojos);
         SoundManager.instance.StartAudioChipCollectSound();
     }
@@ -1626,15 +1626,15 @@ public class ChooseGameSceneScript : BaseScene
     }
 
     // INTERNAL METHODS //
-    public IEnumerator TimeDemo(DateTime Now, DateTime end)
+    public IEnumerator BonusCountdown(DateTime Now, DateTime end)
     {
         float Diff = 0;
         TimeSpan span = TimeSpan.FromSeconds(Diff);
 
         while (true)
         {
-            TimeSpan test = end - Now;
-            string timeText = (String.Format("{0:D2}:{1:D2}:{2:D2}", test.Hours, test.Minutes, test.Seconds));
+            TimeSpan remaining = end - Now;
+            string timeText = (String.Format("{0:D2}:{1:D2}:{2:D2}", remaining.Hours, remaining.Minutes, remaining.Seconds));
             if (Now < end)
             {
                 isBonus = false;
@@ -1894,7 +1894,7 @@ public class ChooseGameSceneScript : BaseScene
             {
                 StopCoroutine(TimerCoroutine);
             }
-            TimerCoroutine = StartCoroutine(TimeDemo(Now, end));
+            TimerCoroutine = StartCoroutine(BonusCountdown(Now, end));
             isGift = false;
             isGift = true;
             ShowGetGiftPopup();
@@ -2008,8 +2008,8 @@ public class ChooseGameSceneScript : BaseScene
         }
     }
 
-    #region Funcs Copy
-    void Joker_Copyfunc()
+    #region Variation Button Listeners
+    void JokerButtonClicked()
     {
         LoginOverlays.ShowProgress();
         SoundManager.instance.StartAudioClickSound();
@@ -2040,7 +2040,7 @@ public class ChooseGameSceneScript : BaseScene
         }
     }
 
-    void Muflis_Copyfunc()
+    void MuflisButtonClicked()
     {
         LoginOverlays.ShowProgress();
         SoundManager.instance.StartAudioClickSound();
@@ -2074,7 +2074,7 @@ public class ChooseGameSceneScript : BaseScene
         }
     }
 
-    void AK47_Copyfunc()
+    void AK47ButtonClicked()
     {
         LoginOverlays.ShowProgress();
         SoundManager.instance.StartAudioClickSound();
@@ -2102,11 +2102,11 @@ public class ChooseGameSceneScript : BaseScene
                 print("**************************10");
                 PlayerConfig.SavePlayerData(PlayerData);
             }
-            StartCoroutine(Ak47Start());
+            StartCoroutine(DelayedLoadNextScene());
         }
     }
 
-    void Hukum_Copyfunc()
+    void HukumButtonClicked()
     {
         LoginOverlays.ShowProgress();
         SoundManager.instance.StartAudioClickSound();
@@ -2134,7 +2134,7 @@ public class ChooseGameSceneScript : BaseScene
                 print("**************************11");
                 PlayerConfig.SavePlayerData(PlayerData);
             }
-            StartCoroutine(Ak47Start());
+            StartCoroutine(DelayedLoadNextScene());
         }
     }
     #endregion
