@@ -121,7 +121,6 @@ public class ChooseGameSceneScript : BaseScene
     public Text iii;
     Vector3 ScrollPosition;
     bool IsEnable;
-    IEnumerator courtine;
     #endregion
 
     string _conString = DatabaseSettings.ConnectionString;
@@ -135,8 +134,6 @@ public class ChooseGameSceneScript : BaseScene
         PlayerDataModel PlayerData = PlayerConfig.GetPlayerData();
         string CurrentUserID = PlayerData.UserID;
         using SqlConnection con = new SqlConnection(_conString);
-        SqlConnection cond = new SqlConnection(_conString);
-        SqlConnection cony = new SqlConnection(_conString);
 
         con.Open();
         string QryUpdate1 = "delete from Clienttable where UserId=@UserId";
@@ -708,7 +705,7 @@ public class ChooseGameSceneScript : BaseScene
             }
             else
             {
-                PlayerData.Difference = 0 + "".ToString();
+                PlayerData.Difference = "0";
                 print("**************************7");
                 PlayerConfig.SavePlayerData(PlayerData);
                 LoginOverlays.ShowProgress();
@@ -815,7 +812,7 @@ public class ChooseGameSceneScript : BaseScene
         {
             ChoosePopScripts.ShowVipPopup();
             string VersionName = UnityEngine.Application.version;
-            string OsType = string.Empty; ;
+            string OsType = string.Empty;
             if (UnityEngine.Application.platform == RuntimePlatform.Android)
             {
                 OsType = "Android";
@@ -931,7 +928,7 @@ public class ChooseGameSceneScript : BaseScene
                 }
                 else
                 {
-                    PlayerData.Difference = 0 + "".ToString();
+                    PlayerData.Difference = "0";
                     print("**************************7");
                     PlayerConfig.SavePlayerData(PlayerData);
                     LoginOverlays.ShowProgress();
@@ -981,7 +978,7 @@ public class ChooseGameSceneScript : BaseScene
                     }
                     else
                     {
-                        PlayerData.Difference = 0 + "".ToString();
+                        PlayerData.Difference = "0";
                         print("**************************7");
                         PlayerConfig.SavePlayerData(PlayerData);
                         LoginOverlays.ShowProgress();
@@ -1031,7 +1028,7 @@ public class ChooseGameSceneScript : BaseScene
                     }
                     else
                     {
-                        PlayerData.Difference = 0 + "".ToString();
+                        PlayerData.Difference = "0";
                         print("**************************7");
                         PlayerConfig.SavePlayerData(PlayerData);
                         LoginOverlays.ShowProgress();
@@ -1080,7 +1077,7 @@ public class ChooseGameSceneScript : BaseScene
                     }
                     else
                     {
-                        PlayerData.Difference = 0 + "".ToString();
+                        PlayerData.Difference = "0";
                         print("**************************7");
                         PlayerConfig.SavePlayerData(PlayerData);
                         LoginOverlays.ShowProgress();
@@ -1138,7 +1135,7 @@ public class ChooseGameSceneScript : BaseScene
         GameController.Instance.SetGameType(GameType.TOURNAMENT);
         Debug.Log("SSSSSSSSS" + testjson.instance.goldinside.text);
         print(bootAmount);
-        if (PlayerScore < Convert.ToDecimal(bootAmount))
+        if (PlayerScore < bootAmount)
         {
             print("&&&&&&&&&&&&&&");
             ChoosePopScripts.ShowMessagePopup("You don't have enough chips to play game. Please buy some chips");
@@ -1149,7 +1146,7 @@ public class ChooseGameSceneScript : BaseScene
         }
         else
         {
-            PlayerData.Difference = 0 + "".ToString();
+            PlayerData.Difference = "0";
             PlayerConfig.SavePlayerData(PlayerData);
             LoadNextScene();
         }
@@ -1249,7 +1246,7 @@ public class ChooseGameSceneScript : BaseScene
         ChoosePopScripts.ShowBuyPopup();
 
         String VersionName = UnityEngine.Application.version;
-        String OsType = String.Empty; ;
+        String OsType = String.Empty;
         if (UnityEngine.Application.platform == RuntimePlatform.Android)
         {
             OsType = "Android";
@@ -1268,7 +1265,7 @@ public class ChooseGameSceneScript : BaseScene
         ChoosePopScripts.ShowProfile();
 
         String VersionName = UnityEngine.Application.version;
-        String OsType = String.Empty; ;
+        String OsType = String.Empty;
         if (UnityEngine.Application.platform == RuntimePlatform.Android)
         {
             OsType = "Android";
@@ -1287,7 +1284,7 @@ public class ChooseGameSceneScript : BaseScene
         ChoosePopScripts.ShowFriendProfile();
 
         String VersionName = UnityEngine.Application.version;
-        String OsType = String.Empty; ;
+        String OsType = String.Empty;
         if (UnityEngine.Application.platform == RuntimePlatform.Android)
         {
             OsType = "Android";
@@ -1305,7 +1302,7 @@ public class ChooseGameSceneScript : BaseScene
         ChoosePopScripts.ShowProfileEdit();
 
         String VersionName = UnityEngine.Application.version;
-        String OsType = String.Empty; ;
+        String OsType = String.Empty;
         if (UnityEngine.Application.platform == RuntimePlatform.Android)
         {
             OsType = "Android";
@@ -1323,7 +1320,7 @@ public class ChooseGameSceneScript : BaseScene
         ChoosePopScripts.ShowUltimateClub();
 
         String VersionName = UnityEngine.Application.version;
-        String OsType = String.Empty; ;
+        String OsType = String.Empty;
         if (UnityEngine.Application.platform == RuntimePlatform.Android)
         {
             OsType = "Android";
@@ -1363,7 +1360,7 @@ public class ChooseGameSceneScript : BaseScene
         GameController.Instance.GetNotificationList();
 
         String VersionName = UnityEngine.Application.version;
-        String OsType = String.Empty; ;
+        String OsType = String.Empty;
         if (UnityEngine.Application.platform == RuntimePlatform.Android)
         {
             OsType = "Android";
@@ -1459,7 +1456,6 @@ public class ChooseGameSceneScript : BaseScene
 
     public override void RoomJoinFailure()
     {
-        GameType gameType = GameController.Instance.TypeOfGame;
     }
 
 
@@ -1628,9 +1624,6 @@ public class ChooseGameSceneScript : BaseScene
     // INTERNAL METHODS //
     public IEnumerator BonusCountdown(DateTime Now, DateTime end)
     {
-        float Diff = 0;
-        TimeSpan span = TimeSpan.FromSeconds(Diff);
-
         while (true)
         {
             TimeSpan remaining = end - Now;
@@ -1649,8 +1642,7 @@ public class ChooseGameSceneScript : BaseScene
             }
             yield return null;
             double elapsed = Time.deltaTime;
-            span = TimeSpan.FromSeconds(elapsed);
-            Now = Now.Add(span);
+            Now = Now.Add(TimeSpan.FromSeconds(elapsed));
         }
     }
 
@@ -1746,7 +1738,6 @@ public class ChooseGameSceneScript : BaseScene
         }
 
         Total = TableChipsValue + AddValue;
-        TableChipsValue = Total;
         UserCoin.text = CommonUtils.getCoinsInWord(Total);
         SoundManager.instance.StartAudioTurnCoinSound();
         PlayerDataModels.Score = CommonBonusPojos.TotalCoins;
@@ -1765,8 +1756,7 @@ public class ChooseGameSceneScript : BaseScene
         PlayerData.Score = CurrentPoints.ToString();
         PlayerConfig.SavePlayerData(PlayerData);
 
-        PlayerDataModel PlayerData1 = PlayerConfig.GetPlayerData();
-        String CurrentUserID = PlayerData1.UserID;
+        String CurrentUserID = PlayerData.UserID;
         using SqlConnection con = new SqlConnection(_conString);
         con.Open();
         string Qry = "update UserProfileTbl set Points=@Points where UserId=@UserId";
@@ -1888,14 +1878,12 @@ public class ChooseGameSceneScript : BaseScene
         if (Now < end)
         {
             isBonus = false;
-            TimeSpan wq = end.Subtract(Now);
             GetBonusImg.gameObject.SetActive(false);
             if (TimerCoroutine != null)
             {
                 StopCoroutine(TimerCoroutine);
             }
             TimerCoroutine = StartCoroutine(BonusCountdown(Now, end));
-            isGift = false;
             isGift = true;
             ShowGetGiftPopup();
         }
@@ -1911,7 +1899,6 @@ public class ChooseGameSceneScript : BaseScene
     public void ScoreUpdate(object sender, object args)
     {
         Debug.Log("kinhfjh");
-        PlayerPrefs.GetString("status");
         string freecoin = PlayerPrefs.GetString("status");
         print(PlayerPrefs.GetString("status"));
 
@@ -1947,12 +1934,10 @@ public class ChooseGameSceneScript : BaseScene
         {
             print("false\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\\");
             print(playerData.UserEmail);
-            string UserIDs = playerData.UserID;
             string Value = PlayerPrefs.GetString("freecoinvaluyeset");
 
             freecoin = (true.ToString());
             PlayerPrefs.SetString("status", freecoin);
-            PlayerDataModel profile = PlayerConfig.GetPlayerData();
             UserCoin.text = Value;
 
             PlayerDataModel newUpdatedData = PlayerConfig.GetPlayerData();
