@@ -138,7 +138,7 @@ public class ChoosePopScript : MonoBehaviour {
 		public void ShowCommingSoonPopup ()
 		{
 		gameObject.SetActive (true);
-		ComingSoonPopup.gameObject.SetActive (true);
+		ComingSoonPopup.SetActive (true);
 		
 		}
 
@@ -187,7 +187,7 @@ public class ChoosePopScript : MonoBehaviour {
 		public void ShowCoinLimitPopup ()
 		{
 			gameObject.SetActive(true);
-			CoinLimitPopup.gameObject.SetActive(true);
+			CoinLimitPopup.SetActive(true);
 		}
 
 		public void ShowAvtarPopup ()
@@ -215,7 +215,7 @@ public class ChoosePopScript : MonoBehaviour {
 		public void hideInvalidPopupPopup ()
 		{
 				gameObject.SetActive (false);
-		MessagePopupObject.gameObject.SetActive (false);
+		MessagePopupObject.SetActive (false);
 		}
 
 	public void hideAvtarPopup ()
@@ -310,7 +310,7 @@ AvtarPopup.gameObject.SetActive (false);
 
 			
 
-			BonusPoupPopup.gameObject.SetActive (true);
+			BonusPoupPopup.SetActive (true);
 			BonusPopupScript.SetMessage (CommonBonusPojo);
 		
 		}
@@ -319,7 +319,7 @@ AvtarPopup.gameObject.SetActive (false);
 		{
 			gameObject.SetActive (true);
 
-			NotBotPopup.gameObject.SetActive (true);
+			NotBotPopup.SetActive (true);
 		
 		}
 
@@ -327,7 +327,7 @@ AvtarPopup.gameObject.SetActive (false);
 		{
 			gameObject.SetActive (true);
 
-			GiftPopup.gameObject.SetActive (true);
+			GiftPopup.SetActive (true);
 			GiftPopupScript.SetMessage (data);
 		}
 
