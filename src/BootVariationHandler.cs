@@ -34,7 +34,7 @@ public class BootVariationHandler : MonoBehaviour
     void OnClickedButton(VariationType variationType)
     {
         GameController.Instance.GameVariationType = variationType;
-        ChooseGameSceneScript.Instance.ValidateSelatedVariation((int)System.Enum.Parse(typeof(VariationType), variationType.ToString()));
+        ChooseGameSceneScript.Instance.ValidateSelatedVariation((int)variationType);
 
        
 

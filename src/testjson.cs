@@ -34,7 +34,6 @@ public class testjson : MonoBehaviour
         net demo = JsonUtility.FromJson<net>(www.text);
         Debug.Log(demo.amount);
         
-        string read = JsonUtility.ToJson(demo);
         Debug.Log(demo.mob);
         gold.text =demo.amount;
         goldinside.text=demo.amount;
