@@ -129,7 +129,7 @@ public class ChooseGameSceneScript : BaseScene
 
 
     #region UnityMethods
-    public void ResetBootChoice()
+    public void ResetTableRows()
     {
         PlayerDataModel PlayerData = PlayerConfig.GetPlayerData();
         string CurrentUserID = PlayerData.UserID;
@@ -231,7 +231,7 @@ public class ChooseGameSceneScript : BaseScene
     private int table2500000Locked = 0;
     void Start()
     {
-        ResetBootChoice();
+        ResetTableRows();
         Tour_game_handler.instance.GameType_name = "Casual";
         Tour_game_handler.instance.Game_amount = 0;
         PlayerDataModel PlayerData = PlayerConfig.GetPlayerData();
