@@ -14,7 +14,7 @@ public class AboutUsPopup : MonoBehaviour
 	public void HideAboutUsPopup ()
 	{
 		this.gameObject.SetActive (false);
-		NotificationExtensions.PostNotification (this, "HideMainOverlay");
+		this.PostNotification ("HideMainOverlay");
 	}
 	#endregion
 	#region Main Methods

@@ -29,7 +29,7 @@ public class AvtarPopupScript : MonoBehaviour {
 	public void HideBuyPopup ()
 	{
 		this.gameObject.SetActive (false);
-		NotificationExtensions.PostNotification (this, "HideMainOverlay");
+		this.PostNotification ("HideMainOverlay");
 	}
 	#endregion
 	#region Main Methods

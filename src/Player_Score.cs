@@ -32,7 +32,7 @@ public class Player_Score : MonoBehaviour {
 	public void HidePopup ()
 	{
 		this.gameObject.SetActive (false);
-		NotificationExtensions.PostNotification (this, "HideMainOverlay");
+		this.PostNotification ("HideMainOverlay");
 	}
 
 

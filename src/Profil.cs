@@ -21,7 +21,7 @@ public class Profil : MonoBehaviour
 	{
 		
 		this.gameObject.SetActive(false);
-		NotificationExtensions.PostNotification (this, "HideMainOverlay");
+		this.PostNotification ("HideMainOverlay");
 	}
 	#endregion
 }

@@ -24,7 +24,7 @@ public class ProfilePopUp : MonoBehaviour
 	{
 		
 		this.gameObject.SetActive(false);
-		NotificationExtensions.PostNotification (this, "HideMainOverlay");
+		this.PostNotification ("HideMainOverlay");
 	}
 	#endregion
 }

@@ -10,7 +10,7 @@ public class QuitGame : MonoBehaviour {
 	public void Cancel()
 	{
 		this.gameObject.SetActive (false);
-		NotificationExtensions.PostNotification (this, "HideMainOverlay");
+		this.PostNotification ("HideMainOverlay");
 	}
 	#endregion
 }

@@ -13,7 +13,7 @@ public class RangePopupScript : MonoBehaviour
 	public void HideBuyPopup ()
 	{
 		this.gameObject.SetActive (false);
-		NotificationExtensions.PostNotification (this, "HideMainOverlay");
+		this.PostNotification ("HideMainOverlay");
 	}
 	#region Main Methods
 	// Use this for initialization

@@ -14,18 +14,18 @@ public class VipBuyScript : MonoBehaviour
 	public void HideVipPopup ()
 	{
 		this.gameObject.SetActive (false);
-		NotificationExtensions.PostNotification (this, "HideMainOverlay");
+		this.PostNotification ("HideMainOverlay");
 	}
 	// Use this for initialization
 	void Start () 
 	{
 		ClosButton.onClick.AddListener (() => {
 			this.gameObject.SetActive (false);
-			NotificationExtensions.PostNotification (this, "HideMainOverlay");
+			this.PostNotification ("HideMainOverlay");
 		});
 		Test.onClick.AddListener (() => {
 			this.gameObject.SetActive (false);
-			NotificationExtensions.PostNotification (this, "HideMainOverlay");
+			this.PostNotification ("HideMainOverlay");
 		});
 	}
 }

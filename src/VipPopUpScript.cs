@@ -30,7 +30,7 @@ public class VipPopUpScript : MonoBehaviour {
 	public void HideBuyPopup ()
 	{
 		this.gameObject.SetActive (false);
-		NotificationExtensions.PostNotification (this, "HideMainOverlay");
+		this.PostNotification ("HideMainOverlay");
 	}
 	#endregion
 	#region Main Methods

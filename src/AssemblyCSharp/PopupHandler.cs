@@ -93,24 +93,24 @@ namespace AssemblyCSharp
         /// </summary>
         private void OnEnable()
         {
-            NotificationExtensions.AddObserver(this, new Action<object, object>(this.CloseOverlay), CLOSE_OVERLAY);
-            NotificationExtensions.AddObserver(this, new Action<object, object>(this.CloseOverlay), HideMainOverlay);
-            NotificationExtensions.AddObserver(this, new Action<object, object>(this.ShowAboutPopup), ShowAboutUsPopup);
-            NotificationExtensions.AddObserver(this, new Action<object, object>(this.ShowSupportPopup), ShowSupportUsPopup);
-            NotificationExtensions.AddObserver(this, new Action<object, object>(this.MenuBuyPopup), ShowStorePopup);
-            NotificationExtensions.AddObserver(this, new Action<object, object>(this.MenuSettingPopup), ShowSettingPopups);
-            NotificationExtensions.AddObserver(this, new Action<object, object>(this.ShowMessagePopupIap), IapErrorMessage);
+            this.AddObserver(CloseOverlay, CLOSE_OVERLAY);
+            this.AddObserver(CloseOverlay, HideMainOverlay);
+            this.AddObserver(ShowAboutPopup, ShowAboutUsPopup);
+            this.AddObserver(ShowSupportPopup, ShowSupportUsPopup);
+            this.AddObserver(MenuBuyPopup, ShowStorePopup);
+            this.AddObserver(MenuSettingPopup, ShowSettingPopups);
+            this.AddObserver(ShowMessagePopupIap, IapErrorMessage);
         }
 
         private void OnDisable()
         {
-            NotificationExtensions.RemoveObserver(this, new Action<object, object>(this.CloseOverlay), CLOSE_OVERLAY);
-            NotificationExtensions.RemoveObserver(this, new Action<object, object>(this.CloseOverlay), HideMainOverlay);
-            NotificationExtensions.RemoveObserver(this, new Action<object, object>(this.ShowAboutPopup), ShowAboutUsPopup);
-            NotificationExtensions.RemoveObserver(this, new Action<object, object>(this.ShowSupportPopup), ShowSupportUsPopup);
-            NotificationExtensions.RemoveObserver(this, new Action<object, object>(this.MenuBuyPopup), ShowStorePopup);
-            NotificationExtensions.RemoveObserver(this, new Action<object, object>(this.MenuSettingPopup), ShowSettingPopups);
-            NotificationExtensions.RemoveObserver(this, new Action<object, object>(this.ShowMessagePopupIap), IapErrorMessage);
+            this.RemoveObserver(CloseOverlay, CLOSE_OVERLAY);
+            this.RemoveObserver(CloseOverlay, HideMainOverlay);
+            this.RemoveObserver(ShowAboutPopup, ShowAboutUsPopup);
+            this.RemoveObserver(ShowSupportPopup, ShowSupportUsPopup);
+            this.RemoveObserver(MenuBuyPopup, ShowStorePopup);
+            this.RemoveObserver(MenuSettingPopup, ShowSettingPopups);
+            this.RemoveObserver(ShowMessagePopupIap, IapErrorMessage);
         }
 
         /// <summary>

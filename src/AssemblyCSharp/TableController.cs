@@ -717,7 +717,7 @@ namespace AssemblyCSharp
                 SideShowToProgress.fillAmount = i / 10f;
                 yield return new WaitForSeconds(1);
             }
-            NotificationExtensions.PostNotification(this, SIDE_SHOW_TIME_UP);
+            this.PostNotification(SIDE_SHOW_TIME_UP);
         }
 
         /// <summary>
