@@ -1,6 +1,5 @@
 using AssemblyCSharp;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 using static TestSupport;
 

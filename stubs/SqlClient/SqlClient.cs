@@ -1,6 +1,5 @@
 // Stand-in for System.Data.SqlClient (the SQL Server client): hands each call on to Microsoft.Data.Sqlite.
 // The connection string's Initial Catalog names the SQLite file; its Data Source address is never contacted.
-using System;
 using System.Collections.Generic;
 using Microsoft.Data.Sqlite;
 

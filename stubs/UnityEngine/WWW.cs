@@ -1,7 +1,6 @@
 // Stands in for UnityEngine.WWW and WWWForm (real HTTP, only to this machine) and the UnityEngine.Networking namespace.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 
@@ -22,7 +21,7 @@ namespace UnityEngine
         readonly Task<(byte[] bytes, string error)> request;
         Texture2D tex;
 
-        public WWW(string url) : this(url, (WWWForm)null) { }
+        public WWW(string url) : this(url, null) { }
         public WWW(string url, WWWForm form)
         {
             this.url = url;
