@@ -122,7 +122,6 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
-        internal byte[] data;
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
         /// <summary>Reads the size of PNG bytes (nothing is drawn headless); false for anything else.</summary>
         public bool LoadImage(byte[] bytes)
@@ -130,7 +129,6 @@ namespace UnityEngine
             if (bytes == null || bytes.Length < 24 || bytes[0] != 0x89 || bytes[1] != 'P' || bytes[2] != 'N' || bytes[3] != 'G') return false;
             width = bytes[16] << 24 | bytes[17] << 16 | bytes[18] << 8 | bytes[19];
             height = bytes[20] << 24 | bytes[21] << 16 | bytes[22] << 8 | bytes[23];
-            data = bytes;
             return true;
         }
     }
@@ -154,9 +152,7 @@ namespace UnityEngine
 
     public sealed class Animator : Behaviour
     {
-        /// <summary>The state last played (no animation runs headless).</summary>
-        public string state { get; private set; }
-        public void Play(string stateName) { state = stateName; }
+        public void Play(string stateName) { }
     }
 
     public sealed class Canvas : Behaviour { }
