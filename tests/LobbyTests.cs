@@ -9,7 +9,7 @@ using UnityEngine.UI;
 using Xunit;
 using static TestSupport;
 
-/// <summary>The lobby's jobs (issues 7 and 8), from a new guest's lobby as the start builds it.</summary>
+/// <summary>The lobby's jobs, from a new guest's lobby as the start builds it.</summary>
 public class LobbyTests
 {
 	const string NotEnoughChips = "You don't have enough chips to play game. Please buy some chips";
