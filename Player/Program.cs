@@ -39,20 +39,20 @@ namespace Player
 
         static void Execute(string line, Stopwatch clock, ref double stepped)
         {
-            string[] w = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
-            if (w.Length == 0) return;
-            switch (w[0])
+            string[] words = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0) return;
+            switch (words[0])
             {
                 case "show": Console.Write(Engine.Describe()); break;
-                case "click" when w.Length > 1:
+                case "click" when words.Length > 1:
                     Say(Engine.Click(Rest(line, 1)), "no active, interactable button named " + Rest(line, 1)); break;
-                case "type" when w.Length > 2: Say(Engine.Type(w[1], w[2]), "no active input field named " + w[1]); break;
-                case "key" when w.Length > 1 && Enum.TryParse(w[1], out KeyCode key):
+                case "type" when words.Length > 2: Say(Engine.Type(words[1], words[2]), "no active input field named " + words[1]); break;
+                case "key" when words.Length > 1 && Enum.TryParse(words[1], out KeyCode key):
                     Engine.Press(key); Say(true, null); break;
-                case "call" when w.Length > 2:
-                    string[] c = line.Split(new[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
-                    Say(Engine.Send(c[1], c[2], c.Length > 3 ? c[3] : null), "no active object " + c[1] + " with a script that has " + c[2]); break;
-                case "wait" when w.Length > 1 && float.TryParse(w[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float seconds):
+                case "call" when words.Length > 2:
+                    string[] parts = line.Split(new[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
+                    Say(Engine.Send(parts[1], parts[2], parts.Length > 3 ? parts[3] : null), "no active object " + parts[1] + " with a script that has " + parts[2]); break;
+                case "wait" when words.Length > 1 && float.TryParse(words[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float seconds):
                     // frames run paced to the clock, so that answers from the stand-in servers arrive as they would
                     double end = clock.Elapsed.TotalSeconds + seconds;
                     while (!Engine.QuitRequested && stepped < end)
