@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using AssemblyCSharp;
 
 public class levelplayer : MonoBehaviour {
-    string Winner;
+    string WonPots;
     public Slider change;
     public Text totalWin;
     
@@ -60,73 +60,73 @@ public class levelplayer : MonoBehaviour {
         while (sqlDataReader.Read())
         {
 
-            Winner = sqlDataReader["WinnerUserId"].ToString();
+            WonPots = sqlDataReader["WinnerUserId"].ToString();
         }
-        Debug.Log("PotValue---"+Winner);
+        Debug.Log("PotValue---"+WonPots);
         connection3.Close();
 
-        if (string.IsNullOrEmpty(Winner))
+        if (string.IsNullOrEmpty(WonPots))
         {
-            Winner = "0";
+            WonPots = "0";
         }
 
-        if (Convert.ToInt64(Winner) <= 1000)
+        if (Convert.ToInt64(WonPots) <= 1000)
         {
             currentStatus.text = "Bronze";
             Debug.Log("currentStatus" + currentStatus.text);
             nextStatus.text = "Silver";
             Debug.Log("nextStatus" + nextStatus.text);
-            change.value	 = Convert.ToInt32(Winner);
+            change.value	 = Convert.ToInt32(WonPots);
             print("jorinkkkk  " + change.value);
-            change.value = Convert.ToInt32(Winner);
-            levelcheck.text = Convert.ToString(Winner);
+            change.value = Convert.ToInt32(WonPots);
+            levelcheck.text = Convert.ToString(WonPots);
         }
 
-        else if (Convert.ToInt64(Winner) > 1000 && Convert.ToInt64(Winner) <= 2000)
+        else if (Convert.ToInt64(WonPots) > 1000 && Convert.ToInt64(WonPots) <= 2000)
         {
             currentStatus.text = "Silver";
             Debug.Log("currentStatus" + currentStatus.text);
             nextStatus.text = "Gold";
             Debug.Log("nextStatus" + nextStatus.text);
-            change.value = Convert.ToInt32(Winner);
+            change.value = Convert.ToInt32(WonPots);
             print("jorin  " + change.value);
-            change.value = Convert.ToInt32(Winner);
+            change.value = Convert.ToInt32(WonPots);
           
         }
 
-        else if (Convert.ToInt64(Winner) > 2000 && Convert.ToInt64(Winner) <= 3000)
+        else if (Convert.ToInt64(WonPots) > 2000 && Convert.ToInt64(WonPots) <= 3000)
         {
             currentStatus.text = "Gold";
             Debug.Log("currentStatus" + currentStatus.text);
             nextStatus.text = "Daimond";
             Debug.Log("nextStatus" + nextStatus.text);
-            change.value = Convert.ToInt32(Winner);
+            change.value = Convert.ToInt32(WonPots);
             print("jorin  " + change.value);
-            change.value = Convert.ToInt32(Winner);
+            change.value = Convert.ToInt32(WonPots);
             
         }
 
-        else if (Convert.ToInt64(Winner) > 3000 && Convert.ToInt64(Winner) <= 4000)
+        else if (Convert.ToInt64(WonPots) > 3000 && Convert.ToInt64(WonPots) <= 4000)
         {
             currentStatus.text = "Daimond";
             Debug.Log("currentStatus" + currentStatus.text);
             nextStatus.text = "Platinum";
             Debug.Log("nextStatus" + nextStatus.text);
-            change.value = Convert.ToInt32(Winner);
+            change.value = Convert.ToInt32(WonPots);
             print("jorin  " + change.value);
-            change.value = Convert.ToInt32(Winner);
+            change.value = Convert.ToInt32(WonPots);
 
         }
 
-        else if (Convert.ToInt64(Winner) > 4000 && Convert.ToInt64(Winner) <= 5000)
+        else if (Convert.ToInt64(WonPots) > 4000 && Convert.ToInt64(WonPots) <= 5000)
         {
             currentStatus.text = "Platinum";
             Debug.Log("currentStatus" + currentStatus.text);
             nextStatus.text = "Royal";
             Debug.Log("nextStatus" + nextStatus.text);
-            change.value = Convert.ToInt32(Winner);
+            change.value = Convert.ToInt32(WonPots);
             print("jorin  " + change.value);
-            change.value = Convert.ToInt32(Winner);
+            change.value = Convert.ToInt32(WonPots);
 
         }
 
@@ -134,7 +134,7 @@ public class levelplayer : MonoBehaviour {
         {
             currentStatus.text = "Royal";
             nextStatus.text = "Royal";
-            change.value = Convert.ToInt64(Winner);
+            change.value = Convert.ToInt64(WonPots);
         }
     }
 }
