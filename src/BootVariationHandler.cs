@@ -46,9 +46,9 @@ public class BootVariationHandler : MonoBehaviour
     public void showturnamentamount()
     {
         print("======----------000000000000000000000000");
-        PlayerDataModel api = PlayerConfig.GetPlayerData();
+        PlayerDataModel playerData = PlayerConfig.GetPlayerData();
         
-        string idshow = api.UserID;
+        string idshow = playerData.UserID;
         print("playeridshow------------" + idshow);
 
     }

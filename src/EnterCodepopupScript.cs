@@ -51,10 +51,10 @@ public class EnterCodepopupScript : MonoBehaviour
     }
     public void EnterCodeButton()
     {
-        string TableEnterCode = EnterCodeText.text;
-        if (!string.IsNullOrEmpty(TableEnterCode))
+        string ReferralCode = EnterCodeText.text;
+        if (!string.IsNullOrEmpty(ReferralCode))
         {
-            this.PostNotification("EnterCodeTableData", TableEnterCode);
+            this.PostNotification("EnterCodeTableData", ReferralCode);
             EnterCodeText.text = string.Empty;
         }
         

@@ -25,13 +25,13 @@ public class InvitePopup : MonoBehaviour
     }
     private void OnEnable()
     {
-        this.AddObserver(SendInboxReadStatusData, InviteData);
+        this.AddObserver(InviteDataReceived, InviteData);
 
 
     }
     private void OnDisable()
     {
-        this.RemoveObserver(SendInboxReadStatusData, InviteData);
+        this.RemoveObserver(InviteDataReceived, InviteData);
         
     }
     // Update is called once per frame
@@ -50,7 +50,7 @@ public class InvitePopup : MonoBehaviour
         gameObject.SetActive(false);
         this.PostNotification("ShowEnterCodePopup");
     }
-    public void SendInboxReadStatusData(object sender, object args)
+    public void InviteDataReceived(object sender, object args)
     {
         JsonUtils.InviteData referral = (JsonUtils.InviteData)args;
         OfferCoinText.text = referral.InviteeCoins;

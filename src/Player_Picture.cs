@@ -22,7 +22,7 @@ public class Player_Picture : MonoBehaviour
 	public Text totalVariation;
 
 
-	string Winner;
+	string Wins;
 	int levelProgress;
 	public Slider change;
 	public Text levelcheck;
@@ -40,25 +40,25 @@ public class Player_Picture : MonoBehaviour
     {
 		PlayerDataModel PlayerData = PlayerConfig.GetPlayerData(); 
 		string userId = PlayerData.UserID;
-		userpoints.text = System.Convert.ToString (PlayerData.Score);
+		userpoints.text = PlayerData.Score;
 		string PlayerId = string.Empty ;
 
-		using SqlConnection cuConn = new SqlConnection(_conString);
-		using SqlConnection cuConn1 = new SqlConnection(_conString);
-		using SqlConnection cuConn2 = new SqlConnection(_conString);
+		using SqlConnection profileConnection = new SqlConnection(_conString);
+		using SqlConnection winsConnection = new SqlConnection(_conString);
+		using SqlConnection variationWinsConnection = new SqlConnection(_conString);
 
 
-		using SqlConnection cuConn21 = new SqlConnection(_conString);
+		using SqlConnection levelConnection = new SqlConnection(_conString);
 		string picUrl = string.Empty;
-		string urname = string.Empty;
+		string userName = string.Empty;
 
-		cuConn.Open();
+		profileConnection.Open();
 
-		SqlCommand profileCommand = new SqlCommand();
+		SqlCommand profileCommand;
 		SqlDataReader profileReader;
 
 
-		profileCommand = new SqlCommand("SELECT * from UserProfileTbl where UserId=@UserId", cuConn);
+		profileCommand = new SqlCommand("SELECT * from UserProfileTbl where UserId=@UserId", profileConnection);
 		profileCommand.Parameters.AddWithValue("@UserId", userId ?? string.Empty);
 		profileReader = profileCommand.ExecuteReader();
 
@@ -70,12 +70,12 @@ public class Player_Picture : MonoBehaviour
 			PlayerId = profileReader ["PlayerId"].ToString (); 
 			playerID.text = PlayerId;
 
-			urname = profileReader["Name"].ToString();
-			Debug.Log ("userna"+urname);
-			usertext.text = urname;
+			userName = profileReader["Name"].ToString();
+			Debug.Log ("userna"+userName);
+			usertext.text = userName;
 		}
 
-		cuConn.Close();
+		profileConnection.Close();
 
 
 
@@ -90,15 +90,15 @@ public class Player_Picture : MonoBehaviour
 
 		string totalWins = string.Empty;
 
-		cuConn1.Open();
+		winsConnection.Open();
 
-		SqlCommand winsCommand = new SqlCommand();
+		SqlCommand winsCommand;
 		SqlDataReader winsReader;
 
 
 
 
-		winsCommand = new SqlCommand("SELECT count(WinnerUserId) as WinnerUserId from tbl_GameMaster where WinnerUserId=@UserId", cuConn1);
+		winsCommand = new SqlCommand("SELECT count(WinnerUserId) as WinnerUserId from tbl_GameMaster where WinnerUserId=@UserId", winsConnection);
 		winsCommand.Parameters.AddWithValue("@UserId", userId ?? string.Empty);
 		winsReader = winsCommand.ExecuteReader();
 
@@ -108,22 +108,22 @@ public class Player_Picture : MonoBehaviour
 			totalWin.text = totalWins;
 		}
 
-		cuConn1.Close();
+		winsConnection.Close();
 
 
 
 
 		string normalGameType = "normal_table11";
 
-		cuConn2.Open();
+		variationWinsConnection.Open();
 
-		SqlCommand variationWinsCommand = new SqlCommand();
+		SqlCommand variationWinsCommand;
 		SqlDataReader variationWinsReader;
 
 
 
 
-		variationWinsCommand = new SqlCommand("SELECT count(WinnerUserId) as WinnerUserId from tbl_GameMaster where WinnerUserId=@UserId and GameType<>@GameType", cuConn2);
+		variationWinsCommand = new SqlCommand("SELECT count(WinnerUserId) as WinnerUserId from tbl_GameMaster where WinnerUserId=@UserId and GameType<>@GameType", variationWinsConnection);
 		variationWinsCommand.Parameters.AddWithValue("@UserId", userId ?? string.Empty);
 		variationWinsCommand.Parameters.AddWithValue("@GameType", normalGameType);
 		variationWinsReader = variationWinsCommand.ExecuteReader();
@@ -135,30 +135,28 @@ public class Player_Picture : MonoBehaviour
 			Debug.Log ("gkjfdhgfdglk"+variationWins);
 		}
 
-		cuConn2.Close();
+		variationWinsConnection.Close();
 
-		cuConn21.Open();
-		int count = 0;
+		levelConnection.Open();
 		int winCount = 0;
 
-		SqlCommand levelCommand = new SqlCommand();
+		SqlCommand levelCommand;
 		SqlDataReader levelReader;
 
 
 
 
-		levelCommand = new SqlCommand("SELECT count(WinnerUserId) as WinnerUserId from tbl_GameMaster where WinnerUserId=@UserId ", cuConn21);
+		levelCommand = new SqlCommand("SELECT count(WinnerUserId) as WinnerUserId from tbl_GameMaster where WinnerUserId=@UserId ", levelConnection);
 		levelCommand.Parameters.AddWithValue("@UserId", userId ?? string.Empty);
 		levelReader = levelCommand.ExecuteReader();
 
 
 		while (levelReader.Read())
 		{
-			Winner = levelReader["WinnerUserId"].ToString();
+			Wins = levelReader["WinnerUserId"].ToString();
 
-			for (int i = 1; i <= System.Convert.ToInt32(Winner); i++) {
+			for (int i = 1; i <= System.Convert.ToInt32(Wins); i++) {
 				if (winCount % 100 == 0) {
-					count++;
 					levelProgress = 0;
 					change.value = 0;
 				}
@@ -182,7 +180,7 @@ public class Player_Picture : MonoBehaviour
 			change.value = levelProgress;
 		}
 
-		cuConn21.Close();
+		levelConnection.Close();
     }
 
 }

@@ -42,22 +42,22 @@ public class Player_Score : MonoBehaviour {
 	
 		PlayerDataModel PlayerData = PlayerConfig.GetPlayerData(); 
 
-		string UserIdinsert = PlayerData.UserID;
+		string playerUserId = PlayerData.UserID;
 
-		using SqlConnection cuConn = new SqlConnection (_conString);
-		using SqlConnection cuConn1 = new SqlConnection (_conString);
+		using SqlConnection winnerPotConnection = new SqlConnection (_conString);
+		using SqlConnection profileConnection = new SqlConnection (_conString);
 		string pot = string.Empty;
 		string username = string.Empty;
 		string userid = string.Empty;
 
-		cuConn.Open ();
+		winnerPotConnection.Open ();
 
-		SqlCommand winnerPotCommand = new SqlCommand ();
+		SqlCommand winnerPotCommand;
 		SqlDataReader winnerPotReader;
 
 
-		winnerPotCommand = new SqlCommand ("SELECT PotValue,UserId from tbl_GameMaster where WinnerUserId=@UserId ", cuConn);
-		winnerPotCommand.Parameters.AddWithValue ("@UserId", UserIdinsert ?? string.Empty);
+		winnerPotCommand = new SqlCommand ("SELECT PotValue,UserId from tbl_GameMaster where WinnerUserId=@UserId ", winnerPotConnection);
+		winnerPotCommand.Parameters.AddWithValue ("@UserId", playerUserId ?? string.Empty);
 		winnerPotReader = winnerPotCommand.ExecuteReader ();
 
 		while (winnerPotReader.Read ()) {
@@ -67,19 +67,19 @@ public class Player_Score : MonoBehaviour {
 			userid = winnerPotReader ["UserId"].ToString ();
 		}
 
-		cuConn.Close ();
+		winnerPotConnection.Close ();
 
 
 
-		cuConn1.Open ();
+		profileConnection.Open ();
 
-		SqlCommand profileCommand = new SqlCommand ();
+		SqlCommand profileCommand;
 		SqlDataReader profileReader;
 
 
 
 
-		profileCommand = new SqlCommand ("SELECT * from UserProfileTbl where UserId=@UserId", cuConn1);
+		profileCommand = new SqlCommand ("SELECT * from UserProfileTbl where UserId=@UserId", profileConnection);
 		profileCommand.Parameters.AddWithValue ("@UserId", userid ?? string.Empty);
 		profileReader = profileCommand.ExecuteReader ();
 
@@ -90,7 +90,7 @@ public class Player_Score : MonoBehaviour {
 
 		}
 
-		cuConn1.Close ();
+		profileConnection.Close ();
 		Debug.Log ("Pots" + pot);
 		Debug.Log ("user name " + username);
 	}

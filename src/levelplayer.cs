@@ -24,46 +24,46 @@ public class levelplayer : MonoBehaviour {
         string userId = playerData.UserID;
 
         string totalWins = string.Empty;
-        using SqlConnection connection = new SqlConnection(_conString);
-        using SqlConnection connection2 = new SqlConnection(_conString);
-        using SqlConnection connection3 = new SqlConnection(_conString);
+        using SqlConnection winsConnection = new SqlConnection(_conString);
+        using SqlConnection variationWinsConnection = new SqlConnection(_conString);
+        using SqlConnection wonPotsConnection = new SqlConnection(_conString);
         string variationWins = string.Empty;
-         connection.Open();
-         SqlCommand sqlCommand1 = new SqlCommand("SELECT count(WinnerUserId) as WinnerUserId from tbl_GameMaster where WinnerUserId=@userId",connection);
-        sqlCommand1.Parameters.AddWithValue("@userId", userId ?? string.Empty);
-        SqlDataReader sqlDataReader1 = sqlCommand1.ExecuteReader();
-        while (sqlDataReader1.Read())
+         winsConnection.Open();
+         SqlCommand winsCommand = new SqlCommand("SELECT count(WinnerUserId) as WinnerUserId from tbl_GameMaster where WinnerUserId=@userId",winsConnection);
+        winsCommand.Parameters.AddWithValue("@userId", userId ?? string.Empty);
+        SqlDataReader winsReader = winsCommand.ExecuteReader();
+        while (winsReader.Read())
         {
-            totalWins = sqlDataReader1["WinnerUserId"].ToString();
+            totalWins = winsReader["WinnerUserId"].ToString();
             totalWin.text = totalWins;
         }
-        connection.Close();
+        winsConnection.Close();
 
         string normalGameType = "normal_table11";
-        connection2.Open();
-        SqlCommand sqlCommand3 = new SqlCommand("SELECT count(WinnerUserId) as WinnerUserId from tbl_GameMaster where WinnerUserId=@userId and GameType<>@gameType", connection2);
-        sqlCommand3.Parameters.AddWithValue("@userId", userId ?? string.Empty);
-        sqlCommand3.Parameters.AddWithValue("@gameType", normalGameType);
-        SqlDataReader sqlDataReader2 = sqlCommand3.ExecuteReader();
-        while (sqlDataReader2.Read())
+        variationWinsConnection.Open();
+        SqlCommand variationWinsCommand = new SqlCommand("SELECT count(WinnerUserId) as WinnerUserId from tbl_GameMaster where WinnerUserId=@userId and GameType<>@gameType", variationWinsConnection);
+        variationWinsCommand.Parameters.AddWithValue("@userId", userId ?? string.Empty);
+        variationWinsCommand.Parameters.AddWithValue("@gameType", normalGameType);
+        SqlDataReader variationWinsReader = variationWinsCommand.ExecuteReader();
+        while (variationWinsReader.Read())
         {
-             variationWins = sqlDataReader2["WinnerUserId"].ToString();
+             variationWins = variationWinsReader["WinnerUserId"].ToString();
              totalVariation.text = variationWins;
             Debug.Log("gkjfdhgfdglk" + variationWins);
         }
-        connection2.Close();
+        variationWinsConnection.Close();
 
-        connection3.Open();
-        SqlCommand sqlCommand = new SqlCommand("SELECT sum(PotValue) as WinnerUserId from tbl_GameMaster where WinnerUserId=@userId ", connection3);
-        sqlCommand.Parameters.AddWithValue("@userId", userId ?? string.Empty);
-        SqlDataReader sqlDataReader = sqlCommand.ExecuteReader();
-        while (sqlDataReader.Read())
+        wonPotsConnection.Open();
+        SqlCommand wonPotsCommand = new SqlCommand("SELECT sum(PotValue) as WinnerUserId from tbl_GameMaster where WinnerUserId=@userId ", wonPotsConnection);
+        wonPotsCommand.Parameters.AddWithValue("@userId", userId ?? string.Empty);
+        SqlDataReader wonPotsReader = wonPotsCommand.ExecuteReader();
+        while (wonPotsReader.Read())
         {
 
-            WonPots = sqlDataReader["WinnerUserId"].ToString();
+            WonPots = wonPotsReader["WinnerUserId"].ToString();
         }
         Debug.Log("PotValue---"+WonPots);
-        connection3.Close();
+        wonPotsConnection.Close();
 
         if (string.IsNullOrEmpty(WonPots))
         {
@@ -79,7 +79,7 @@ public class levelplayer : MonoBehaviour {
             change.value	 = Convert.ToInt32(WonPots);
             print("jorinkkkk  " + change.value);
             change.value = Convert.ToInt32(WonPots);
-            levelcheck.text = Convert.ToString(WonPots);
+            levelcheck.text = WonPots;
         }
 
         else if (Convert.ToInt64(WonPots) > 1000 && Convert.ToInt64(WonPots) <= 2000)

@@ -252,9 +252,9 @@ namespace AssemblyCSharp
         /// A bot's profile for the table, none of the seated ones (ids comma separated): answered
         /// with PhotonManager.BOT_DATA_RECEIVED.
         /// </summary>
-        public void GetBot(string SeatedBots)
+        public void GetBot(string ExcludedIds)
         {
-            Send("GetBot", "Exclude", SeatedBots);
+            Send("GetBot", "Exclude", ExcludedIds);
         }
 
         /// <summary>
