@@ -24,7 +24,7 @@ public class AvtarImageScript : MonoBehaviour {
 		} 
 		else 
 		{
-			HightLight.gameObject.SetActive (false);
+			HightLight.SetActive (false);
 		}
 
 		StartCoroutine (AssemblyCSharp.CommonUtils.SetImageFromURL (this, avatar.Image, AvtarImage));

@@ -17,7 +17,6 @@ public class AvtarListScript : MonoBehaviour {
 	private int rowCount;
 	private int itemCount;
 	private int ContentHeight;
-	private JsonData.JsonUtils.AvtarPojo[] AvtarData;
 	private List<GameObject> list = new List<GameObject>();
 	private List<string> avatarImageUrls = new List<string>();
 	#endregion
@@ -76,7 +75,7 @@ public class AvtarListScript : MonoBehaviour {
 			rowCount++;
 			ContentHeight = 450 * rowCount + 50;
 		}
-		RectTransform rect = Content.GetComponent<RectTransform>(); ;
+		RectTransform rect = Content.GetComponent<RectTransform>();
 		if (rect != null) {
 			rect.sizeDelta = new Vector2(rect.rect.width, ContentHeight);
 		} 

@@ -6,10 +6,8 @@ public class FBController : MonoBehaviour {
 	public string AppLinkURL { get; private set; }
 	
 	public delegate void FacebookSuccessDelegate (string FacebookID, string Username, string Email, string ProfilePic);
-	FacebookSuccessDelegate FBSuccessDelegate;
 	
 	public delegate void FacebookFailureDelegate ();
-	private FacebookFailureDelegate FBFailureDelegate;
 	public GameObject Friend;
 
 	// Use this for initialization

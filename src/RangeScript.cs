@@ -18,7 +18,6 @@ public class RangeScript : MonoBehaviour {
 	private int ContentHeight = 667;
 	private int ContentWidth;
 	private List<GameObject> list = new List<GameObject>();
-	private List<string> PurchageListlist = new List<string>();
 	#endregion
 	#region Main Methods
 	// Use this for initialization
@@ -34,7 +33,6 @@ public class RangeScript : MonoBehaviour {
 	public void Generatelist()
 	{
 		if (list.Count > 0) {
-			PurchageListlist.Clear();
 			for (int i = 0; i < list.Count; i++) {
 				GameObject obj = list [i];
 				Destroy (obj);
@@ -50,7 +48,7 @@ public class RangeScript : MonoBehaviour {
 		{
 			ContentWidth = 240;
 		}
-		RectTransform rect = Content.GetComponent<RectTransform>(); ;
+		RectTransform rect = Content.GetComponent<RectTransform>();
 		if (rect != null) {
 			rect.sizeDelta = new Vector2(ContentWidth,ContentHeight);
 		} 

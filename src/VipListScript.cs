@@ -77,7 +77,7 @@ public class VipListScript : MonoBehaviour {
 			rowCount++;
 			ContentHeight = 450 * rowCount + 50;
 		}
-		RectTransform rect = Content.GetComponent<RectTransform>(); ;
+		RectTransform rect = Content.GetComponent<RectTransform>();
 		if (rect != null) {
 			rect.sizeDelta = new Vector2(rect.rect.width, ContentHeight);
 		} 

@@ -151,8 +151,8 @@ namespace AssemblyCSharp
         public void ShowMenuPopup(bool DisableSwitchTable)
         {
             this.SettingPopup.gameObject.SetActive(false);
-            this.InforPopup.gameObject.SetActive(false);
-            this.InforPopup1.gameObject.SetActive(false);
+            this.InforPopup.SetActive(false);
+            this.InforPopup1.SetActive(false);
             base.gameObject.SetActive(true);
             this.MenuPopup.gameObject.SetActive(true);
             if (DisableSwitchTable)
@@ -178,8 +178,8 @@ namespace AssemblyCSharp
         /// </summary>
         public void ShowProfilePopup()
         {
-            this.InforPopup.gameObject.SetActive(false);
-            this.InforPopup1.gameObject.SetActive(false);
+            this.InforPopup.SetActive(false);
+            this.InforPopup1.SetActive(false);
             base.gameObject.SetActive(true);
             this.profile.gameObject.SetActive(true);
         }
@@ -187,8 +187,8 @@ namespace AssemblyCSharp
         public void ShowMyProfile()
         {
             this.profile.gameObject.SetActive(false);
-            this.InforPopup.gameObject.SetActive(false);
-            this.InforPopup1.gameObject.SetActive(false);
+            this.InforPopup.SetActive(false);
+            this.InforPopup1.SetActive(false);
             base.gameObject.SetActive(true);
             this.myProfile.gameObject.SetActive(true);
         }
@@ -197,8 +197,8 @@ namespace AssemblyCSharp
         {
             this.profile.gameObject.SetActive(false);
             this.myProfile.gameObject.SetActive(false);
-            this.InforPopup.gameObject.SetActive(false);
-            this.InforPopup1.gameObject.SetActive(false);
+            this.InforPopup.SetActive(false);
+            this.InforPopup1.SetActive(false);
             base.gameObject.SetActive(true);
             this.invite.gameObject.SetActive(true);
         }
@@ -210,8 +210,8 @@ namespace AssemblyCSharp
         public void ShowInformationPopup(GameType Type)
         {
             this.SettingPopup.gameObject.SetActive(false);
-            this.InforPopup.gameObject.SetActive(false);
-            this.InforPopup1.gameObject.SetActive(false);
+            this.InforPopup.SetActive(false);
+            this.InforPopup1.SetActive(false);
             base.gameObject.SetActive(true);
             this.InformationPopupInstance.SetValues();
             this.InformationPopup.gameObject.SetActive(true);
@@ -224,14 +224,14 @@ namespace AssemblyCSharp
         {
             this.SettingPopup.gameObject.SetActive(false);
             base.gameObject.SetActive(true);
-            this.InforPopup.gameObject.SetActive(true);
+            this.InforPopup.SetActive(true);
         }
 
         public void ShowInformationPop1()
         {
             this.SettingPopup.gameObject.SetActive(false);
             base.gameObject.SetActive(true);
-            this.InforPopup1.gameObject.SetActive(true);
+            this.InforPopup1.SetActive(true);
         }
 
         /// <summary>
@@ -243,8 +243,8 @@ namespace AssemblyCSharp
             this.MenuPopup.gameObject.SetActive(false);
             this.profile.gameObject.SetActive(false);
             this.myProfile.gameObject.SetActive(false);
-            this.InforPopup.gameObject.SetActive(false);
-            this.InforPopup1.gameObject.SetActive(false);
+            this.InforPopup.SetActive(false);
+            this.InforPopup1.SetActive(false);
             base.gameObject.SetActive(true);
             this.SettingPopup.gameObject.SetActive(true);
         }
@@ -309,7 +309,7 @@ namespace AssemblyCSharp
         public void ShowBotNotAvailablePopup()
         {
             base.gameObject.SetActive(true);
-            this.BotNotAvailabelPopup.gameObject.SetActive(true);
+            this.BotNotAvailabelPopup.SetActive(true);
         }
     }
 }
