@@ -310,8 +310,7 @@ public class GameUtils : IBaseGameScript
         {
             var kvCardString = cardArray[i];
             var kvCard = kvCardString.Split(separator2);
-            var card = new Card(Int32.Parse(kvCard[0]), Int32.Parse(kvCard[1]));
-            arrCards[i] = card;
+            arrCards[i] = new Card(Int32.Parse(kvCard[0]), Int32.Parse(kvCard[1]));
         }
 
         return arrCards;
@@ -327,8 +326,7 @@ public class GameUtils : IBaseGameScript
             var kvCardString = cardStrings[i];
 
             var kvCard = kvCardString.Split(",".ToCharArray());
-            var card = new Card(Int32.Parse(kvCard[0]), Int32.Parse(kvCard[1]));
-            arrCards[i] = card;
+            arrCards[i] = new Card(Int32.Parse(kvCard[0]), Int32.Parse(kvCard[1]));
         }
         return arrCards;
     }
@@ -509,7 +507,7 @@ public class GameUtils : IBaseGameScript
         {
             score_increment_delta = 1;
         }
-		var incremental_score = (long) 0;
+		long incremental_score = 0;
 		var isCountChip = true;
 
 		while(isCountChip){

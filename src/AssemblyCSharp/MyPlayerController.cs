@@ -105,7 +105,7 @@ namespace AssemblyCSharp{
 		public override void SetHammers(long Hammers) {
 			base.SetHammers (Hammers);
 			PlayerDataModel pm = PlayerConfig.GetPlayerData ();
-			pm.Hammer = Hammers+"";
+			pm.Hammer = Hammers.ToString();
 			PlayerConfig.SavePlayerData (pm);
 		}
 

@@ -47,7 +47,7 @@ namespace AssemblyCSharp{public class PackState : BaseGameState
 						TableController.HidePackButton();
 						TableController.HideChaalAmountView();
 						TableController.HideChaalButton();
-						TableController.ShowGameLimitView((decimal)Game.MaxBlind,Game.MaxChaal,Game.BootAmount,Game.MaxPot);
+						TableController.ShowGameLimitView(Game.MaxBlind,Game.MaxChaal,Game.BootAmount,Game.MaxPot);
 					}
 					else
 					{

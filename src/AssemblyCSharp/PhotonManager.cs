@@ -25,7 +25,6 @@ namespace AssemblyCSharp
         public string strroomnm = String.Empty;
 
         #region singleton code
-        //contains room which player create
         public static PhotonManager Instance = null;
         private void Awake()
         {
@@ -42,7 +41,7 @@ namespace AssemblyCSharp
         #endregion
 
         /// <summary>
-        /// enable and disable scrips 
+        /// Sets (Attach) or clears (Detach) the receiver of the Photon callbacks.
         /// </summary>
         /// <param name="Callbacks"></param>
         public void Attach (IPhotonCallbacks Callbacks)
@@ -425,7 +424,7 @@ namespace AssemblyCSharp
 
         public override void OnWebRpcResponse (ExitGames.Client.Photon.OperationResponse response)
         {
-            String result = (string)response.Parameters[(byte)0];
+            String result = (string)response.Parameters[0];
             if (result.Contains("CreateProfile"))
             {
                 int Index = result.Length;

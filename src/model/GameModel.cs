@@ -5,7 +5,7 @@ using AssemblyCSharp;
 namespace model
 {
     /// <summary>
-    /// Guest game history: each player's result plus the pot value at that point.
+    /// A hand's record: each seat's result and the pot value.
     /// </summary>
     public class GuestGameRecord
     {
