@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Security;
-using Stores;
 using AssemblyCSharp;
 using static JsonData.JsonUtils;
 
