@@ -314,7 +314,7 @@ namespace AssemblyCSharp
 
 			switch (PreviousChaalType)
 			{
-			case (-1):
+			case TeenPattiGame.NONE:
 				{
 					switch (MyChaalType)
 					{
@@ -675,9 +675,9 @@ namespace AssemblyCSharp
 			this.AllowButtonClick = false;
 			decimal ChaalAmount = Convert.ToDecimal((string)args);
 
-			int PlayerType = PlayerContainer.Get(PlayerPosition).ChaalType;
+			int ChaalType = PlayerContainer.Get(PlayerPosition).ChaalType;
 
-			this.Controller.PlayChaalOnPlayers(ChaalAmount, PlayerType);
+			this.Controller.PlayChaalOnPlayers(ChaalAmount, ChaalType);
 		}
 
 		private void PackButtonClick(System.Object sender, System.Object args)
@@ -777,8 +777,7 @@ namespace AssemblyCSharp
 
 			if (PlayerC != null)
 			{
-				long BalHammers = PlayerC.Hammers;
-				if (BalHammers < 15)
+				if (PlayerC.Hammers < 15)
 				{
 					return;
 				}
@@ -790,11 +789,7 @@ namespace AssemblyCSharp
 
 			this.AllowButtonClick = false;
 
-			long CurrentHammers = PlayerC.Hammers;
-
-			long BalCurHam = CurrentHammers - 15;
-
-			PlayerC.SetHammers(BalCurHam);
+			PlayerC.SetHammers(PlayerC.Hammers - 15);
 
 			decimal ChaalAmount = this.TableController.GetCurrentChaal();
 			int ChaalType = PlayerContainer.Get(PlayerPosition).ChaalType;
