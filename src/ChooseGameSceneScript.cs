@@ -136,8 +136,8 @@ public class ChooseGameSceneScript : BaseScene
         using SqlConnection con = new SqlConnection(_conString);
 
         con.Open();
-        string QryUpdate1 = "delete from Clienttable where UserId=@UserId";
-        SqlCommand cmd1 = new SqlCommand(QryUpdate1, con);
+        string QryDelete = "delete from Clienttable where UserId=@UserId";
+        SqlCommand cmd1 = new SqlCommand(QryDelete, con);
         cmd1.Parameters.AddWithValue("@UserId", CurrentUserID ?? string.Empty);
         cmd1.ExecuteNonQuery();
         print("sucessfully table 888888888888888888888888888888888888");
@@ -285,8 +285,8 @@ public class ChooseGameSceneScript : BaseScene
         SetUserProfileData();
         VLog.clearLogFile();
         CheckForConnection();
-        CommonUserDataPojo CommonUserDataPojos = PlayerConfig.GetCommonData();
-        SignUpBenefit[] SignUpBenefits = CommonUserDataPojos.signupbenefit;
+        CommonUserDataPojo CommonData = PlayerConfig.GetCommonData();
+        SignUpBenefit[] SignUpBenefits = CommonData.signupbenefit;
         if (SignUpBenefits != null)
         {
             float currentVersion = (float)Math.Round(double.Parse(UnityEngine.Application.version), 2);
@@ -1152,9 +1152,6 @@ public class ChooseGameSceneScript : BaseScene
         }
     }
 
-    /// <summary>
-    /// Game Mode Selection
-    /// </summary>
     public void Search()
     {
     }
@@ -1641,8 +1638,7 @@ public class ChooseGameSceneScript : BaseScene
                 GetBonusImg.gameObject.SetActive(true);
             }
             yield return null;
-            double elapsed = Time.deltaTime;
-            Now = Now.Add(TimeSpan.FromSeconds(elapsed));
+            Now = Now.Add(TimeSpan.FromSeconds(Time.deltaTime));
         }
     }
 
@@ -1726,7 +1722,6 @@ public class ChooseGameSceneScript : BaseScene
     {
         decimal AddValue = Convert.ToDecimal(CommonBonusPojos.BonusCoins);
         PlayerDataModel PlayerDataModels = PlayerConfig.GetPlayerData();
-        decimal TableChipsValue = Convert.ToDecimal(PlayerDataModels.Score);
         decimal CurrentValue = Convert.ToDecimal(PlayerDataModels.Score);
         decimal Total = CurrentValue;
         decimal incrementValue = AddValue / 10;
@@ -1737,7 +1732,7 @@ public class ChooseGameSceneScript : BaseScene
             yield return null;
         }
 
-        Total = TableChipsValue + AddValue;
+        Total = CurrentValue + AddValue;
         UserCoin.text = CommonUtils.getCoinsInWord(Total);
         SoundManager.instance.StartAudioTurnCoinSound();
         PlayerDataModels.Score = CommonBonusPojos.TotalCoins;
@@ -1900,7 +1895,7 @@ public class ChooseGameSceneScript : BaseScene
     {
         Debug.Log("kinhfjh");
         string freecoin = PlayerPrefs.GetString("status");
-        print(PlayerPrefs.GetString("status"));
+        print(freecoin);
 
         IsEnable = true;
         CommonUserData CommonUserDatas = PlayerConfig.GetCommonUserData();
@@ -1915,8 +1910,8 @@ public class ChooseGameSceneScript : BaseScene
         print("**************************5");
         PlayerConfig.SavePlayerData(playerData);
         SetUserProfileData();
-        CommonUserDataPojo CommonUserDatase = PlayerConfig.GetCommonData();
-        SignUpBenefit[] SignUpBenefits = CommonUserDatase.signupbenefit;
+        CommonUserDataPojo CommonData = PlayerConfig.GetCommonData();
+        SignUpBenefit[] SignUpBenefits = CommonData.signupbenefit;
         if (getScorePojo.Points.Length > Convert.ToInt64(SignUpBenefits[0].MaxCoinLength) - 2)
         {
             DateTime LimitDate = Convert.ToDateTime(String.IsNullOrEmpty(PlayerConfig.GetLimitTime()) ? DateTime.Now.ToString() : PlayerConfig.GetLimitTime());
@@ -1976,11 +1971,11 @@ public class ChooseGameSceneScript : BaseScene
         }
         else
         {
-            int Counter = (int)coins / 20000;
+            int RewardCount = (int)coins / 20000;
             string CounterLabel = string.Empty;
-            if (Counter > 1)
+            if (RewardCount > 1)
             {
-                CounterLabel = "Hurray! You got " + Counter + "*20k Chips for completing " + Counter + " Gameplays.";
+                CounterLabel = "Hurray! You got " + RewardCount + "*20k Chips for completing " + RewardCount + " Gameplays.";
             }
             else
             {
