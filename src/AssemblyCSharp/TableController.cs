@@ -789,7 +789,7 @@ namespace AssemblyCSharp
             PotPanel.HidePot();
             AnimPotPanel.transform.position = PotPanel.gameObject.transform.position;
             // Shows TableChipsValue, so the pot value must be set before this starts.
-            AnimPotPanel.GetComponent<PotPanelPlaceholder>().setPotValue("" + CommonUtils.getCoinsInWord(TableChipsValue));
+            AnimPotPanel.GetComponent<PotPanelPlaceholder>().setPotValue(CommonUtils.getCoinsInWord(TableChipsValue));
             while (true)
             {
                 AnimPotPanel.transform.position = Vector3.MoveTowards(AnimPotPanel.transform.position, Dest, Time.deltaTime * 1000f);
@@ -830,8 +830,7 @@ namespace AssemblyCSharp
             // as a string and converted to decimal, so it must hold a decimal string.
             if (UpdateFromProperty)
             {
-                String PotValueString = (String)PhotonNetwork.room.customProperties["PotValue"];
-                decimal PotValue = Convert.ToDecimal(PotValueString);
+                decimal PotValue = Convert.ToDecimal((String)PhotonNetwork.room.customProperties["PotValue"]);
                 // Checking for invalid and uncessory update from serever
                 if (Total > PotValue)
                 {
@@ -971,7 +970,6 @@ namespace AssemblyCSharp
         /// </summary>
         IEnumerator moveBorderDiagonal(GameObject ring, GameObject source, GameObject target, float alpha, float angle)
         {
-            Transform targetTransfer = target.transform;
             ring.transform.position = source.transform.position;
             ring.transform.rotation = source.transform.rotation;
             ring.transform.SetParent(gameObject.transform, false);
@@ -984,7 +982,7 @@ namespace AssemblyCSharp
             while (i < 1.0f)
             {
                 i += Time.deltaTime * rate;
-                ring.transform.position = Vector3.Lerp(source.transform.position, targetTransfer.position, i);
+                ring.transform.position = Vector3.Lerp(source.transform.position, target.transform.position, i);
                 ring.transform.Rotate(0, 0, -angle);
                 yield return null;
             }
@@ -1083,13 +1081,12 @@ namespace AssemblyCSharp
                 SoundManager.instance.StartAudioClickSound();
 
                 decimal OldValue = CurrentChaalAmount;
-                decimal Max = MaxChaalAmount;
 
                 decimal NewValue = OldValue * 2;
-                if (NewValue > Max)
+                if (NewValue > MaxChaalAmount)
                 {
-                    ChaalDiffrence = Max - OldValue;
-                    NewValue = Max;
+                    ChaalDiffrence = MaxChaalAmount - OldValue;
+                    NewValue = MaxChaalAmount;
                 }
                 else
                 {
