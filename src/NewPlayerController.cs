@@ -184,9 +184,6 @@ public class NewPlayerController : MonoBehaviour
     }
     IEnumerator moveBorderDiagonal(GameObject prefab,GameObject source, GameObject target,float alpha,float angle)
     {
-        Transform targetTransfer = target.transform;
-
-
         var clone = Instantiate(prefab, source.transform.position, source.transform.rotation);
         clone.transform.SetParent(ParentCanvas.transform);
         var color = clone.GetComponent<Image>().color;
@@ -199,7 +196,7 @@ public class NewPlayerController : MonoBehaviour
         while (i < 1.0f)
         {
             i += Time.deltaTime * rate;
-            clone.transform.position = Vector3.Lerp(source.transform.position, targetTransfer.position, i);
+            clone.transform.position = Vector3.Lerp(source.transform.position, target.transform.position, i);
             clone.transform.Rotate(0, 0, -angle);
             yield return null;
         }
@@ -260,14 +257,13 @@ public class NewPlayerController : MonoBehaviour
 
     IEnumerator DiagonalImageFill(Image ProgressTimer,int seconds)
     {
-        float p = 1;
         ValueWrapper<Boolean> wrappedBool = new ValueWrapper<bool>(true);
         StartCoroutine(timer(seconds, wrappedBool));
         StartCoroutine(colorChange(ProgressTimer, seconds));
         while (wrappedBool)
         {
             yield return new WaitForSeconds(1f);
-            ProgressTimer.fillAmount -= (p / seconds);
+            ProgressTimer.fillAmount -= (1f / seconds);
         }
 
     }
@@ -279,7 +275,7 @@ public class NewPlayerController : MonoBehaviour
         while (ElapsedTime < TotalTime)
         {
             ElapsedTime += Time.deltaTime;
-            ProgressTimer.GetComponent<Image>().color = Color.Lerp(new Color32(26, 210, 66, 190), new Color32(151, 129, 14, 190), ElapsedTime / TotalTime);
+            ProgressTimer.color = Color.Lerp(new Color32(26, 210, 66, 190), new Color32(151, 129, 14, 190), ElapsedTime / TotalTime);
             yield return null;
         }
         
@@ -438,7 +434,6 @@ public class NewPlayerController : MonoBehaviour
         float time = 0.5f;
         float i = 0f;
         float rate = time / deltaSecond;
-        GameObject[] myCards=new GameObject[3];
         for(int k=0; k<1; k++)
         {
             for (int j = 0; j < destinations.Count; j++)
@@ -465,10 +460,6 @@ public class NewPlayerController : MonoBehaviour
                     Destroy(clone);
                     continue;
                 }
-                else
-                {
-                    myCards[k] = clone;
-                }
            } 
         }
         preFabsCardBack.SetActive(false);
@@ -488,22 +479,6 @@ public class NewPlayerController : MonoBehaviour
     {
         StartCoroutine(sheetAnimation(ChipAnimation1, 10));
         ShowWinnerTexztAnimation();
-        List<Image> destinations = new List<Image>();
-        destinations.Add(Card11);
-        destinations.Add(Card21);
-        destinations.Add(Card31);
-        destinations.Add(Card41);
-        destinations.Add(Card51);
-        destinations.Add(Card12);
-        destinations.Add(Card22);
-        destinations.Add(Card32);
-        destinations.Add(Card42);
-        destinations.Add(Card52);
-        destinations.Add(Card13);
-        destinations.Add(Card23);
-        destinations.Add(Card33);
-        destinations.Add(Card43);
-        destinations.Add(Card53);
     }
 
     public class ValueWrapper<T>
