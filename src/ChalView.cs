@@ -70,7 +70,7 @@ public class ChalView : MonoBehaviour
         Image panelImage = chalBottomPanel.GetComponent<Image>();
         var textColor = textChalMode.color;
         var amountColor = textChalAmount.color;
-        var panelColor = chalBottomPanel.GetComponent<Image>().color;
+        var panelColor = panelImage.color;
         var imageColor = chalChipIconImage.color;
 
         textChalMode.color = new Color(textColor.r, textColor.g, textColor.b, 255);

@@ -4,9 +4,9 @@ public class StarImageScript : MonoBehaviour
 {
 	public delegate void AnimEnd();
 
-	private StarImageScript.AnimEnd animEndDelegate;
+	private AnimEnd animEndDelegate;
 
-	public void SetAnimEndDelegate(StarImageScript.AnimEnd animEnd)
+	public void SetAnimEndDelegate(AnimEnd animEnd)
 	{
 		this.animEndDelegate = animEnd;
 	}

@@ -78,10 +78,9 @@ namespace AssemblyCSharp
 				PlayerC.PlayerType = TeenPattiGame.ACTIVE;
 				PlayerC.GlobalPosition = PlayerPos;
 				PlayerC.PhotonID = PhotonID;
-                ExitGames.Client.Photon.Hashtable props = PhotonP.customProperties;
-				string PlayerDataJson = (string)props["profile"];
+				string PlayerDataJson = (string)PhotonP.customProperties["profile"];
 				VLog.d("PlayerDataJson", PlayerDataJson);
-                this.PlayerContainer.Get(PlayerPos).Show();
+                PlayerC.Show();
                 if (!String.IsNullOrEmpty (PlayerDataJson))
 				{
 					PlayerDataModel PlayerDataM = JsonUtility.FromJson<PlayerDataModel>(PlayerDataJson);

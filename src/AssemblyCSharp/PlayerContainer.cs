@@ -34,7 +34,7 @@ namespace AssemblyCSharp
 			{
 				return null;
 			}
-			return Players[(GlobalPosition - Players[0].GlobalPosition + Players.Length) % Players.Length];
+			return Players[(GlobalPosition - Players[(int)PlayerReference.Me].GlobalPosition + Players.Length) % Players.Length];
 		}
 
 		public PlayerController GetPlayerUsingLocal(int LocalPosition)
@@ -110,7 +110,7 @@ namespace AssemblyCSharp
 		/// </summary>
 		public bool isValidUser()
 		{
-			return Occupied[0] && Players[0].PlayerType != TeenPattiGame.GUEST;
+			return Occupied[(int)PlayerReference.Me] && Players[(int)PlayerReference.Me].PlayerType != TeenPattiGame.GUEST;
 		}
 	}
 }
