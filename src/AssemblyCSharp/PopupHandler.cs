@@ -1,4 +1,3 @@
-using System;
 using _11kasa_core.Scripts;
 using AssemblyCSharp;
 using UnityEngine;
